@@ -1,0 +1,11 @@
+namespace TorvaTor.Databases.Constants.FieldConstrains
+{
+    /// <summary>
+    /// ShowForProduct is 0, which is the default value.
+    /// </summary>
+    public enum OfferAdditionalServiceType
+    {
+        ShowForProduct = 0,
+        ShowForOffer = 1,
+    }
+}

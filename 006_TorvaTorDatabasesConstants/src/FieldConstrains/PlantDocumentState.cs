@@ -1,0 +1,15 @@
+namespace TorvaTor.Databases.Constants.FieldConstrains
+{
+    /// <summary>
+    /// The order differs from OfferState: here ClosedSuccesfully is 1 and ClosedUnsuccessfully is
+    /// 2.
+    /// </summary>
+    public enum PlantDocumentState
+    {
+        Open = 0,
+        ClosedSuccesfully = 1,
+        ClosedUnsuccessfully = 2,
+        Deleted = 3,
+        Locked = 4,
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+
+namespace TorvaTor.Elvero.Constants
+{
+    /// <summary>
+    /// GetAllPossibilities omits UserCode, and GenerateCode never replaces it.
+    /// </summary>
+    public class CodeSerialNumberGenerationTagUtilities
+    {
+        public enum Tags
+        {
+            Year = 0,
+            Month = 1,
+            Progressive = 2,
+            UserCode = 3
+        }
+
+        public static string GetDescription(Tags tag)
+        {
+            switch (tag)
+            {
+                case Tags.Year:
+                    return "<Year>";
+
+                case Tags.Month:
+                    return "<Month>";
+
+                case Tags.Progressive:
+                    return "<progrNum>";
+
+                case Tags.UserCode:
+                    return "<UserCode>";
+
+                default:
+                    return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// This can still return UserCode for the matching text, ignoring case, even though that
+        /// tag is not offered or filled. Anything unmatched becomes Progressive.
+        /// </summary>
+        public static Tags GetValue(string description)
+        {
+            if (description.Equals(GetDescription(Tags.Year), StringComparison.OrdinalIgnoreCase))
+            {
+                return Tags.Year;
+            }
+
+            if (description.Equals(GetDescription(Tags.Month), StringComparison.OrdinalIgnoreCase))
+            {
+                return Tags.Month;
+            }
+
+            if (description.Equals(GetDescription(Tags.UserCode), StringComparison.OrdinalIgnoreCase))
+            {
+                return Tags.UserCode;
+            }
+
+            return Tags.Progressive;
+        }
+
+        public static List<Tuple<Tags, string>> GetAllPossibilities()
+        {
+            return new List<Tuple<Tags, string>>
+            {
+                new Tuple<Tags, string>(Tags.Year, GetDescription(Tags.Year)),
+                new Tuple<Tags, string>(Tags.Month, GetDescription(Tags.Month)),
+                new Tuple<Tags, string>(Tags.Progressive, GetDescription(Tags.Progressive))
+            };
+        }
+
+        /// <summary>
+        /// The month is padded to two digits, and the year is trimmed only when yearNDigits is 2.
+        /// The counter is zero-padded, so 3 with 2 digits becomes 03.
+        /// </summary>
+        public static string GenerateCode(string formula, int progressive, int progressiveNDigits, int yearNDigits)
+        {
+            var date = DateTime.Now;
+
+            var month = date.Month.ToString();
+            if (month.Length < 2)
+                month = "0" + month;
+
+            var year = yearNDigits == 2 ? date.Year.ToString().Substring(2) : date.Year.ToString();
+
+            return formula.Replace(GetDescription(Tags.Progressive), progressive.ToString().PadLeft(progressiveNDigits, '0')).Replace(GetDescription(Tags.Year), year).Replace(GetDescription(Tags.Month), month);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace TorvaTor.Elvero.Documents {
+    /// <summary>
+    /// This enumeration describes the write permission state. See <see
+    /// cref="Document.WritePermission"/>.
+    /// </summary>
+    public enum WritePermission {
+        /// <summary>The permission has not been determined.</summary>
+        Unknown,
+        /// <summary>Permission was denied.</summary>
+        Denied,
+        /// <summary>Permission was granted.</summary>
+        Allowed,
+        /// <summary>Permission was overriden. Overriden permissions do not require changing the "edited
+        /// by" field.</summary>
+        Overriden
+    }
+}

@@ -1,0 +1,8 @@
+namespace TorvaTor.Tools {
+    /// <summary>
+    /// The names describe how deep a file search reaches.
+    /// </summary>
+    public enum FileRetrievementMode {
+        All, TopLevel, TwoLevels
+    }
+}

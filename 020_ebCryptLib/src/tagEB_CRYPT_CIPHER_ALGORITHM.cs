@@ -1,0 +1,59 @@
+namespace ebCryptLib
+{    
+   /* 
+* 0 = EB_CRYPT_CIPHER_ALGORITHM_NONE = No Cipher Mode (Executed within crypt and decrypt functions) 
+* 1 = EB_CRYPT_CIPHER_ALGORITHM_IDEA_ECB = International Data Encryption Algorithm - Electronic Code Book Mode 
+* 2 = EB_CRYPT_CIPHER_ALGORITHM_IDEA_CFB = International Data Encryption Algorithm - Cipher Feed Back Mode 
+* 3 = EB_CRYPT_CIPHER_ALGORITHM_IDEA_OFB = International Data Encryption Algorithm - Output Feed Back Mode 
+* 4 = EB_CRYPT_CIPHER_ALGORITHM_IDEA_CBC = International Data Encryption Algorithm - Cipher Block Chaining Mode 
+* 16 = EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_ECB = Blowfish - Electronic Code Book Mode 
+* 17 = EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_CFB = Blowfish - Cipher Feed Back Mode 
+* 18 = EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_OFB = Blowfish - Output Feed Back Mode 
+* 19 = EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_CBC = Blowfish - Cipher Block Chaining Mode 
+* 32 = EB_CRYPT_CIPHER_ALGORITHM_CAST5_ECB = CAST 128-bit - Electronic Code Book Mode 
+* 33 = EB_CRYPT_CIPHER_ALGORITHM_CAST5_CFB = CAST 128-bit - Cipher Feed Back Mode 
+* 34 = EB_CRYPT_CIPHER_ALGORITHM_CAST5_OFB = CAST 128-bit - Output Feed Back Mode 
+* 35 = EB_CRYPT_CIPHER_ALGORITHM_CAST5_CBC = CAST 128-bit - Cipher Block Chaining Mode 
+* 49 = EB_CRYPT_CIPHER_ALGORITHM_DES_ECB = DES - Electronic Code Book Mode 
+* 50 = EB_CRYPT_CIPHER_ALGORITHM_DES_CFB = DES - Cipher Feed Back Mode 
+* 51 = EB_CRYPT_CIPHER_ALGORITHM_DES_OFB = DES - Output Feed Back Mode 
+* 52 = EB_CRYPT_CIPHER_ALGORITHM_DES_CBC = DES - Cipher Block Chaining Mode 
+* 53 = EB_CRYPT_CIPHER_ALGORITHM_DES3_ECB = Triple Des - Electronic Code Book Mode 
+* 54 = EB_CRYPT_CIPHER_ALGORITHM_DES3_CFB = Triple Des - Cipher Feed Back Mode 
+* 55 = EB_CRYPT_CIPHER_ALGORITHM_DES3_OFB = Triple Des - Output Feed Back Mode 
+* 56 = EB_CRYPT_CIPHER_ALGORITHM_DES3_CBC = Triple Des - Cipher Block Chaining Mode 
+* 57 = EB_CRYPT_CIPHER_ALGORITHM_DESE_ECB = Enhanced Des - Electronic Code Book Mode 
+* 58 = EB_CRYPT_CIPHER_ALGORITHM_DESE_CFB = Enhanced Des - Cipher Feed Back Mode 
+* 59 = EB_CRYPT_CIPHER_ALGORITHM_DESE_OFB = Enhanced Des - Output Feed Back Mode 
+* 60 = EB_CRYPT_CIPHER_ALGORITHM_DESE_CBC = Enhanced Des - Cipher Block Chaining Mode 
+*/
+
+    public enum tagEB_CRYPT_CIPHER_ALGORITHM
+    {
+        EB_CRYPT_CIPHER_ALGORITHM_NONE = 0,
+        EB_CRYPT_CIPHER_ALGORITHM_IDEA_ECB = 0x1,
+        EB_CRYPT_CIPHER_ALGORITHM_IDEA_CFB = 0x2,
+        EB_CRYPT_CIPHER_ALGORITHM_IDEA_OFB = 0x3,
+        EB_CRYPT_CIPHER_ALGORITHM_IDEA_CBC = 0x4,
+        EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_ECB = 0x10,
+        EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_CFB = 0x11,
+        EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_OFB = 0x12,
+        EB_CRYPT_CIPHER_ALGORITHM_BLOWFISH_CBC = 0x13,
+        EB_CRYPT_CIPHER_ALGORITHM_CAST5_ECB = 0x20,
+        EB_CRYPT_CIPHER_ALGORITHM_CAST5_CFB = 0x21,
+        EB_CRYPT_CIPHER_ALGORITHM_CAST5_OFB = 0x22,
+        EB_CRYPT_CIPHER_ALGORITHM_CAST5_CBC = 0x23,
+        EB_CRYPT_CIPHER_ALGORITHM_DES_ECB = 0x31,
+        EB_CRYPT_CIPHER_ALGORITHM_DES_CFB = 0x32,
+        EB_CRYPT_CIPHER_ALGORITHM_DES_OFB = 0x33,
+        EB_CRYPT_CIPHER_ALGORITHM_DES_CBC = 0x34,
+        EB_CRYPT_CIPHER_ALGORITHM_DES3_ECB = 0x35,
+        EB_CRYPT_CIPHER_ALGORITHM_DES3_CFB = 0x36,
+        EB_CRYPT_CIPHER_ALGORITHM_DES3_OFB = 0x37,
+        EB_CRYPT_CIPHER_ALGORITHM_DES3_CBC = 0x38,
+        EB_CRYPT_CIPHER_ALGORITHM_DESE_ECB = 0x39,
+        EB_CRYPT_CIPHER_ALGORITHM_DESE_CFB = 0x3a,
+        EB_CRYPT_CIPHER_ALGORITHM_DESE_OFB = 0x3b,
+        EB_CRYPT_CIPHER_ALGORITHM_DESE_CBC = 0x3c,
+    }
+}
