@@ -190,8 +190,8 @@ namespace TorvaTor.App
 	        
 	        /// <summary>
 	        /// Reads the chosen package from the LICENSE section of the ini file, falling back to
-	        /// TRADE when it is blank or unparsable. Enum.TryParse is case-sensitive here, which is
-	        /// why the setter stores the name in upper case.
+	        /// TRADE when it is blank or unparsable. The setter stores the name in upper case, so
+	        /// it is parsed ignoring case.
 	        /// </summary>
 	        public static Package Current
             {
@@ -199,7 +199,7 @@ namespace TorvaTor.App
                 {
                     Package package;
                     var text = Tools.SettingsProvider.Software.Ini.GetValue(IniSections.LICENSE, IniKeys.CURRENT_PACKAGE, string.Empty, true);
-                    if (string.IsNullOrWhiteSpace(text) || !Enum.TryParse(text, out package))
+                    if (string.IsNullOrWhiteSpace(text) || !Enum.TryParse(text, true, out package))
                     {
                         package = Package.TRADE;
                     }

@@ -19,18 +19,18 @@ namespace TorvaTor.App
         public const string UI_LANGUAGE_FALLBACK = "en";
 
         /// <summary>
-        /// Order matters to any caller that picks the first match: the elveroc "en-GB" comes
+        /// Order matters to any caller that picks the first match: the specific "en-GB" comes
         /// before the neutral "en".
         /// </summary>
         public static readonly List<CultureInfo> UI_LANGUAGES= new List<CultureInfo>
         {
-            CultureInfo.CreateElverocCulture("en-GB"),
-            CultureInfo.CreateElverocCulture("en"),
-            CultureInfo.CreateElverocCulture("it"),
-            CultureInfo.CreateElverocCulture("fr"),
-            CultureInfo.CreateElverocCulture("de"),
-            CultureInfo.CreateElverocCulture("ru"),
-            CultureInfo.CreateElverocCulture("es")
+            CultureInfo.CreateSpecificCulture("en-GB"),
+            CultureInfo.CreateSpecificCulture("en"),
+            CultureInfo.CreateSpecificCulture("it"),
+            CultureInfo.CreateSpecificCulture("fr"),
+            CultureInfo.CreateSpecificCulture("de"),
+            CultureInfo.CreateSpecificCulture("ru"),
+            CultureInfo.CreateSpecificCulture("es")
         };
 
         /// <summary>

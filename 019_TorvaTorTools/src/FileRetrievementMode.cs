@@ -3,6 +3,7 @@ namespace TorvaTor.Tools {
     /// The names describe how deep a file search reaches.
     /// </summary>
     public enum FileRetrievementMode {
-        All, TopLevel, TwoLevels
+        All, TopLevel, TwoLevels,
+        AllLevels = All, FilesOnly = TopLevel
     }
 }

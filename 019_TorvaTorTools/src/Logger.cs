@@ -22,6 +22,7 @@ namespace TorvaTor.Tools
         /// </summary>
         public enum VerbosityLevel : int
         {
+            Exception = 0,
             Error = 1,
             Warning = 2,
             Info = 3,

@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+
+namespace Elvero.Tests
+{
+    /// <summary>
+    /// Points the per-user and machine-wide folders of the program at a temporary home before any
+    /// test touches the settings, so tests never write into the real ones.
+    /// </summary>
+    public static class TestEnvironment
+    {
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "elvero-tests-" + Guid.NewGuid().ToString("N"));
+
+        static TestEnvironment()
+        {
+            foreach (var variable in new[] { "HOME", "XDG_DATA_HOME", "XDG_CONFIG_HOME" })
+            {
+                var folder = Path.Combine(Root, variable.ToLowerInvariant());
+                Directory.CreateDirectory(folder);
+                Environment.SetEnvironmentVariable(variable, folder);
+            }
+        }
+
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+}
