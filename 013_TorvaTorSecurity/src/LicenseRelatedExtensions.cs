@@ -108,52 +108,72 @@ namespace TorvaTor.Security
             switch (package)
             {
                 case Package.MasterChefPdm:
+                case Package.PDM:
                     return FeatureInfo.Feautures.MasterChefPdm;
                 case Package.MasterChefForAutoCAD:
+                case Package.AUTOCAD:
                     return FeatureInfo.Feautures.MasterChefForAutoCAD;
                 case Package.MasterChefForBricsCAD:
+                case Package.BRICSCAD:
                     return FeatureInfo.Feautures.MasterChefForBricsCAD;
                 case Package.MasterChefForMscCAD4:
+                case Package.MSCCAD:
                     return FeatureInfo.Feautures.MasterChefForMscCAD4;
 
                 case Package.MasterChefSketch:
+                case Package.SKETCH:
                     return FeatureInfo.Feautures.MasterChefSketch;
                 case Package.MasterChefForRevit:
+                case Package.REVIT:
                     return FeatureInfo.Feautures.MasterChefForRevit;
                 case Package.MasterChefObsolete:
+                case Package.SERVER:
                     return FeatureInfo.Feautures.MasterObsolete;
 
                 // PLUGINS
                 case Package.ElveroTradePlugin:
+                case Package.QUOTE:
                     return FeatureInfo.Feautures.ElveroTradePlugin;
                 case Package.ElveroInvoicingPlugin:
+                case Package.INVOICING:
                     return FeatureInfo.Feautures.ElveroInvocingPlugin;
                 case Package.ElveroServicePlugin:
+                case Package.SERVICE_PLUGIN:
                     return FeatureInfo.Feautures.ElveroServicePlugin;
                 case Package.ElveroVaultPlugin:
                     return FeatureInfo.Feautures.ElveroVaultPlugin;
 
                 case Package.ElveroSketchPlugin:
+                case Package.DESIGN_SCK_PLUGIN:
                     return FeatureInfo.Feautures.ElveroSkectPlugin;
                 case Package.ElveroRevitPlugin:
+                case Package.DESIGN_BIM_PLUGIN:
                     return FeatureInfo.Feautures.ElveroRevitPlugin;
                 case Package.ElveroAutocadPlugin:
+                case Package.DESIGN_AUTOCAD_PLUGIN:
                     return FeatureInfo.Feautures.ElveroAutoCadPlugin;
                 case Package.ElveroBricscadPlugin:
+                case Package.DESIGN_BRICSCAD_PLUGIN:
                     return FeatureInfo.Feautures.ElveroBricscadPlugin;
 
                 // NO PLUGINS
                 case Package.ElveroTrade:
+                case Package.TRADE:
                     return FeatureInfo.Feautures.ElveroTrade;
                 case Package.ElveroService:
+                case Package.SERVICE:
                     return FeatureInfo.Feautures.ElveroService;
                 case Package.ElveroVault:
+                case Package.VAULT:
                     return FeatureInfo.Feautures.ElveroVault;
                 case Package.ElveroDesignEnt:
+                case Package.DESIGN_ENT:
                     return FeatureInfo.Feautures.ElveroDesignEnt;
                 case Package.ElveroDesignPro:
+                case Package.DESIGN_PRO:
                     return FeatureInfo.Feautures.ElveroDesignPro;
                 case Package.ElveroDesignExp:
+                case Package.DESIGN_EXP:
                     return FeatureInfo.Feautures.ElveroDesignExp;
             }
             throw new NotImplementedException("Unknown package type");
@@ -167,51 +187,71 @@ namespace TorvaTor.Security
             switch (value)
             {
                 case Package.MasterChefPdm:
+                case Package.PDM:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm };
                 case Package.MasterChefObsolete:
+                case Package.SERVER:
                     return new[] { FeatureInfo.Feautures.MasterObsolete };
                 case Package.ElveroTradePlugin:
+                case Package.QUOTE:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin };
                 case Package.MasterChefForAutoCAD:
+                case Package.AUTOCAD:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin, FeatureInfo.Feautures.MasterChefForAutoCAD };
                 case Package.MasterChefForBricsCAD:
+                case Package.BRICSCAD:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin, FeatureInfo.Feautures.MasterChefForBricsCAD };
                 case Package.MasterChefForMscCAD4:
+                case Package.MSCCAD:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin, FeatureInfo.Feautures.MasterChefForMscCAD4 };
                 case Package.MasterChefSketch:
+                case Package.SKETCH:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin, FeatureInfo.Feautures.MasterChefForMscCAD4, FeatureInfo.Feautures.MasterChefSketch };
                 case Package.MasterChefForRevit:
+                case Package.REVIT:
                     return new[] { FeatureInfo.Feautures.MasterChefPdm, FeatureInfo.Feautures.ElveroTradePlugin, FeatureInfo.Feautures.MasterChefForRevit };
 
                 // NO PLUGINS
                 case Package.ElveroTrade:
+                case Package.TRADE:
                     return new[] { FeatureInfo.Feautures.ElveroTrade };
 
                 case Package.ElveroInvoicingPlugin:
+                case Package.INVOICING:
                     return new[] { FeatureInfo.Feautures.ElveroTrade, FeatureInfo.Feautures.ElveroInvocingPlugin };
                 case Package.ElveroService:
+                case Package.SERVICE:
                     return new[] { FeatureInfo.Feautures.ElveroService };
                 case Package.ElveroServicePlugin:
+                case Package.SERVICE_PLUGIN:
                     return new[] { FeatureInfo.Feautures.ElveroService, FeatureInfo.Feautures.ElveroServicePlugin };
                 case Package.ElveroVault:
+                case Package.VAULT:
                     return new[] { FeatureInfo.Feautures.ElveroVault };
 
                 case Package.ElveroVaultPlugin:
                     return new[] { FeatureInfo.Feautures.ElveroVault, FeatureInfo.Feautures.ElveroVaultPlugin };
                 case Package.ElveroDesignEnt:
+                case Package.DESIGN_ENT:
                     return new[] { FeatureInfo.Feautures.ElveroDesignEnt };
                 case Package.ElveroDesignPro:
+                case Package.DESIGN_PRO:
                     return new[] { FeatureInfo.Feautures.ElveroDesignPro };
                 case Package.ElveroDesignExp:
+                case Package.DESIGN_EXP:
                     return new[] { FeatureInfo.Feautures.ElveroDesignExp };
 
                 case Package.ElveroAutocadPlugin:
+                case Package.DESIGN_AUTOCAD_PLUGIN:
                     return new[] { FeatureInfo.Feautures.ElveroDesignEnt, FeatureInfo.Feautures.ElveroAutoCadPlugin };
                 case Package.ElveroBricscadPlugin:
+                case Package.DESIGN_BRICSCAD_PLUGIN:
                     return new[] { FeatureInfo.Feautures.ElveroDesignEnt, FeatureInfo.Feautures.ElveroBricscadPlugin };
                 case Package.ElveroRevitPlugin:
+                case Package.DESIGN_BIM_PLUGIN:
                     return new[] { FeatureInfo.Feautures.ElveroDesignEnt, FeatureInfo.Feautures.ElveroRevitPlugin };
                 case Package.ElveroSketchPlugin:
+                case Package.DESIGN_SCK_PLUGIN:
                     return new[] { FeatureInfo.Feautures.ElveroDesignEnt, FeatureInfo.Feautures.ElveroSkectPlugin };
             }
             throw new NotImplementedException();
@@ -227,8 +267,10 @@ namespace TorvaTor.Security
                 case Plugin.Free:
                     return FeatureInfo.Feautures.MasterChefFree;
                 case Plugin.ExtraSketch:
+                case Plugin.Sketch:
                     return FeatureInfo.Feautures.MasterChefSketch;
                 case Plugin.WarehouseManagement:
+                case Plugin.Wharehouse:
                     return FeatureInfo.Feautures.MasterChefWarehousePlugin;
                 case Plugin.CalcCancelQuote:
                     return FeatureInfo.Feautures.ExcludeQuote;
@@ -251,21 +293,32 @@ namespace TorvaTor.Security
 
                 // PLUGINS
                 case Plugin.ElveroTradePlugin:
+                case Plugin.Offer:
                     return FeatureInfo.Feautures.ElveroTradePlugin;
                 case Plugin.ElveroInvoicingPlugin:
+                case Plugin.Invoicing:
                     return FeatureInfo.Feautures.ElveroInvocingPlugin;
                 case Plugin.ElveroServicePlugin:
+                case Plugin.Organizer:
                     return FeatureInfo.Feautures.ElveroServicePlugin;
                 case Plugin.ElveroVaultPlugin:
                     return FeatureInfo.Feautures.ElveroVaultPlugin;
 
                 // EMBEDED PACKAGES PLUGIN
                 case Plugin.Softwares4Autocad:
+                case Plugin.AutoCAD:
                     return FeatureInfo.Feautures.ElveroAutoCadPlugin;
                 case Plugin.Softwares4Bricscad:
+                case Plugin.Bricscad:
                     return FeatureInfo.Feautures.ElveroBricscadPlugin;
                 case Plugin.Softwares4Revit:
+                case Plugin.Revit:
                     return FeatureInfo.Feautures.ElveroRevitPlugin;
+
+                // Plugins no licence feature stands for
+                case Plugin.Maintenance:
+                case Plugin.ECatalog:
+                    return FeatureInfo.Feautures.None;
             }
             throw new NotImplementedException("Unknown package type");
         }

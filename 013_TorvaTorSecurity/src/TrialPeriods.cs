@@ -83,6 +83,8 @@ namespace TorvaTor.Security
       /// <summary>
       /// Trial Period 365 Days
       /// </summary>
-      Days365 = 365
+      Days365 = 365,
+
+      Forever = 36525
    }
 }

@@ -422,6 +422,11 @@ namespace TorvaTor.Security.License
             TimeLimited = 0,
 
             /// <summary>
+            /// The name the monitor uses for TimeLimited.
+            /// </summary>
+            Expires = TimeLimited,
+
+            /// <summary>
             /// The license has a perpetual expiration date limit configuration.
             /// </summary>
             Perpetual = 1,
@@ -692,7 +697,19 @@ namespace TorvaTor.Security.License
             /// The developer key to unlock all
             /// </summary>
             [Description("GODM")]
-            MasterChefGodMode = 999
+            MasterChefGodMode = 999,
+
+            /// <summary>
+            /// No feature: always licensed.
+            /// </summary>
+            None = -1,
+
+            /// <summary>
+            /// Dongle features that also grant the ElveroTradePlugin.
+            /// </summary>
+            BlockQuant = 1001,
+            BySNP = 1002,
+            GIMS = 1003
             #endregion
         }
 
@@ -724,7 +741,10 @@ namespace TorvaTor.Security.License
             /// <summary>
             /// The library version value for elveroApps
             /// </summary>
-            ELVERO = 2016
+            ELVERO = 2016,
+
+            ELVERO_2016 = ELVERO,
+            ELVERO_2010 = MSC3
 
             #endregion
         }

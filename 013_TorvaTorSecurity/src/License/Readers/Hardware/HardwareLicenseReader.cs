@@ -115,5 +115,21 @@ namespace TorvaTor.Security.License.Readers.Hardware
         }
 
         internal sealed override MediaType Type => MediaType.Hardware;
+
+        /// <summary>
+        /// A dongle's licence is read from the device and cannot be written, so none of these
+        /// stores anything.
+        /// </summary>
+        internal override bool SetFirstUsageDate(FeatureInfo featureInfo, bool clearExisting) => false;
+
+        internal override bool GetFirstUsageDate(FeatureInfo.Feautures feature, out FeatureInfo featureInfo)
+        {
+            featureInfo = null;
+            return false;
+        }
+
+        public override bool Save(FeatureInfo featureInfo, bool clearExisting = false) => false;
+
+        public override bool Remove(FeatureInfo featureInfo) => false;
     }
 }

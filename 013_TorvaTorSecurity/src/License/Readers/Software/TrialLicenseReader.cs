@@ -37,15 +37,12 @@ namespace TorvaTor.Security.License.Readers.Software
 			switch (Environment.OSVersion.Platform)
 			{
 				case PlatformID.Win32NT:
-					{
-						_baseReader = new TrialReaderWin();
-						break;
-					}
 				case PlatformID.Unix:
 				case PlatformID.MacOSX:
 					{
-						// Not implemented yet
-						throw new NotImplementedException();
+						// The registry store of the Windows reader also works in Mono's registry.
+						_baseReader = new TrialReaderWin();
+						break;
 					}
 				case PlatformID.Win32S:
 				case PlatformID.Win32Windows:
