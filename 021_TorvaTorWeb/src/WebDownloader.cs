@@ -252,7 +252,7 @@ namespace TorvaTor.Web
                             _progressUpdateEvent?.Invoke(this, new EventArgs());
 
                             // recalculate BANDWIDTH
-                            int bwElapsed = (DateTime.Now - current).Milliseconds;
+                            int bwElapsed = (int)(DateTime.Now - current).TotalMilliseconds;
                             if (bwElapsed > 0) 
                                 _bandwidthAverageValue = (_strLocal.Length - prevBytes) * 8d / bwElapsed / 100d;
 

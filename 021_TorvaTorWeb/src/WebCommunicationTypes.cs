@@ -1,0 +1,11 @@
+namespace TorvaTor.Web
+{
+    /// <summary>
+    /// Plain .NET HTTP requests, or HTTP spoken over a SOCKS connection.
+    /// </summary>
+    public enum WebCommunicationTypes
+    {
+        Http,
+        SocksHttp
+    }
+}
