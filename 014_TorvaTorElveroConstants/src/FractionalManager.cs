@@ -25,8 +25,9 @@ namespace TorvaTor.Elvero.Constants
             else
             {
                 // The remainder stays in millimetres, so the fraction table is matched against
-                // millimetres, not inches.
-                var remainder = mmValue % 25.4;
+                // millimetres, not inches. It is taken past the whole inches that are shown, so a
+                // value the rounding carries to the next inch (25.3 mm) gives a remainder near 0.
+                var remainder = mmValue - (int)scaledMmValue * 25.4;
 
                 return CalculateFraction(scaledMmValue, remainder);
             }

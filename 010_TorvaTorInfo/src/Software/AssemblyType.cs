@@ -24,8 +24,8 @@ namespace TorvaTor.Info.Software
     public enum AssemblyType
     {
         Unknown,
-        x86,
-        x64,
+        X86,
+        X64,
         Any,
         Itanium,
         ARM,

@@ -10,5 +10,11 @@ namespace TorvaTor.Info.Software
         Legacy = 0,
         Normal = 1,
         Newest = 2,
+
+        // The product's operating modes, which CadEditorInfo.DefaultMode reads through the same
+        // setting: a fully migrated file (Newest) runs in Classic mode.
+        Classic = Newest,
+        ClassicSketch = 3,
+        Sketch = 4,
     }
 }

@@ -22,5 +22,9 @@ namespace TorvaTor.Info.Software
         Revit    = 4,
         ZwCAD    = 8,
         NanoCAD = 22,
+        /// <summary>
+        /// A viewer of drawings rather than an editor: it has no profiles and no registry scan.
+        /// </summary>
+        Dwf = 32,
     }
 }

@@ -1,7 +1,8 @@
 namespace TorvaTor.Elvero.Entities
 {
     /// <summary>
-    /// How the progressive of a generated code or number is counted; stored as its integer value in user.ini.
+    /// How the progressive of a generated code or number is counted; stored as its integer value in
+    /// user.ini.
     /// </summary>
     public enum CodeGenerationDataSetType
     {

@@ -1,7 +1,8 @@
 namespace TorvaTor.Elvero.Entities
 {
     /// <summary>
-    /// Settings of the CAD preview; each mode is stored as its integer value (0 to 2) under [TWEAKS] of user.ini.
+    /// Settings of the CAD preview; each mode is stored as its integer value (0 to 2) under
+    /// [TWEAKS] of user.ini.
     /// </summary>
     public static class MSCCadUtilities
     {

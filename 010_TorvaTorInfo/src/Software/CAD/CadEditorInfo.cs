@@ -157,6 +157,9 @@ namespace TorvaTor.Info.Software.CAD
             {
                 switch(CadEditorManager.OperatingMode)
                 {
+                    // Files not yet migrated predate the sketch modes.
+                    case CadEditorManagerMode.Legacy:
+                    case CadEditorManagerMode.Normal:
                     case CadEditorManagerMode.Classic:
                         return CadEditorModes.Classic;
                     case CadEditorManagerMode.ClassicSketch:

@@ -143,8 +143,8 @@ namespace TorvaTor.Info.Software.CAD
         }
 
         /// <summary>
-        /// Scans one registry view for one family; Revit has its own layout, and ZwCAD and NanoCAD
-        /// are never scanned here.
+        /// Scans one registry view for one family; Revit has its own layout, and ZwCAD, NanoCAD
+        /// and Dwf are never scanned here.
         /// </summary>
         private void retrieve(RegistryView viewType, CadFamily cad)
         {
@@ -153,7 +153,7 @@ namespace TorvaTor.Info.Software.CAD
                 this.retrieveRevit(viewType);
                 return;
             }
-            else if (cad == CadFamily.ZwCAD || cad == CadFamily.NanoCAD)
+            else if (cad == CadFamily.ZwCAD || cad == CadFamily.NanoCAD || cad == CadFamily.Dwf)
                 return;
 
             var values = new RegistryValues(cad);
@@ -260,7 +260,7 @@ namespace TorvaTor.Info.Software.CAD
                 case CadFamily.AutoCAD:
                     // Language subkeys look like "ACAD-xxxx:yyy": the product ID is the part
                     // between '-' and ':' and the last three characters are a hex LCID.
-                    var regexp = new Regex("A\\S{2,}-(?<product>\\S{4,}):(?<lcid>\\S{3})");
+                    var regexp = new Regex("A\\S{2,}-(?<product>\\S{4,}):(?<lcid>\\S{3})", RegexOptions.IgnoreCase);
 
                     if ((match = regexp.Match(localizationString)).Success)
                     {
@@ -280,7 +280,7 @@ namespace TorvaTor.Info.Software.CAD
                 case CadFamily.Revit:
                     // Revit subkeys carry a four-character LCID after the colon, and Revit never
                     // falls through to the registry name lookup.
-                    var regexpRevit = new Regex("R\\S{4,}-(?<product>\\S{2,}):(?<lcid>\\S{4})");
+                    var regexpRevit = new Regex("R\\S{4,}-(?<product>\\S{2,}):(?<lcid>\\S{4})", RegexOptions.IgnoreCase);
 
                     if ((match = regexpRevit.Match(localizationString)).Success)
                     {
@@ -356,7 +356,7 @@ namespace TorvaTor.Info.Software.CAD
                     // Names shorter than two characters keep the "en" default; underscores become
                     // hyphens so culture names like "en_US" are accepted.
                     if (localizationString.Length >= 2)
-                        suppLocl = CultureInfo.CreateElverocCulture(localizationString.Replace('_', '-'));
+                        suppLocl = CultureInfo.CreateSpecificCulture(localizationString.Replace('_', '-'));
                     break;
                 default:
                     throw new NotImplementedException("Unknown value of CadFamily");
@@ -367,15 +367,15 @@ namespace TorvaTor.Info.Software.CAD
 
         /// <summary>
         /// Decides whether a subkey under a release describes an installed language; for Bricscad
-        /// every subkey counts.
+        /// every subkey counts. Registry names ignore case (Mono's registry lower-cases them).
         /// </summary>
         private static bool isValidCadRegRoot(CadFamily cad, string localizationString)
         {
             switch (cad)
             {
-                case CadFamily.MscCAD: return localizationString.StartsWith("SpCAD") && localizationString.Contains(":");
-                case CadFamily.AutoCAD: return localizationString.StartsWith("ACAD") && localizationString.Contains(":");
-                case CadFamily.Revit: return localizationString.StartsWith("REVIT") && localizationString.Contains(":");
+                case CadFamily.MscCAD: return localizationString.StartsWith("SpCAD", StringComparison.OrdinalIgnoreCase) && localizationString.Contains(":");
+                case CadFamily.AutoCAD: return localizationString.StartsWith("ACAD", StringComparison.OrdinalIgnoreCase) && localizationString.Contains(":");
+                case CadFamily.Revit: return localizationString.StartsWith("REVIT", StringComparison.OrdinalIgnoreCase) && localizationString.Contains(":");
                 case CadFamily.Bricscad: return true;
                 default: throw new NotImplementedException("Unknown value of CadFamily");
             }

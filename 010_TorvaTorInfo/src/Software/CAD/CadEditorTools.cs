@@ -219,17 +219,18 @@ namespace TorvaTor.Info.Software.CAD
 
         /// <summary>
         /// Dots become underscores before parsing, e.g. "R23.1" becomes R23_1; Enum.TryParse also
-        /// accepts numeric strings and, for flags, comma-joined names.
+        /// accepts numeric strings and, for flags, comma-joined names. Case is ignored, as registry
+        /// names ignore it (Mono's registry lower-cases them).
         /// </summary>
         public static bool TryGetCadRelease(string releaseString, out CadReleases release)
         {
-            return Enum.TryParse<CadReleases>(releaseString.Replace(".", "_"), out release);
+            return Enum.TryParse<CadReleases>(releaseString.Replace(".", "_"), true, out release);
         }
 
         public static bool TryGetAutoCADRelease(string releaseString, out AutoCADRelease release)
         {
             CadReleases tmp;
-            // The family-elveroc enum must define the parsed value, so a release of another
+            // The family-specific enum must define the parsed value, so a release of another
             // family is rejected.
             if(TryGetCadRelease(releaseString, out tmp) && Enum.IsDefined(typeof(AutoCADRelease), (AutoCADRelease)tmp))
             {

@@ -175,6 +175,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
         public CadEditorProfiles Parent
         {
             get { return ae; }
+            internal set { ae = value; }
         }
     }
 }

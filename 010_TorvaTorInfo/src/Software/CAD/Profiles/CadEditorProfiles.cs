@@ -9,7 +9,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
 {
     /// <summary>
     /// This is a collection of profiles keyed by profile name. Derived classes supply the
-    /// family-elveroc add, refresh and default-profile logic.
+    /// family-specific add, refresh and default-profile logic.
     /// </summary>
     public abstract class CadEditorProfiles : ICollection<CadEditorProfile>
     {
@@ -158,7 +158,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
                 }
 
                 // This returns the result of the Add call. If the new profile is not found by name
-                // afterwards, the mode-elveroc settings are skipped and true is still returned.
+                // afterwards, the mode-specific settings are skipped and true is still returned.
                 return profileAdded;
 
                 default:
