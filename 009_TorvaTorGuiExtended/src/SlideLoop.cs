@@ -55,10 +55,11 @@ namespace TorvaTor.Gui.Extended
         public SlideLoop (string imagesPath, string imageExtensionFilter,
             bool multiLanguage = true, bool portable = false) : this ()
         {
-            this.ImagesPath = imagesPath;
             _imageExtension = imageExtensionFilter;
             _multiLanguage = multiLanguage;
             _portableMode = portable;
+            // The folder is worked out from the two flags, so it is set after them.
+            this.ImagesPath = imagesPath;
         }
 
         ~SlideLoop ()

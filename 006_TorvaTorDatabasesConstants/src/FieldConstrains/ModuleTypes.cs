@@ -11,5 +11,13 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         Libraries = 3,
         UserManagement = 4,
         ServiceContract = 5,
+
+        // The modules whose default permissions the content management (015) gives.
+        Clients = 6,
+        Design = 7,
+        Jobs = 8,
+        Library = 9,
+        Products = 10,
+        Reports = 11,
     }
 }

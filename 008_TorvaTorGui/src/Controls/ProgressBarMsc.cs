@@ -292,7 +292,9 @@ namespace TorvaTor.Gui.Controls
 				return;
 
 
-			using (Graphics graphics = e.Graphics)
+			// Not disposed: the framework owns it, and the transparent child controls paint their
+			// background with it afterwards.
+			Graphics graphics = e.Graphics;
 			{
 
 				try

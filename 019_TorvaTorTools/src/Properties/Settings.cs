@@ -10,6 +10,21 @@ namespace TorvaTor.Tools.Properties
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+        /// <summary>
+        /// Mono's settings provider writes a setting that still holds its default as empty text,
+        /// which reads back as blank; assigning each its value first makes it write the value.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                var current = value.PropertyValue;
+                if (value.UsingDefaultValue)
+                    value.PropertyValue = current;
+            }
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool LogClearOnStart { get { return (bool)this[nameof(LogClearOnStart)]; } set { this[nameof(LogClearOnStart)] = value; } }
 

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests read the tables through the engine to check what the providers wrote.
+[assembly: InternalsVisibleTo("Elvero.Tests")]

@@ -1,0 +1,23 @@
+using System.Collections.ObjectModel;
+using TorvaTor.Databases.Constants;
+using TorvaTor.Databases.Provider.Com.Entities;
+
+namespace TorvaTor.Databases.Provider.Com.CProviders
+{
+    public class ComUserGroupLinkProvider : TableProvider<ComUserGroupLinkEntity>
+    {
+        internal ComUserGroupLinkProvider(DataBaseProvider provider) : base(provider, TableNames.com_user_group_link)
+        {
+        }
+
+        public Collection<ComUserGroupLinkEntity> GetAllEntitiesForAUser(long idUser)
+        {
+            return Where(l => l.IdUser == idUser);
+        }
+
+        public Collection<ComUserGroupLinkEntity> GetAllEntitiesForAGroup(long idGroup)
+        {
+            return Where(l => l.IdGroup == idGroup);
+        }
+    }
+}

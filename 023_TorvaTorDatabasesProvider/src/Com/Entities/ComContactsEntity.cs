@@ -1,0 +1,32 @@
+using System;
+using TorvaTor.Databases.Constants;
+using TorvaTor.Databases.Constants.FieldNames;
+
+namespace TorvaTor.Databases.Provider.Com.Entities
+{
+    [DBTable(TableNames.com_contacts)]
+    public class ComContactsEntity : EntityWithID
+    {
+        public ComContactsEntity(DataBaseProvider provider) : base(provider)
+        {
+        }
+
+        [DBColumn(com_contacts.NameContact)]
+        public string NameContact { get; set; }
+
+        /// <summary>
+        /// The identity of the contact across synchronised databases; 32 hex digits, given on the
+        /// first save when empty.
+        /// </summary>
+        [DBColumn(com_contacts.HashCode)]
+        public string HashCode { get; set; }
+
+        protected override void OnSaving()
+        {
+            if (string.IsNullOrEmpty(HashCode))
+            {
+                HashCode = Guid.NewGuid().ToString("N");
+            }
+        }
+    }
+}

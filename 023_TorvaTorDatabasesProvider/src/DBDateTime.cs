@@ -1,0 +1,42 @@
+using System;
+
+namespace TorvaTor.Databases.Provider
+{
+    /// <summary>
+    /// A date as a database column holds it; SystemValue is the .NET value.
+    /// </summary>
+    public struct DBDateTime
+    {
+        private readonly DateTime _value;
+
+        public DBDateTime(DateTime value)
+        {
+            _value = value;
+        }
+
+        public DateTime SystemValue
+        {
+            get { return _value; }
+        }
+
+        public static DBDateTime Parse(string s)
+        {
+            return new DBDateTime(DateTime.Parse(s));
+        }
+
+        public static explicit operator DateTime(DBDateTime value)
+        {
+            return value._value;
+        }
+
+        public static explicit operator DBDateTime(DateTime value)
+        {
+            return new DBDateTime(value);
+        }
+
+        public override string ToString()
+        {
+            return _value.ToString();
+        }
+    }
+}

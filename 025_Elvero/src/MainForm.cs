@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using TorvaTor.App;
+using TorvaTor.Gui;
+using TorvaTor.Gui.Controls;
+using TorvaTor.Gui.Extended.Controls;
+using TorvaTor.Gui.Multitab;
+using TorvaTor.Security;
+using TorvaTor.Security.License;
+using TorvaTor.Tools;
+
+namespace Elvero
+{
+    /// <summary>
+    /// The main window: TabHost's tab strip and navigation bar, driven by FormManager, with a home
+    /// tab that stays open.
+    /// </summary>
+    public class MainForm : TabHost
+    {
+        private TabControlMsc _tabs;
+
+        public MainForm(object[] plugins) : base(plugins)
+        {
+            Text = "Elvero";
+            _tabs = HostingTab;
+            FormManager.Initialize(ref _tabs);
+            Shown += (sender, e) => FormManager.OpenChildFormInTab("Home", (out MscSubform form) => form = CreateHome());
+        }
+
+        /// <summary>
+        /// Called through TabHost's navigation bar. The screens of its entries (projects,
+        /// companies, contacts, libraries) are not part of this program yet.
+        /// </summary>
+        public void NavigateToInternal(string key, string title)
+        {
+            Logger.Info(string.Format("No screen for {0} ({1})", key, title), "Elvero, MainForm");
+        }
+
+        private static MscSubform CreateHome()
+        {
+            LicenseInfo license;
+            var package = Configuration.Packages.Current;
+            var licensed = LicenseMonitor.IsFeatureLicensed(package.ToFeature(), out license);
+            var home = new MscSubform();
+            home.Controls.Add(new ListWithExpandableDetails(new Dictionary<string, string>
+            {
+                { "Package", Constants.Packages.GetPackageName(package) },
+                { "Licence", licensed ? string.Format("{0} licence {1}", license.Vendor, license.UniqueId) : "No licence found" },
+                { "Serial number", LicenseProvider.DefaultSerialNumber },
+                { "Data folder", FileTools.PublicApplicationDataPath }
+            }) { Dock = DockStyle.Fill });
+            return home;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            // Lets TabHost close every tab, the home tab included, then closes the window for real
+            // instead of hiding it.
+            FormManager.ForceMainFormClosureFlag = true;
+            base.OnFormClosing(e);
+            e.Cancel = false;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using TorvaTor.App;
+using TorvaTor.Gui;
+using TorvaTor.Security;
+using TorvaTor.Security.License;
+using TorvaTor.Tools;
+
+namespace Elvero
+{
+    /// <summary>
+    /// The program's start: error handlers, settings and log, interface language, packages,
+    /// licences, then the main window.
+    /// </summary>
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += TorvaTor.App.Constants.ThreadExceptionEventHandler;
+            AppDomain.CurrentDomain.UnhandledException += TorvaTor.App.Constants.UnhandledException;
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // The first log line reads the settings and the ini files.
+            Logger.Info("Starting", "Elvero, Runner");
+            Thread.CurrentThread.CurrentUICulture = Loader.UI_LANGUAGE_CURRENT;
+            Configuration.Packages.Validate();
+
+            StartLicenceMonitor();
+
+            FormManager.IgnoreExitApplication = true;
+            Application.Run(new MainForm(new object[0]));
+
+            FormManager.ReleasePreviewers();
+            LicenseProvider.Stop(false);
+            SettingsProvider.SaveSettings();
+        }
+
+        /// <summary>
+        /// Starts the licence monitor and waits for its first pass. When the current package has
+        /// no licence, the user may start the product's trial.
+        /// </summary>
+        private static void StartLicenceMonitor()
+        {
+            using (var firstPass = new ManualResetEvent(false))
+            {
+                LicenseProvider.Monitor.OnFirstExecutionEnded += (sender, args) => firstPass.Set();
+                LicenseProvider.Start();
+                firstPass.WaitOne(TimeSpan.FromSeconds(30));
+            }
+
+            LicenseInfo license;
+            var feature = Configuration.Packages.Current.ToFeature();
+            if (LicenseMonitor.IsFeatureLicensed(feature, out license))
+                return;
+
+            var answer = MessageBox.Show(
+                string.Format("No licence was found for {0}. Start the trial?", Constants.Packages.GetPackageName(Configuration.Packages.Current)),
+                "Elvero", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (answer == DialogResult.Yes && !LicenseProvider.Monitor.CreateTrial())
+                MessageBox.Show("The trial could not be started.", "Elvero", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+}
