@@ -161,12 +161,12 @@ namespace TorvaTor.Elvero.Gui {
                     this.cbx_contacts.SelectedIndex = 0;
                 }
 
-                int contactIndex = 0;
+                int contactIndex = -1;
                 if (contact != null) {
                     contactIndex = cbx_contacts.FindString(contact.NameContact);
                 }
 
-                if (contactIndex > 0) {
+                if (contactIndex >= 0) {
                     cbx_contacts.SelectedIndex = contactIndex;
                 }
 

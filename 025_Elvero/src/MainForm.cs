@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TorvaTor.App;
+using TorvaTor.Elvero.ContentManagement;
+using TorvaTor.Elvero.Gui;
 using TorvaTor.Gui;
 using TorvaTor.Gui.Controls;
 using TorvaTor.Gui.Extended.Controls;
@@ -24,6 +26,17 @@ namespace Elvero
             Text = "Elvero";
             _tabs = HostingTab;
             FormManager.Initialize(ref _tabs);
+
+            var commands = new ToolStrip { Dock = DockStyle.Top };
+            commands.Items.Add(Command("Database", () => ControlPage.Show(Screens.Database())));
+            commands.Items.Add(Command("Sync database", () => ControlPage.Show(Screens.SyncDatabase())));
+            commands.Items.Add(Command("Users", () => ControlPage.Show(Screens.Users(false))));
+            commands.Items.Add(Command("User ID", () =>
+            {
+                using (var ids = new frm_UserIdChange(ContextManager.LocalPermissions.CurrentUser))
+                    ids.ShowDialog(this);
+            }));
+            Controls.Add(commands);
             Shown += (sender, e) => FormManager.OpenChildFormInTab("Home", (out MscSubform form) => form = CreateHome());
         }
 
@@ -34,6 +47,13 @@ namespace Elvero
         public void NavigateToInternal(string key, string title)
         {
             Logger.Info(string.Format("No screen for {0} ({1})", key, title), "Elvero, MainForm");
+        }
+
+        private static ToolStripItem Command(string text, System.Action run)
+        {
+            var button = new ToolStripButton(text);
+            button.Click += (sender, e) => run();
+            return button;
         }
 
         private static MscSubform CreateHome()
@@ -47,6 +67,7 @@ namespace Elvero
                 { "Package", Constants.Packages.GetPackageName(package) },
                 { "Licence", licensed ? string.Format("{0} licence {1}", license.Vendor, license.UniqueId) : "No licence found" },
                 { "Serial number", LicenseProvider.DefaultSerialNumber },
+                { "User", ContextManager.LocalPermissions.CurrentUser?.LoginName ?? "None" },
                 { "Data folder", FileTools.PublicApplicationDataPath }
             }) { Dock = DockStyle.Fill });
             return home;

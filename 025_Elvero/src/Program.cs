@@ -1,11 +1,17 @@
 using System;
+using System.Linq;
 using System.Threading;
+using Mono.Addins;
 using System.Windows.Forms;
 using TorvaTor.App;
 using TorvaTor.Gui;
 using TorvaTor.Security;
 using TorvaTor.Security.License;
+using TorvaTor.Elvero.Gui;
 using TorvaTor.Tools;
+
+[assembly: AddinRoot("TorvaTor.Elvero", "1.0")]
+[assembly: ImportAddinAssembly("TorvaTor.Elvero.Gui.dll")]
 
 namespace Elvero
 {
@@ -30,13 +36,35 @@ namespace Elvero
             Configuration.Packages.Validate();
 
             StartLicenceMonitor();
+            if (!Screens.FirstRun())
+                return;
 
             FormManager.IgnoreExitApplication = true;
-            Application.Run(new MainForm(new object[0]));
+            var plugins = LoadPlugins();
+            FormManager.SetPlugins(plugins);
+            Application.Run(new MainForm(plugins));
 
             FormManager.ReleasePreviewers();
             LicenseProvider.Stop(false);
             SettingsProvider.SaveSettings();
+        }
+
+        /// <summary>
+        /// The maintenance plugins that Mono.Addins finds, each enabled or disabled by its licence.
+        /// </summary>
+        private static object[] LoadPlugins()
+        {
+            AddinManager.Initialize(FileTools.PathsCombine(FileTools.PublicApplicationDataPath, "addins", false));
+            AddinManager.Registry.Update(null);
+            var plugins = AddinManager.GetExtensionObjects<IMaintenancePlugin>().OrderBy(p => p.Plugin.Priority).ToArray();
+            foreach (var plugin in plugins)
+            {
+                if (plugin.Plugin.IsPluginLicensed)
+                    plugin.Plugin.Enable();
+                else
+                    plugin.Plugin.Disable();
+            }
+            return plugins;
         }
 
         /// <summary>

@@ -1,10 +1,17 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TorvaTor.App;
+using TorvaTor.Databases.Provider;
+using TorvaTor.Databases.Provider.Com.Entities;
+using TorvaTor.Elvero.Constants;
+using TorvaTor.Elvero.ContentManagement;
+using TorvaTor.Elvero.Gui;
 using TorvaTor.Gui;
 using TorvaTor.Security;
+using TorvaTor.Tools;
 using Xunit;
 
 namespace Elvero.Tests
@@ -13,9 +20,54 @@ namespace Elvero.Tests
     {
         private readonly string _folder = TestEnvironment.NewFolder();
 
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The first run's pages: a database that does not exist yet is made, then the user
+        /// created on the next page becomes the current one.
+        /// </summary>
+        private void FirstRun(string file)
+        {
+            SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_TYPE, (int)DBTypes.LOCAL);
+            SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_LOCATION, Path.Combine(_folder, "none", "missing.db3"));
+            SettingsProvider.User.Ini.RemoveKeyAndValue(UserIniValues.USERNAME.Section, UserIniValues.USERNAME.Key);
+
+            var database = Screens.Database(() => ContextManager.LocalPermissions.CurrentUser == null ? Screens.Users(true) : null);
+            database.Show();
+            Application.DoEvents();
+            Field<TextBox>(database.Controls[0], "txt_Host").Text = file;
+            var users = (ControlPage)database.GoToNextStep();
+            Assert.True(File.Exists(file));
+            Assert.Equal(file, SettingsProvider.User.Ini.GetValue(UserIniValues.MAIN_DB_LOCATION));
+
+            var contact = new ComContactsEntity(DefaultProviders.LocalProvider) { NameContact = "Anna Rossi" };
+            contact.Save();
+            users.Show();
+            Application.DoEvents();
+            var screen = (ucCreateUser)users.Controls[0];
+            screen.LoadUsers();
+            Field<ComboBox>(screen, "cbx_contacts").SelectedIndex = 0;
+            Field<TextBox>(screen, "txt_pwd").Text = "secret";
+            Field<TextBox>(screen, "txt_confirmPwd").Text = "secret";
+            Assert.Null(users.GoToNextStep());
+            Assert.Equal("ANNA ROSSI", ContextManager.LocalPermissions.CurrentUser.LoginName);
+            database.Dispose();
+            users.Dispose();
+        }
+
+        [Fact]
+        public void TheFirstRunMakesTheDatabaseAndTheCurrentUser()
+        {
+            FirstRun(Path.Combine(_folder, "first.db3"));
+        }
+
         [Fact]
         public void TheStartShowsTheMainWindowWithItsHomeTabAndExitsCleanly()
         {
+            FirstRun(Path.Combine(_folder, "start.db3"));
             // A trial, begun through the product's own call, so the start asks nothing.
             Configuration.Packages.Current = Package.SKETCH;
             var monitor = new LicenseMonitor(LicenseProvider.Mode.Normal, LicenseProvider.PollingFrequency.Frequent, LicenseProvider.Merge.Unknown, LicenseProvider.EvalLicenses.Diabled);
