@@ -119,6 +119,31 @@ namespace TorvaTor.Documents
 
 			[Description(".dxb .dxf .dwf")]
 			CadImageFile = 601,
+
+			// The names 016 and 017 use for the types above: same values, and the same Description,
+			// since ToExtension looks the attribute up by the name ToString gives.
+			[Description(".moff")]
+			Offer = MasterChefOffer,
+			[Description(".moff")]
+			darchive = MasterChefOffer,
+			[Description(".dwg")]
+			Drawing = MasterChefDrawing,
+			[Description(".dwg")]
+			dwg = MasterChefDrawing,
+			[Description(".mord")]
+			Order = MasterChefOrder,
+			[Description(".mord")]
+			orders = MasterChefOrder,
+			[Description(".dgb")]
+			Sketch = MasterChefOldSketch,
+			[Description(".mnt")]
+			serviceContract = MaintenanceFile,
+			[Description(".rvt")]
+			cad = RevitProject,
+			[Description(".jpg .jpeg .png")]
+			img = Image,
+			[Description(".pdf")]
+			pdf = Pdf,
 		}
 
 		[Flags]

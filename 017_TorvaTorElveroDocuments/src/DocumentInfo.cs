@@ -16,7 +16,7 @@ namespace TorvaTor.Elvero.Documents
     using Utils;
     public class DocumentInfo : ProjectElementInfo, IDisposable, IAccessableContent
     {
-        private static readonly Regex _revisionPathRegExp = new Regex(@".revs\\([0-9])", RegexOptions.IgnoreCase);
+        private static readonly Regex _revisionPathRegExp = new Regex(@".revs[\\/]([0-9])", RegexOptions.IgnoreCase);
         private readonly Document _document;
         private readonly string _planCode;
         private readonly WritePermission _writePermission;
@@ -67,7 +67,7 @@ namespace TorvaTor.Elvero.Documents
                 }
 
                 DatabaseEntity.DocumentFileName = value;
-                DatabaseEntity.Save();
+                DatabaseEntityUnsafe.Save();
             }
         }
 
@@ -293,10 +293,10 @@ namespace TorvaTor.Elvero.Documents
         public LockInfo Lock => _lockFile;
 
         /// <summary>
-        /// Extension carries a leading dot that is stripped for the lookup, so ".dwg" looks up
-        /// "dwg". A null or blank extension looks up the empty string.
+        /// The lookup keeps the extension's leading dot, as the lock table's keys do, so ".moff"
+        /// is lockable. A null or blank extension looks up the empty string.
         /// </summary>
-        public bool IsLockable => DocumentLockExtensions.ContainsKey(string.IsNullOrWhiteSpace(Extension) ? string.Empty : Extension.Substring(1));
+        public bool IsLockable => DocumentLockExtensions.ContainsKey(string.IsNullOrWhiteSpace(Extension) ? string.Empty : Extension);
 
         public string PlanCode => _planCode;
 
@@ -551,10 +551,10 @@ namespace TorvaTor.Elvero.Documents
 
                 switch (level.Write)
                 {
-                    case Databases.Constants.FieldConstrains.WritePermissions.Forbidden:
+                    case Databases.Constants.FieldConstrains.WritePermissions.NoWrite:
                         return WritePermission.Denied;
 
-                    case Databases.Constants.FieldConstrains.WritePermissions.Full:
+                    case Databases.Constants.FieldConstrains.WritePermissions.EditEverything:
                         return WritePermission.Allowed;
 
                     // Own and Group share the first checks. Write is granted when the record has
@@ -562,8 +562,8 @@ namespace TorvaTor.Elvero.Documents
                     // provider allows an override. Own stops there. Group also grants write when
                     // the owner is a group mate of the current user. These checks read the cached
                     // entity without a new query.
-                    case Databases.Constants.FieldConstrains.WritePermissions.Own:
-                    case Databases.Constants.FieldConstrains.WritePermissions.Group:
+                    case Databases.Constants.FieldConstrains.WritePermissions.EditOwnData:
+                    case Databases.Constants.FieldConstrains.WritePermissions.EditGroupMembersData:
                     {
                         var curUser = _parentManager.PermissionProvider.CurrentUser;
                         if (_dbEntity != null && curUser != null)
@@ -578,7 +578,7 @@ namespace TorvaTor.Elvero.Documents
                             }
                         }
 
-                        if (Databases.Constants.FieldConstrains.WritePermissions.Own == level.Write)
+                        if (Databases.Constants.FieldConstrains.WritePermissions.EditOwnData == level.Write)
                         {
                             return WritePermission.Denied;
                         }
@@ -632,7 +632,7 @@ namespace TorvaTor.Elvero.Documents
         /// logged rather than thrown, so the instance may be left without a file object.
         /// </summary>
         public DocumentInfo(ProjectManager parentManager, ComPlantDocumentsEntity documentEntity, string planCode,
-            string projectCode, WritePermission writeAccess, ProjectProvider.DocumentRelatedIssue issueType = ProjectProvider.DocumentRelatedIssue.None)
+            string projectCode, WritePermission writeAccess = WritePermission.Undefined, ProjectProvider.DocumentRelatedIssue issueType = ProjectProvider.DocumentRelatedIssue.None)
         {
             _writePermission = writeAccess;
             _parentManager = parentManager;
@@ -803,7 +803,7 @@ namespace TorvaTor.Elvero.Documents
         {
             _parentManager = projectManager;
 
-            if ((projectId < 1) || (planId < 1) || (customerId < 1) || (string.IsNullOrWhiteSpace(fileName)) || (revision >= 0))
+            if (!((projectId < 1) || (planId < 1) || (customerId < 1) || (string.IsNullOrWhiteSpace(fileName)) || (revision < 0)))
             {
                 try
                 {
@@ -929,23 +929,30 @@ namespace TorvaTor.Elvero.Documents
 
         public bool Rename(string newFileName)
         {
-            if (string.IsNullOrWhiteSpace(newFileName) && _parentManager.DatabaseProvider.CanConnect)
+            if (!string.IsNullOrWhiteSpace(newFileName) && _parentManager.DatabaseProvider.CanConnect)
             {
                 var label = _parentManager.DatabaseProvider.Users.GetCurrentUserEntity() != null ? _parentManager.DatabaseProvider.Users.GetCurrentUserEntity().LoginName : "Unknown";
 
                 #region work on the layer of the document
 
-                if ((DatabaseEntity != null) && (DatabaseEntity.Delete() == Flags.Persisting.Success) && (_document != null))
+                // The file takes the new name in its folder and the row with it (Name); an
+                // existing file of that name is left alone.
+                var newFilePath = System.IO.Path.Combine(ParentFolder ?? string.Empty, newFileName);
+                if ((DatabaseEntity != null) && (_document != null) && !System.IO.File.Exists(newFilePath))
                 {
-                    if (_document.CopyTo(newFileName))
+                    try
                     {
-                        Logger.Info("Elvero user <" + label + "> has successfully deleted the following document:" + _document.FullName, "DocumentInfo, Delete");
+                        Name = newFileName;
+                        Logger.Info("Elvero user <" + label + "> has successfully renamed the following document:" + _document.FullName + " to " + newFileName, "DocumentInfo, Rename");
 
                         return true;
                     }
+                    catch (DocumentException)
+                    {
+                    }
 
                 }
-                Logger.Warning("Elvero user <" + label + "> failed to delete the following document:" + FullPath, "DocumentInfo, Delete");
+                Logger.Warning("Elvero user <" + label + "> failed to rename the following document:" + FullPath, "DocumentInfo, Rename");
                 return false;
 
                 #endregion

@@ -96,16 +96,16 @@ namespace TorvaTor.Elvero.Documents
                 // case here to get a visible tab title.
                 switch(invoice.InvoiceType)
                 {
-                    case InvoiceType.InvoiceSale:
+                    case InvoiceType.Invoice:
                     tabCaption = TorvaTor.Elvero.Resources.Properties.Resources.INVOICE_TAB_CAPTION;
                     break;
-                    case InvoiceType.InvoiceNotCredit:
+                    case InvoiceType.CreditNote:
                     tabCaption = TorvaTor.Elvero.Resources.Properties.Resources.CREDIT_NOTE_TAB_CAPTION;
                     break;
-                    case InvoiceType.InvoiceNotDebit:
+                    case InvoiceType.DebitNote:
                     tabCaption = TorvaTor.Elvero.Resources.Properties.Resources.DEBIT_NOTE_TAB_CAPTION;
                     break;
-                    case InvoiceType.InvoiceSaleProforma:
+                    case InvoiceType.Proforma:
                     tabCaption = TorvaTor.Elvero.Resources.Properties.Resources.PRO_FORMA_TAB_CAPTION;
                     break;
                     case InvoiceType.TransportDocument:

@@ -111,8 +111,105 @@ namespace TorvaTor.Elvero.Documents
         }
     }
 
-    public abstract class DocumentOpenerUnix : DocumentOpener
+    /// <summary>
+    /// This is the Unix implementation: the CAD program is started directly with the same
+    /// arguments, and folders, images and PDF files open with the desktop's handler (xdg-open).
+    /// </summary>
+    public class DocumentOpenerUnix : DocumentOpener
     {
+        /// <summary>
+        /// Opens a file or folder with the program the desktop associates with it.
+        /// </summary>
+        internal const string DesktopOpener = "xdg-open";
+
+        public override bool CadOpenFile(string cadPath, string filePath = "", string templatePath = "",
+            string profileName = "", string scriptPath = "", string additionalCommandlineParams = "")
+        {
+            if (String.IsNullOrWhiteSpace(cadPath))
+            {
+                return false;
+            }
+
+            // The order and the rules of the Windows opener; here every path and the profile are
+            // quoted.
+            var arguments = new System.Collections.Generic.List<string>();
+            if (!String.IsNullOrWhiteSpace(filePath))
+            {
+                arguments.Add(Quote(filePath));
+            }
+            if (!String.IsNullOrWhiteSpace(templatePath) && FileTools.PathExists(templatePath))
+            {
+                arguments.Add("/t " + Quote(templatePath));
+            }
+            if (!String.IsNullOrWhiteSpace(scriptPath) && FileTools.PathExists(scriptPath))
+            {
+                arguments.Add("/b " + Quote(scriptPath));
+            }
+            if (!String.IsNullOrWhiteSpace(additionalCommandlineParams) && cadPath.Contains("SpCAD"))
+            {
+                arguments.Add(additionalCommandlineParams);
+            }
+            if (!String.IsNullOrWhiteSpace(profileName))
+            {
+                arguments.Add("/p " + Quote(profileName));
+            }
+
+            return Start(new ProcessStartInfo(cadPath, String.Join(" ", arguments))
+            {
+                UseShellExecute = false,
+                WorkingDirectory = FileTools.FileGetParentPath(cadPath)
+            });
+        }
+
+        public override bool OpenFolder(string folderPath)
+        {
+            return Start(new ProcessStartInfo(DesktopOpener, Quote(folderPath)) {UseShellExecute = false});
+        }
+
+        public override ProjectProvider.DocumentOpeningResult ImageOpenFile(string filePath)
+        {
+            return OpenWithDesktop(filePath);
+        }
+
+        public override ProjectProvider.DocumentOpeningResult PdfOpenFile(string filePath)
+        {
+            return OpenWithDesktop(filePath);
+        }
+
+        private ProjectProvider.DocumentOpeningResult OpenWithDesktop(string filePath)
+        {
+            return Start(new ProcessStartInfo(DesktopOpener, Quote(filePath)) {UseShellExecute = false})
+                ? ProjectProvider.DocumentOpeningResult.OK
+                : ProjectProvider.DocumentOpeningResult.Failed;
+        }
+
+        /// <summary>
+        /// Starts the program; false (logged) when it cannot be started.
+        /// </summary>
+        protected virtual bool Start(ProcessStartInfo startInfo)
+        {
+            try
+            {
+                Process.Start(startInfo);
+                Logger.Info("Run: " + startInfo.FileName + " " + startInfo.Arguments, "DocumentOpenerUnix, Start");
+                return true;
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                Logger.Error(ex, "DocumentOpenerUnix, Start");
+            }
+            catch (InvalidOperationException ex)
+            {
+                Logger.Error(ex, "DocumentOpenerUnix, Start");
+            }
+
+            return false;
+        }
+
+        private static string Quote(string argument)
+        {
+            return "\"" + argument.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+        }
     }
 
     /// <summary>
@@ -393,7 +490,7 @@ namespace TorvaTor.Elvero.Documents
             return ProjectProvider.DocumentOpeningResult.Failed;
         }
 
-        public ProjectProvider.DocumentOpeningResult ImageOpenFile(string filePath)
+        public virtual ProjectProvider.DocumentOpeningResult ImageOpenFile(string filePath)
         {
             try
             {
@@ -419,7 +516,7 @@ namespace TorvaTor.Elvero.Documents
             }
         }
 
-        public ProjectProvider.DocumentOpeningResult PdfOpenFile(string filePath)
+        public virtual ProjectProvider.DocumentOpeningResult PdfOpenFile(string filePath)
         {
             try
             {

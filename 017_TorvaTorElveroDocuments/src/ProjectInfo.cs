@@ -175,9 +175,9 @@ namespace TorvaTor.Elvero.Documents
 			}
 			else if (directory != null)
 			{
-				// Keeps only the text after the last backslash. A DirectoryInfo name normally has
-				// none, and then LastIndexOf returns -1 and Substring(-1) throws.
-				_projectCode = directory.Name.Substring(directory.Name.LastIndexOf("\\")).Replace("\\", "");
+				// Keeps only the text after the last backslash; a DirectoryInfo name normally has
+				// none, and then the whole name is kept.
+				_projectCode = directory.Name.Substring(directory.Name.LastIndexOf("\\") + 1).Replace("\\", "");
 			}
 			else
 			{
@@ -890,14 +890,14 @@ namespace TorvaTor.Elvero.Documents
 				// check user's access level for module permissions
 				switch (modulePermission.Write)
 				{
-					case FieldConstrains.WritePermissions.DeniedCompletely:
+					case FieldConstrains.WritePermissions.NoWrite:
 						// restrict access
 						return WritePermission.Denied;
-					case FieldConstrains.WritePermissions.AllowedCompletely:
+					case FieldConstrains.WritePermissions.EditEverything:
 						return WritePermission.Allowed;
 
-					case FieldConstrains.WritePermissions.AllowedForOwnedItemsOnly:
-					case FieldConstrains.WritePermissions.AllowedForCompanyItemsOnly:
+					case FieldConstrains.WritePermissions.EditOwnData:
+					case FieldConstrains.WritePermissions.EditGroupMembersData:
 						var currUser = _parentManager.PermissionProvider.CurrentUser;
 
 						// Uses the cached entity rather than DatabaseEntity so that a permission
@@ -923,7 +923,7 @@ namespace TorvaTor.Elvero.Documents
 
                         // The owned-only level stops here; only the company-only level goes on to
                         // the group-mate check below.
-                        if (FieldConstrains.WritePermissions.AllowedForOwnedItemsOnly == modulePermission.Write)
+                        if (FieldConstrains.WritePermissions.EditOwnData == modulePermission.Write)
 						{
 							// none of the combinations met, reject
 							return WritePermission.Denied;

@@ -56,6 +56,45 @@ namespace TorvaTor.Elvero.Documents
 			}
 		}
 
+		/// <summary>
+		/// Created lazily on first use, as DocumentOpener: Unix and macOS get their own managers,
+		/// every other platform the Windows one. The Unix and macOS managers cannot look for
+		/// editors (their first scan throws NotImplementedException): they list none.
+		/// </summary>
+		static CadEditorManager _cadEditorManager = null;
+		static internal CadEditorManager CadEditorManager
+		{
+			get
+			{
+				if (_cadEditorManager == null)
+				{
+					switch (Environment.OSVersion.Platform)
+					{
+						case PlatformID.Unix:
+							_cadEditorManager = new CadEditorManagerUnix();
+							break;
+						case PlatformID.MacOSX:
+							_cadEditorManager = new CadEditorManagerMac();
+							break;
+						default:
+							_cadEditorManager = new CadEditorManagerWin();
+							break;
+					}
+
+					try
+					{
+						Logger.Info(_cadEditorManager.CadEditors.Count + " CAD editors found.", "CadEditorManager, ProjectProvider");
+					}
+					catch (NotImplementedException)
+					{
+						Logger.Info("No CAD editor can be found on this platform.", "CadEditorManager, ProjectProvider");
+					}
+				}
+
+				return _cadEditorManager;
+			}
+		}
+
 		private static readonly Collection<ProjectInfo> _projects = new Collection<ProjectInfo>();
 
 		private static List<char> _invalidFolderNameChars = null;

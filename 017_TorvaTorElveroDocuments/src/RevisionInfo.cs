@@ -147,9 +147,7 @@ namespace TorvaTor.Elvero.Documents
                     }
                     for (var i = 0; i < _childAttachments.Count; i++)
                     {
-                        // This loop indexes _childDocuments while counting _childAttachments, so
-                        // it steps back documents, not attachments.
-                        _childDocuments.ElementAt(i).Value.DecrementRevision();
+                        _childAttachments.ElementAt(i).Value.DecrementRevision();
                     }
                 }
 

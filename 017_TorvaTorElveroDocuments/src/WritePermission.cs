@@ -12,6 +12,12 @@ namespace TorvaTor.Elvero.Documents {
         Allowed,
         /// <summary>Permission was overriden. Overriden permissions do not require changing the "edited
         /// by" field.</summary>
-        Overriden
+        Overriden,
+        /// <summary>Not given: a document works it out from the current user's rights for its type
+        /// (the default value, as for documents made from a path).</summary>
+        Undefined = Unknown,
+        /// <summary>A project works it out from the current user's rights in the projects
+        /// module.</summary>
+        Static
     }
 }

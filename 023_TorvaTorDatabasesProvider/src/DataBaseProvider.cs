@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using TorvaTor.Databases.Constants;
+using TorvaTor.Databases.Constants.FieldNames;
 using TorvaTor.Databases.Provider.Com.CProviders;
+using TorvaTor.Elvero.Constants;
+using TorvaTor.Tools;
 
 namespace TorvaTor.Databases.Provider
 {
@@ -85,7 +88,85 @@ namespace TorvaTor.Databases.Provider
             get { return Table(TableNames.com_categories, () => new ComCategoriesProvider(this)); }
         }
 
-        internal RealDBProvider RealDBProvider
+        public ComProjectsProvider Projects
+        {
+            get { return Table(TableNames.com_projects, () => new ComProjectsProvider(this)); }
+        }
+
+        public ComCompaniesProvider Companies
+        {
+            get { return Table(TableNames.com_companies, () => new ComCompaniesProvider(this)); }
+        }
+
+        public ComCurrenciesProvider Currencies
+        {
+            get { return Table(TableNames.com_currencies, () => new ComCurrenciesProvider(this)); }
+        }
+
+        public ComLanguagesProvider Languages
+        {
+            get { return Table(TableNames.com_languages, () => new ComLanguagesProvider(this)); }
+        }
+
+        public ComDocumentTypeProvider DocumentType
+        {
+            get { return Table(TableNames.com_document_type, () => new ComDocumentTypeProvider(this)); }
+        }
+
+        public ComApplicationTableProvider ApplicationTables
+        {
+            get { return Table(TableNames.com_applicationtable, () => new ComApplicationTableProvider(this)); }
+        }
+
+        internal ComProjectPlantProvider Plants
+        {
+            get { return Table(TableNames.com_project_plant, () => new ComProjectPlantProvider(this)); }
+        }
+
+        internal ComPlantDocumentsProvider Documents
+        {
+            get { return Table(TableNames.com_plant_documents, () => new ComPlantDocumentsProvider(this)); }
+        }
+
+        internal ComPlantContactsProvider PlantContacts
+        {
+            get { return Table(TableNames.com_plant_contacts, () => new ComPlantContactsProvider(this)); }
+        }
+
+        internal ComCompanyLocationsProvider CompanyLocations
+        {
+            get { return Table(TableNames.com_company_locations, () => new ComCompanyLocationsProvider(this)); }
+        }
+
+        /// <summary>
+        /// The offer data (offer_general_data and its rows) of an offer document. The offers
+        /// module that reads and writes it is not part of this repository: this throws
+        /// NotSupportedException, which its callers (017) catch.
+        /// </summary>
+        public OfferData Offer(long idDocument)
+        {
+            throw new NotSupportedException("The offers module is not available: offer " + idDocument + " cannot be opened.");
+        }
+
+        /// <summary>
+        /// Removes the current user's row from the lock table. Failures are logged.
+        /// </summary>
+        public void ReleaseLock()
+        {
+            try
+            {
+                RealDBProvider.Delete(TableNames.lock_table, new Dictionary<string, object>
+                {
+                    { lock_table.UserName, SettingsProvider.User.Ini.GetValue(UserIniValues.USERNAME) }
+                });
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, "ReleaseLock, DataBaseProvider");
+            }
+        }
+
+        public RealDBProvider RealDBProvider
         {
             get
             {

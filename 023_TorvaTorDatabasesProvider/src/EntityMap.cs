@@ -66,6 +66,15 @@ namespace TorvaTor.Databases.Provider
             return _columns.ToDictionary(c => c.Value, c => ToDB(c.Key.GetValue(entity)));
         }
 
+        /// <summary>
+        /// The values of the entity's key columns.
+        /// </summary>
+        public Dictionary<string, object> KeyValues(DBEntity entity)
+        {
+            var values = Values(entity);
+            return Table.Key.ToDictionary(k => k, k => values[k]);
+        }
+
         private static object ToDB(object value)
         {
             if (value == null)

@@ -22,6 +22,14 @@ namespace TorvaTor.Databases.Provider
         internal ConnectionSettings Settings { get; }
 
         /// <summary>
+        /// Where the database is: the SQLite file, or the PostgreSQL server.
+        /// </summary>
+        public string FilePath
+        {
+            get { return Settings.Location; }
+        }
+
+        /// <summary>
         /// A new, closed connection to the database.
         /// </summary>
         protected abstract DbConnection NewConnection();
@@ -132,6 +140,15 @@ namespace TorvaTor.Databases.Provider
             var parameters = new Dictionary<string, object>();
             string set = string.Join(", ", values.Keys.Select(c => Quote(c) + " = " + AddParameter(parameters, values[c])));
             return Execute("UPDATE " + Quote(table) + " SET " + set + Where(key, parameters), parameters);
+        }
+
+        /// <summary>
+        /// Deletes the rows whose key columns hold the key values.
+        /// </summary>
+        internal int Delete(string table, IDictionary<string, object> key)
+        {
+            var parameters = new Dictionary<string, object>();
+            return Execute("DELETE FROM " + Quote(table) + Where(key, parameters), parameters);
         }
 
         internal long Count(string table, IDictionary<string, object> key)

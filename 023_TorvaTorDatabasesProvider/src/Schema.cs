@@ -84,6 +84,36 @@ namespace TorvaTor.Databases.Provider
                 Typed(com_users_ownage.ItemType, ColumnType.Integer)),
             new TableSchema(TableNames.com_categories, com_categories.AllFields, PrimaryKeys.COM_CATEGORIES_PK, true),
             new TableSchema(TableNames.com_contact_categories, com_contact_categories.AllFields, PrimaryKeys.COM_CONTACT_CATEGORIES_PK, false),
+            new TableSchema(TableNames.com_projects, com_projects.AllFields, PrimaryKeys.COM_PROJECTS_PK, true,
+                Typed(com_projects.ProgressState, ColumnType.Integer), Typed(com_projects.TotalAmount, ColumnType.Double),
+                Typed(com_projects.ExtimatedTotalValue, ColumnType.Double), Typed(com_projects.LastAccessedTime, ColumnType.DateTime),
+                Typed(com_projects.State, ColumnType.Integer)),
+            new TableSchema(TableNames.com_project_plant, com_project_plant.AllFields, PrimaryKeys.COM_PROJECT_PLANT_PK, true,
+                Typed(com_project_plant.GasUM, ColumnType.Integer), Typed(com_project_plant.GasType, ColumnType.Integer),
+                Typed(com_project_plant.ElectricityFrequency, ColumnType.Integer), Typed(com_project_plant.ElectricityVolts, ColumnType.Integer),
+                Typed(com_project_plant.PosFormulaFatProgrLenght, ColumnType.Integer), Typed(com_project_plant.PosFormulaAccProgrLenght, ColumnType.Integer),
+                Typed(com_project_plant.PosFormulaAltProgrAlpha, ColumnType.Boolean), Typed(com_project_plant.PosFormulaFatProgrAlpha, ColumnType.Boolean),
+                Typed(com_project_plant.PosFormulaAccProgrAlpha, ColumnType.Boolean), Typed(com_project_plant.PosFormulaFirstAlternative, ColumnType.Boolean),
+                Typed(com_project_plant.ExtimatedTotalValue, ColumnType.Double), Typed(com_project_plant.RealTotalValue, ColumnType.Double),
+                Typed(com_project_plant.LastAccessedTime, ColumnType.DateTime), Typed(com_project_plant.State, ColumnType.Integer),
+                Typed(com_project_plant.IsDeleted, ColumnType.Boolean)),
+            // AllFields leaves out RevisionOperator, which the document rows keep.
+            new TableSchema(TableNames.com_plant_documents, com_plant_documents.AllFields.Concat(new[] { com_plant_documents.RevisionOperator }), PrimaryKeys.COM_PLANT_DOCUMENTS_PK, true,
+                Typed(com_plant_documents.DocumentRevision, ColumnType.Integer), Typed(com_plant_documents.FatherID, ColumnType.Integer),
+                Typed(com_plant_documents.DocumentState, ColumnType.Integer), Typed(com_plant_documents.ExtimatedTotalValue, ColumnType.Double),
+                Typed(com_plant_documents.RealTotalValue, ColumnType.Double), Typed(com_plant_documents.LastAccessedTime, ColumnType.DateTime),
+                Typed(com_plant_documents.IsDeleted, ColumnType.Boolean), Typed(com_plant_documents.BecameContract, ColumnType.Boolean)),
+            new TableSchema(TableNames.com_plant_contacts, com_plant_contacts.AllFields, PrimaryKeys.COM_PLANT_CONTACTS_PK, false),
+            new TableSchema(TableNames.com_companies, com_companies.AllFields, PrimaryKeys.COM_COMPANIES_PK, true),
+            new TableSchema(TableNames.com_company_locations, com_company_locations.AllFields, PrimaryKeys.COM_COMPANY_LOCATIONS_PK, true),
+            new TableSchema(TableNames.com_currencies, com_currencies.AllFields, PrimaryKeys.COM_CURRENCIES_PK, true),
+            new TableSchema(TableNames.com_languages, com_languages.AllFields, PrimaryKeys.COM_LANGUAGES_PK, true),
+            new TableSchema(TableNames.com_document_type, com_document_type.AllFields, PrimaryKeys.COM_DOCUMENT_TYPE_PK, true),
+            new TableSchema(TableNames.com_invoices, com_invoices.AllFields, PrimaryKeys.COM_INVOICES_PK, true),
+            new TableSchema(TableNames.com_orders, com_orders.AllFields, PrimaryKeys.COM_ORDERS_PK, true),
+            new TableSchema(TableNames.com_applicationtable, com_applicationtable.AllFields, PrimaryKeys.COM_APPLICATIONTABLE_PK, false),
+            // 006 names the lock table's two columns only: one lock per user.
+            new TableSchema(TableNames.lock_table, new[] { lock_table.UserName, lock_table.Date }, new[] { lock_table.UserName }, false),
         }.ToDictionary(t => t.Name);
 
         /// <summary>
@@ -95,6 +125,19 @@ namespace TorvaTor.Databases.Provider
             new KeyValuePair<string, string>(Misc.ContactCategoryCustomer, "Customers"),
             new KeyValuePair<string, string>(Misc.ContactCategoryUser, "Users"),
             new KeyValuePair<string, string>(Misc.ContactCategoryTechicians, "Technicians"),
+        };
+
+        /// <summary>
+        /// The kinds of plant documents (Misc.DocumentType* codes) a new database starts with.
+        /// </summary>
+        private static readonly KeyValuePair<string, string>[] DocumentTypes =
+        {
+            new KeyValuePair<string, string>(Misc.DocumentTypeOfferCode, "Offer"),
+            new KeyValuePair<string, string>(Misc.DocumentTypeDWGCode, "Drawing"),
+            new KeyValuePair<string, string>(Misc.DocumentTypeSketchCode, "Sketch"),
+            new KeyValuePair<string, string>(Misc.DocumentTypeOrderCode, "Order"),
+            new KeyValuePair<string, string>(Misc.DocumentTypeServiceContractCode, "Service contract"),
+            new KeyValuePair<string, string>(Misc.DocumentTypeRevitCode, "Revit project"),
         };
 
         public static TableSchema Get(string table)
@@ -112,13 +155,22 @@ namespace TorvaTor.Databases.Provider
                 engine.Execute(table.CreateStatement(engine));
             }
 
-            foreach (var category in ContactCategories)
+            AddMissingRows(engine, TableNames.com_categories, com_categories.CategoryCode, com_categories.CategoryDescr, ContactCategories);
+            AddMissingRows(engine, TableNames.com_document_type, com_document_type.DocumentTypeCode, com_document_type.DocumentTypeDescr, DocumentTypes);
+        }
+
+        /// <summary>
+        /// Inserts each code with its description unless a row has the code.
+        /// </summary>
+        private static void AddMissingRows(RealDBProvider engine, string table, string codeColumn, string descriptionColumn, IEnumerable<KeyValuePair<string, string>> rows)
+        {
+            foreach (var row in rows)
             {
-                engine.Execute("INSERT INTO " + RealDBProvider.Quote(TableNames.com_categories)
-                    + " (" + RealDBProvider.Quote(com_categories.CategoryCode) + ", " + RealDBProvider.Quote(com_categories.CategoryDescr) + ")"
-                    + " SELECT @code, @description WHERE NOT EXISTS (SELECT 1 FROM " + RealDBProvider.Quote(TableNames.com_categories)
-                    + " WHERE " + RealDBProvider.Quote(com_categories.CategoryCode) + " = @code)",
-                    new Dictionary<string, object> { { "@code", category.Key }, { "@description", category.Value } });
+                engine.Execute("INSERT INTO " + RealDBProvider.Quote(table)
+                    + " (" + RealDBProvider.Quote(codeColumn) + ", " + RealDBProvider.Quote(descriptionColumn) + ")"
+                    + " SELECT @code, @description WHERE NOT EXISTS (SELECT 1 FROM " + RealDBProvider.Quote(table)
+                    + " WHERE " + RealDBProvider.Quote(codeColumn) + " = @code)",
+                    new Dictionary<string, object> { { "@code", row.Key }, { "@description", row.Value } });
             }
         }
 

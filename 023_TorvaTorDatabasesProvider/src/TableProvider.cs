@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
+using TorvaTor.Databases.Constants.FieldNames;
+using TorvaTor.Databases.Constants.Flags;
 using TorvaTor.Tools;
 
 namespace TorvaTor.Databases.Provider
@@ -109,14 +111,68 @@ namespace TorvaTor.Databases.Provider
             }
         }
 
-        protected Collection<T> Where(Func<T, bool> match)
+        protected internal Collection<T> Where(Func<T, bool> match)
         {
             return new Collection<T>(Entities.Where(match).ToList());
         }
 
-        protected T First(Func<T, bool> match)
+        protected internal T First(Func<T, bool> match)
         {
             return Entities.FirstOrDefault(match);
+        }
+
+        /// <summary>
+        /// Writes the date into the row's DateLastModify, which a save sets to the time of the
+        /// save: the synchronisation keeps the date of the row it copied. Failures are logged.
+        /// </summary>
+        public void SetLastModifyDate(T entity, DateTime date)
+        {
+            try
+            {
+                var values = new Dictionary<string, object> { { com_users.DateLastModify, date } };
+                Provider.RealDBProvider.Update(TableName, values, EntityMap.Of(typeof(T)).KeyValues(entity));
+                Provider.TableChanged(TableName);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, "SetLastModifyDate, " + TableName);
+            }
+        }
+
+        public void DeleteAllRows()
+        {
+            try
+            {
+                Provider.RealDBProvider.Execute("DELETE FROM " + RealDBProvider.Quote(TableName));
+                Provider.TableChanged(TableName);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, "DeleteAllRows, " + TableName);
+            }
+        }
+
+        /// <summary>
+        /// Removes the entity's row: OK, NullThis without an entity, Failed when the database
+        /// refuses (logged).
+        /// </summary>
+        protected internal Persisting Remove(T entity)
+        {
+            if (entity == null)
+            {
+                return Persisting.NullThis;
+            }
+            try
+            {
+                Provider.RealDBProvider.Delete(TableName, EntityMap.Of(typeof(T)).KeyValues(entity));
+                Provider.TableChanged(TableName);
+                return Persisting.OK;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, "Remove, " + TableName);
+                return Persisting.Failed;
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Threading;
 using Mono.Addins;
 using System.Windows.Forms;
 using TorvaTor.App;
+using TorvaTor.Elvero.Documents;
 using TorvaTor.Gui;
 using TorvaTor.Security;
 using TorvaTor.Security.License;
@@ -38,6 +39,7 @@ namespace Elvero
             StartLicenceMonitor();
             if (!Screens.FirstRun())
                 return;
+            ProjectProvider.Initialize();
 
             FormManager.IgnoreExitApplication = true;
             var plugins = LoadPlugins();

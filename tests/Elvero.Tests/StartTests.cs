@@ -77,6 +77,10 @@ namespace Elvero.Tests
             EventHandler closeWhenShown = null;
             closeWhenShown = (sender, e) =>
             {
+                // A wizard here means the start found no database or user: closing it ends the
+                // start, and the test fails instead of waiting.
+                foreach (var wizard in Application.OpenForms.OfType<TorvaTor.Gui.Forms.Wizard>().ToArray())
+                    wizard.Close();
                 var main = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
                 if (main == null || !main.Visible || main.HostingTab.TabCount == 0)
                     return;

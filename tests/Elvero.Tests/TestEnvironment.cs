@@ -21,6 +21,15 @@ namespace Elvero.Tests
             }
         }
 
+        /// <summary>
+        /// Runs as the test assembly loads, before any test can touch the settings.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Prepare()
+        {
+            Directory.CreateDirectory(Root);
+        }
+
         public static string NewFolder()
         {
             var folder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
@@ -28,4 +37,13 @@ namespace Elvero.Tests
             return folder;
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// The attribute the compiler looks for; net48 does not have it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

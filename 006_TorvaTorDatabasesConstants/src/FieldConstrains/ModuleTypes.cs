@@ -19,5 +19,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         Library = 9,
         Products = 10,
         Reports = 11,
+        // The module whose rights decide the write permission on projects (017).
+        ProjectsLocal = 12,
     }
 }

@@ -11,5 +11,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         ClosedUnsuccessfully = 2,
         Deleted = 3,
         Locked = 4,
+        // An archived revision of a document (017): a newer revision holds the head.
+        Ended = 5,
     }
 }

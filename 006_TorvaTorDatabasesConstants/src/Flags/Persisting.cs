@@ -27,6 +27,11 @@ namespace TorvaTor.Databases.Constants.Flags
         /// This value is StateNotRecognized OR NullOnFK (0b10000 | 0b00010), so a value carrying it
         /// also tests true for both of those flags.
         /// </summary>
-        AbortedForFieldInUse = 0b_00010010
+        AbortedForFieldInUse = 0b_00010010,
+        // The names 017 reads: Success is what a successful Save or delete returns (OK); a
+        // deleted project row and a newly inserted row have their own bits.
+        Success = OK,
+        New = 0b_00100000,
+        Deleted = 0b_01000000
     }
 }

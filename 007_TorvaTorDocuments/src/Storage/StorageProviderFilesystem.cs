@@ -186,12 +186,12 @@ namespace TorvaTor.Documents.Storage
 
         public override List<DirectoryInfo> FolderGetFoldersList(string sourcePath, FileRetrievementMode mode)
         {
-            return FileTools.GetFoldersFromFolder(sourcePath, FileRetrievementMode.AllLevels);
+            return FileTools.GetFoldersFromFolder(sourcePath, mode);
         }
 
         public override string[] FolderGetFoldersArray(string sourcePath, FileRetrievementMode mode)
         {
-            return FileTools.GetFoldersNamesFromFolder(sourcePath, FileRetrievementMode.AllLevels);
+            return FileTools.GetFoldersNamesFromFolder(sourcePath, mode);
         }
 
         /// <summary>
@@ -209,12 +209,12 @@ namespace TorvaTor.Documents.Storage
 
         public override List<DirectoryInfo> FolderGetFoldersList(FileRetrievementMode mode)
         {
-            return FileTools.GetFoldersFromFolder(CurrentPath, FileRetrievementMode.AllLevels);
+            return FileTools.GetFoldersFromFolder(CurrentPath, mode);
         }
 
         public override string[] FolderGetFoldersArray(FileRetrievementMode mode)
         {
-            return FileTools.GetFoldersNamesFromFolder(CurrentPath, FileRetrievementMode.AllLevels);
+            return FileTools.GetFoldersNamesFromFolder(CurrentPath, mode);
         }
 
 

@@ -15,6 +15,11 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
             return First(c => c.ID == idContact);
         }
 
+        public ComContactsEntity GetRowByHashCode(string hashCode)
+        {
+            return First(c => c.HashCode == hashCode);
+        }
+
         /// <summary>
         /// The first contact with exactly this name, or null.
         /// </summary>

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using TorvaTor.Databases.Constants;
+using TorvaTor.Databases.Constants.Flags;
 using TorvaTor.Databases.Provider.Com.Entities;
 
 namespace TorvaTor.Databases.Provider.Com.CProviders
@@ -18,6 +19,20 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         public Collection<ComUserGroupLinkEntity> GetAllEntitiesForAGroup(long idGroup)
         {
             return Where(l => l.IdGroup == idGroup);
+        }
+
+        /// <summary>
+        /// Saves the link; null when it cannot be saved.
+        /// </summary>
+        public ComUserGroupLinkEntity CreateNew(long idUser, long idGroup)
+        {
+            var link = new ComUserGroupLinkEntity(Provider) { IdUser = idUser, IdGroup = idGroup };
+            return link.Save() == Persisting.OK ? link : null;
+        }
+
+        public Persisting DeleteRow(ComUserGroupLinkEntity link)
+        {
+            return Remove(link);
         }
     }
 }

@@ -21,6 +21,16 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
             return string.IsNullOrEmpty(loginName) ? null : GetRowByLoginName(loginName);
         }
 
+        public ComUsersEntity GetRowById(long idUser)
+        {
+            return First(u => u.ID == idUser);
+        }
+
+        public ComUsersEntity GetRowByHashCode(string hashCode)
+        {
+            return First(u => u.HashCode == hashCode);
+        }
+
         public ComUsersEntity GetRowByLoginName(string loginName)
         {
             return First(u => u.LoginName == loginName);
@@ -32,6 +42,16 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         public ComUsersEntity CreateNew(string loginName, string password, long idContact)
         {
             var user = new ComUsersEntity(Provider) { LoginName = loginName, PwdUser = password, IdContact = idContact, IsEnabled = true };
+            return user.Save() == Persisting.OK ? user : null;
+        }
+
+        /// <summary>
+        /// Saves a new user as given (as the synchronisation copies one); null when it cannot be
+        /// saved.
+        /// </summary>
+        public ComUsersEntity CreateNew(string loginName, string password, long idContact, bool isEnabled, int accessLevel)
+        {
+            var user = new ComUsersEntity(Provider) { LoginName = loginName, PwdUser = password, IdContact = idContact, IsEnabled = isEnabled, AccessLevel = accessLevel };
             return user.Save() == Persisting.OK ? user : null;
         }
     }

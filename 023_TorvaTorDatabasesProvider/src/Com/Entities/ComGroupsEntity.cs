@@ -25,5 +25,11 @@ namespace TorvaTor.Databases.Provider.Com.Entities
 
         [DBColumn(com_groups.ViewThumbnail)]
         public bool ViewThumbnail { get; set; }
+
+        [DBColumn(com_groups.GroupDescription)]
+        public string Description { get; set; }
+
+        [DBColumn(com_groups.DateLastModify)]
+        public DBDateTime DateLastModify { get; set; }
     }
 }

@@ -33,6 +33,12 @@ namespace TorvaTor.Databases.Provider.Com.Entities
         [DBColumn(com_users.HashCode)]
         public string HashCode { get; set; }
 
+        [DBColumn(com_users.AccessLevel)]
+        public int AccessLevel { get; set; }
+
+        [DBColumn(com_users.DateLastModify)]
+        public DBDateTime DateLastModify { get; set; }
+
         protected override void OnSaving()
         {
             if (string.IsNullOrEmpty(HashCode))

@@ -22,5 +22,8 @@ namespace TorvaTor.Databases.Provider.Com.Entities
 
         [DBColumn(com_users_ownage.ItemType)]
         public UsersOwnageItemType ItemType { get; set; }
+
+        [DBColumn(com_users_ownage.DateLastModify)]
+        public DBDateTime DateLastModify { get; set; }
     }
 }
