@@ -136,6 +136,8 @@ namespace TorvaTor.Documents
 			orders = MasterChefOrder,
 			[Description(".dgb")]
 			Sketch = MasterChefOldSketch,
+			[Description(".dgb")]
+			HandSketch = MasterChefOldSketch,
 			[Description(".mnt")]
 			serviceContract = MaintenanceFile,
 			[Description(".rvt")]

@@ -72,7 +72,7 @@ namespace TorvaTor.Elvero.Converters
                 }
                 // Otherwise only the last folder name is kept. For example, "C:\a\P1\x.mdb" gives
                 // "P1", and no site code is set.
-                pO = pO.Substring(pO.LastIndexOf("\\") + 1);
+                pO = pO.Substring(pO.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             }
             var plantCode = "";
             if (pO.EndsWith("\\"))

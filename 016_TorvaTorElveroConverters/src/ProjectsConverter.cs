@@ -133,7 +133,7 @@ namespace TorvaTor.Elvero.Converters
             // The project code is the last path segment of the folder. For example,
             // "D:\\Jobs\\P0123" gives "P0123". A trailing backslash gives an empty code, and the
             // conversion then stops further down.
-            string folder_project_code = _folder.Substring(_folder.LastIndexOf("\\") + 1);
+            string folder_project_code = _folder.Substring(_folder.LastIndexOfAny(new[] { '\\', '/' }) + 1);
 
             // Each value starts as null. After either source is read, each one holds a string or
             // "" (Author is the exception when read from the database), so the later ToString

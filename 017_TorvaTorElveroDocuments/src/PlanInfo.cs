@@ -291,8 +291,8 @@ namespace TorvaTor.Elvero.Documents
             _hashOfFiles = hashOfFiles;
             if (DatabaseEntity != null)
             {
-                DatabaseEntity.FileChecksum = hashOfFiles;
-                DatabaseEntity.Save();
+                DatabaseEntityUnsafe.FileChecksum = hashOfFiles;
+                DatabaseEntityUnsafe.Save();
             }
         }
 
@@ -301,8 +301,8 @@ namespace TorvaTor.Elvero.Documents
             _hashOfDocuments = hashOfDocuments;
             if (DatabaseEntity != null)
             {
-                DatabaseEntity.DocumentChecksum = hashOfDocuments;
-                DatabaseEntity.Save();
+                DatabaseEntityUnsafe.DocumentChecksum = hashOfDocuments;
+                DatabaseEntityUnsafe.Save();
             }
         }
 

@@ -1021,8 +1021,8 @@ namespace TorvaTor.Elvero.Documents
 			_hashOfFiles = hashOfFiles;
 			if (DatabaseEntity != null)
 			{
-				DatabaseEntity.FileChecksum = hashOfFiles;
-				DatabaseEntity.Save();
+				DatabaseEntityUnsafe.FileChecksum = hashOfFiles;
+				DatabaseEntityUnsafe.Save();
 			}
 		}
 
@@ -1031,8 +1031,8 @@ namespace TorvaTor.Elvero.Documents
 			_hashOfDocuments = hashOfDocuments;
 			if (DatabaseEntity != null)
 			{
-				DatabaseEntity.DocumentChecksum = hashOfDocuments;
-				DatabaseEntity.Save();
+				DatabaseEntityUnsafe.DocumentChecksum = hashOfDocuments;
+				DatabaseEntityUnsafe.Save();
 			}
 		}
 		#endregion local methods

@@ -244,11 +244,15 @@ namespace TorvaTor.Elvero.Documents
             {
                 return false;
             }
-            project.SetFileHash(FileTools.FolderGetHash(project.FullPath, HashTypes.SHA256));
-            foreach (var plan in project.Plans.Values.Where(p => Directory.Exists(p.FullPath)))
+            var hashed = project;
+            KeepingModifyDates(project, () =>
             {
-                plan.SetFileHash(FileTools.FolderGetHash(plan.FullPath, HashTypes.SHA256));
-            }
+                hashed.SetFileHash(FileTools.FolderGetHash(hashed.FullPath, HashTypes.SHA256));
+                foreach (var plan in hashed.Plans.Values.Where(p => Directory.Exists(p.FullPath)))
+                {
+                    plan.SetFileHash(FileTools.FolderGetHash(plan.FullPath, HashTypes.SHA256));
+                }
+            });
             return true;
         }
 
@@ -262,6 +266,13 @@ namespace TorvaTor.Elvero.Documents
             {
                 return false;
             }
+            var hashed = project;
+            KeepingModifyDates(project, () => HashDocuments(hashed));
+            return true;
+        }
+
+        private static void HashDocuments(ProjectInfo project)
+        {
             var projectText = new System.Text.StringBuilder();
             foreach (var plan in project.Plans.Values.OrderBy(p => p.Code, StringComparer.Ordinal))
             {
@@ -278,7 +289,30 @@ namespace TorvaTor.Elvero.Documents
                 projectText.Append(plan.Code).Append(':').Append(planHash).Append('\n');
             }
             project.SetDocumentHash(projectText.ToString().ComputeHash(HashTypes.SHA256));
-            return true;
+        }
+
+        /// <summary>
+        /// Runs a hashing, which saves the checksums in the rows of the project and its plans, and
+        /// gives those rows back their modify dates: a checksum is no change, and the
+        /// synchronisation compares the dates.
+        /// </summary>
+        private void KeepingModifyDates(ProjectInfo project, Action hash)
+        {
+            var projectDate = project.DatabaseEntityUnsafe == null ? (DBDateTime?)null : project.DatabaseEntityUnsafe.DateLastModify;
+            var planDates = (project.Plans ?? new Dictionary<string, PlanInfo>()).Values.Where(p => p.DatabaseEntityUnsafe != null)
+                .ToDictionary(p => p, p => p.DatabaseEntityUnsafe.DateLastModify);
+            hash();
+            var row = project.DatabaseEntityUnsafe;
+            if (projectDate.HasValue && row != null)
+            {
+                row.DateLastModify = projectDate.Value;
+                DatabaseProvider.Projects.SetLastModifyDate(row, (DateTime)projectDate.Value);
+            }
+            foreach (var plan in planDates.Where(p => p.Key.DatabaseEntityUnsafe != null))
+            {
+                plan.Key.DatabaseEntityUnsafe.DateLastModify = plan.Value;
+                DatabaseProvider.Projects.SetLastModifyDate(plan.Key.DatabaseEntityUnsafe, (DateTime)plan.Value);
+            }
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace TorvaTor.Databases.Provider
         }
 
         public string Name { get; }
+
+        /// <summary>
+        /// The table is one of an offer's own file (OfferProvider), not of the main database.
+        /// </summary>
+        public bool InOfferFile { get; set; }
     }
 
     /// <summary>

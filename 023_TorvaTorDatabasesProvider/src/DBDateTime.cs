@@ -29,7 +29,10 @@ namespace TorvaTor.Databases.Provider
             return value._value;
         }
 
-        public static explicit operator DBDateTime(DateTime value)
+        /// <summary>
+        /// Implicit, as the converters (016) pass a DateTime where a DBDateTime is taken.
+        /// </summary>
+        public static implicit operator DBDateTime(DateTime value)
         {
             return new DBDateTime(value);
         }

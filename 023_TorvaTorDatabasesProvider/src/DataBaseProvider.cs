@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TorvaTor.Databases.Constants;
 using TorvaTor.Databases.Constants.FieldNames;
 using TorvaTor.Databases.Provider.Com.CProviders;
+using TorvaTor.Databases.Provider.Offer.CProviders;
 using TorvaTor.Elvero.Constants;
 using TorvaTor.Tools;
 
@@ -12,7 +13,7 @@ namespace TorvaTor.Databases.Provider
     /// One database (a SQLite file or a PostgreSQL database) and its tables, each through its own
     /// provider (Contacts, Users, Groups, ...).
     /// </summary>
-    public class DataBaseProvider
+    public partial class DataBaseProvider
     {
         /// <summary>
         /// How long a connection test holds before CanConnect tries again.
@@ -139,13 +140,18 @@ namespace TorvaTor.Databases.Provider
         }
 
         /// <summary>
-        /// The offer data (offer_general_data and its rows) of an offer document. The offers
-        /// module that reads and writes it is not part of this repository: this throws
-        /// NotSupportedException, which its callers (017) catch.
+        /// The offer file of an offer document, opened once and kept until it is disconnected.
+        /// ArgumentException when no document has the id.
         /// </summary>
-        public OfferData Offer(long idDocument)
+        public OfferProvider Offer(long idDocument)
         {
-            throw new NotSupportedException("The offers module is not available: offer " + idDocument + " cannot be opened.");
+            OfferProvider offer;
+            if (!_offers.TryGetValue(idDocument, out offer))
+            {
+                offer = new OfferProvider(this, idDocument);
+                _offers.Add(idDocument, offer);
+            }
+            return offer;
         }
 
         /// <summary>

@@ -19,7 +19,8 @@ namespace TorvaTor.Databases.Provider
 
         private EntityMap(Type type)
         {
-            Table = Schema.Get(type.GetCustomAttribute<DBTableAttribute>().Name);
+            var table = type.GetCustomAttribute<DBTableAttribute>();
+            Table = table.InOfferFile ? OfferSchema.Get(table.Name) : Schema.Get(table.Name);
             foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 var column = property.GetCustomAttribute<DBColumnAttribute>();

@@ -2,8 +2,7 @@ namespace TorvaTor.Databases.Provider
 {
     /// <summary>
     /// What 017 asks of an offer's data: the file it was made from, and freezing its prices when a
-    /// revision is archived. The offers module that implements it is not part of this repository
-    /// (see DataBaseProvider.Offer).
+    /// revision is archived. Offer.CProviders.OfferProvider implements it (see DataBaseProvider.Offer).
     /// </summary>
     public abstract class OfferData
     {

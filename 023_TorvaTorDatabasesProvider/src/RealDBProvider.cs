@@ -12,7 +12,7 @@ namespace TorvaTor.Databases.Provider
     /// whose values are @name parameters. Identifiers are always double-quoted, as PostgreSQL
     /// needs for the mixed-case names of 006.
     /// </summary>
-    public abstract class RealDBProvider
+    public abstract partial class RealDBProvider
     {
         internal RealDBProvider(ConnectionSettings settings)
         {

@@ -68,7 +68,7 @@ namespace TorvaTor.Databases.Provider
     /// The tables of the main database that the providers use, and the rows a new database starts
     /// with.
     /// </summary>
-    internal static class Schema
+    internal static partial class Schema
     {
         private static readonly Dictionary<string, TableSchema> Tables = new[]
         {
@@ -104,17 +104,23 @@ namespace TorvaTor.Databases.Provider
                 Typed(com_plant_documents.RealTotalValue, ColumnType.Double), Typed(com_plant_documents.LastAccessedTime, ColumnType.DateTime),
                 Typed(com_plant_documents.IsDeleted, ColumnType.Boolean), Typed(com_plant_documents.BecameContract, ColumnType.Boolean)),
             new TableSchema(TableNames.com_plant_contacts, com_plant_contacts.AllFields, PrimaryKeys.COM_PLANT_CONTACTS_PK, false),
-            new TableSchema(TableNames.com_companies, com_companies.AllFields, PrimaryKeys.COM_COMPANIES_PK, true),
-            new TableSchema(TableNames.com_company_locations, com_company_locations.AllFields, PrimaryKeys.COM_COMPANY_LOCATIONS_PK, true),
-            new TableSchema(TableNames.com_currencies, com_currencies.AllFields, PrimaryKeys.COM_CURRENCIES_PK, true),
-            new TableSchema(TableNames.com_languages, com_languages.AllFields, PrimaryKeys.COM_LANGUAGES_PK, true),
+            // AllFields leaves out the company's code (its internal msc code, CustomerCode as
+            // dict_customers_discounts names it), which the synchronisation matches companies by.
+            new TableSchema(TableNames.com_companies, com_companies.AllFields.Concat(new[] { dict_customers_discounts.CustomerInternalMscCode }), PrimaryKeys.COM_COMPANIES_PK, true),
+            new TableSchema(TableNames.com_company_locations, com_company_locations.AllFields, PrimaryKeys.COM_COMPANY_LOCATIONS_PK, true,
+                Typed(com_company_locations.FinalDiscount1, ColumnType.Double), Typed(com_company_locations.FinalDiscount2, ColumnType.Double),
+                Typed(com_company_locations.DistanceHeadquarterKm, ColumnType.Double), Typed(com_company_locations.DistanceHeadquarterHours, ColumnType.Double)),
+            new TableSchema(TableNames.com_currencies, com_currencies.AllFields, PrimaryKeys.COM_CURRENCIES_PK, true,
+                Typed(com_currencies.ChangeValue, ColumnType.Double), Typed(com_currencies.ISDefault, ColumnType.Boolean)),
+            new TableSchema(TableNames.com_languages, com_languages.AllFields, PrimaryKeys.COM_LANGUAGES_PK, true,
+                Typed(com_languages.ISVisible, ColumnType.Boolean)),
             new TableSchema(TableNames.com_document_type, com_document_type.AllFields, PrimaryKeys.COM_DOCUMENT_TYPE_PK, true),
             new TableSchema(TableNames.com_invoices, com_invoices.AllFields, PrimaryKeys.COM_INVOICES_PK, true),
             new TableSchema(TableNames.com_orders, com_orders.AllFields, PrimaryKeys.COM_ORDERS_PK, true),
             new TableSchema(TableNames.com_applicationtable, com_applicationtable.AllFields, PrimaryKeys.COM_APPLICATIONTABLE_PK, false),
             // 006 names the lock table's two columns only: one lock per user.
             new TableSchema(TableNames.lock_table, new[] { lock_table.UserName, lock_table.Date }, new[] { lock_table.UserName }, false),
-        }.ToDictionary(t => t.Name);
+        }.Concat(ConverterTables()).ToDictionary(t => t.Name);
 
         /// <summary>
         /// The contact categories (Misc.ContactCategory* codes) a new database starts with.
@@ -157,6 +163,7 @@ namespace TorvaTor.Databases.Provider
 
             AddMissingRows(engine, TableNames.com_categories, com_categories.CategoryCode, com_categories.CategoryDescr, ContactCategories);
             AddMissingRows(engine, TableNames.com_document_type, com_document_type.DocumentTypeCode, com_document_type.DocumentTypeDescr, DocumentTypes);
+            AddConverterRows(engine);
         }
 
         /// <summary>

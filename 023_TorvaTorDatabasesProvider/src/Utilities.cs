@@ -7,6 +7,27 @@ namespace TorvaTor.Databases.Provider
     public static class Utilities
     {
         /// <summary>
+        /// The name quoted as an identifier (both kinds of database take double quotes).
+        /// </summary>
+        public static string WrapFieldName(DBTypes type, string name)
+        {
+            return RealDBProvider.Quote(name);
+        }
+
+        public static string NotEqualSymbol(DBTypes type)
+        {
+            return " <> ";
+        }
+
+        /// <summary>
+        /// The start of a DELETE of the table's rows, up to its WHERE.
+        /// </summary>
+        public static string DeleteHeader(string table, DBTypes type)
+        {
+            return "DELETE FROM " + WrapFieldName(type, table) + " WHERE ";
+        }
+
+        /// <summary>
         /// Whether the database answers. With createIfNotExists a missing database (the SQLite
         /// file, with its folder, or the PostgreSQL database) is made, and so are the tables it
         /// lacks. Failures are logged and give false.

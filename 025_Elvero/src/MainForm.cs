@@ -36,6 +36,8 @@ namespace Elvero
                 using (var ids = new frm_UserIdChange(ContextManager.LocalPermissions.CurrentUser))
                     ids.ShowDialog(this);
             }));
+            commands.Items.Add(Command("Synchronize", () => Synchronization.Run(this)));
+            commands.Items.Add(Command("Import", () => Import.Run(this)));
             Controls.Add(commands);
             Shown += (sender, e) => FormManager.OpenChildFormInTab("Home", (out MscSubform form) => form = CreateHome());
         }

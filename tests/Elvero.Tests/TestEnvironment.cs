@@ -9,10 +9,16 @@ namespace Elvero.Tests
     /// </summary>
     public static class TestEnvironment
     {
-        public static readonly string Root = Path.Combine(Path.GetTempPath(), "elvero-tests-" + Guid.NewGuid().ToString("N"));
+        /// <summary>
+        /// One root for the whole test process: the runner may load the tests in more than one
+        /// application domain, and the environment is shared by all of them.
+        /// </summary>
+        public static readonly string Root = Environment.GetEnvironmentVariable("ELVERO_TESTS_ROOT")
+            ?? Path.Combine(Path.GetTempPath(), "elvero-tests-" + Guid.NewGuid().ToString("N"));
 
         static TestEnvironment()
         {
+            Environment.SetEnvironmentVariable("ELVERO_TESTS_ROOT", Root);
             foreach (var variable in new[] { "HOME", "XDG_DATA_HOME", "XDG_CONFIG_HOME" })
             {
                 var folder = Path.Combine(Root, variable.ToLowerInvariant());

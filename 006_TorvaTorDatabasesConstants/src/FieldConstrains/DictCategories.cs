@@ -49,6 +49,10 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         DictOrderImageFile = 40,
         DictPurchaseTerm = 41,
         DictInvoiceEMail = 42,
+        // The names 016 uses for the two categories above: the legacy terms of sale are its
+        // category 8.
+        TermsOfSaleType = DictTermOfSales,
+        AdditionalServiceType = DictAdditionalServices,
     }
 
     /// <summary>

@@ -19,5 +19,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         MiddleRight = 10,
         MiddleUp = 11,
         MiddleBottom = 12,
+        // The name of 016 for a stored value that is none of the above.
+        DistAng = 13,
     }
 }

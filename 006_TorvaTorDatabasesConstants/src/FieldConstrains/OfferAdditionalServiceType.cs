@@ -7,5 +7,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
     {
         ShowForProduct = 0,
         ShowForOffer = 1,
+        // The fallback of 016 for a legacy label whose Type is none of the above.
+        PromptUser = 2,
     }
 }

@@ -14,5 +14,14 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         NoPrintable = 7,
         AdditionalService = 8,
         Suggested = 9,
+        // The product kinds of 016 for legacy offer rows (legacy ProductType 2 to 9).
+        Accessory = 10,
+        Additional = 11,
+        AdditionalSum = 12,
+        Addon = 13,
+        KMatSum = 14,
+        Service = 15,
+        Slab = 16,
+        SumRow = 17,
     }
 }

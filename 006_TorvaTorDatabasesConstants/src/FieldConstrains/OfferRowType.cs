@@ -11,5 +11,11 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         Note = 4,
         SubTotal = 5,
         AdditionalService = 6,
+        // The row kinds of 016 for legacy offer rows (legacy RowType 1, 3, 5, 7 and the rest).
+        Normal = 7,
+        Optional = 8,
+        Description = 9,
+        NewPage = 10,
+        Title = 11,
     }
 }

@@ -13,5 +13,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         Locked = 4,
         // An archived revision of a document (017): a newer revision holds the head.
         Ended = 5,
+        // A project converted from the legacy version (016), whose state is not known.
+        NA = 6,
     }
 }

@@ -14,5 +14,7 @@ namespace TorvaTor.Databases.Constants.FieldConstrains
         FromCostPrice_Simple_Margin = 6,
         FromCostPrice_ByCategories_Markup = 7,
         FromCostPrice_ByCategories_Margin = 8,
+        // The fallback of 016 for a legacy price list whose SellSet is none of the above.
+        ManualIncreases1 = 9,
     }
 }

@@ -65,6 +65,11 @@ namespace TorvaTor.Elvero.Documents.Sync
         /// </summary>
         public bool Update(string key, long id, SynchroDirection value)
         {
+            // A row without its natural key (e.g. a company without a code) has no translation.
+            if (key == null)
+            {
+                return false;
+            }
             if (!BaseCollection.ContainsKey(key))
             {
                 // A new key gets -1 on the side not being set, e.g. RemoteToLocal with id 42 gives

@@ -1011,7 +1011,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                     // All companies are translated, not only those of queued projects, so a
                     // project's company resolves whenever both sides hold a company with the same
                     // mscode.
-                    if (companyEntity != null)
+                    if (companyEntity != null && companyEntity.CompanyInternalMscCode != null)
                     {
                         //Invoke method of _companies to update the translator (key mscode)
                         this._companies.Update(companyEntity.CompanyInternalMscCode, companyEntity.ID, direction);
@@ -2664,9 +2664,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                             sourcePlants.Remove(plKeyInSource);
                         }
 
-                    // The date is forced to the source date in UTC, so the next comparison finds
-                    // both rows equal.
-                    dbProvider.Projects.SetLastModifyDate(destinationProjEntity, projEntitySource.DateLastModify.SystemValue.ToUniversalTime());
+                    // The date is forced to the source date as stored (already UTC), so the next
+                    // comparison finds both rows equal.
+                    dbProvider.Projects.SetLastModifyDate(destinationProjEntity, projEntitySource.DateLastModify.SystemValue);
                 }
                 else
                 {
@@ -2709,8 +2709,8 @@ namespace TorvaTor.Elvero.Documents.Sync
 						// Which side of a pair is matched against the source location ID depends
 						// on the direction. The opposite side of the first match becomes the
 						// destination ID.
-						var available = (direction == SynchroDirection.LocalToRemote) ? item.Value.BaseCollection.Values.Where(item0 => item0.Item2 == plSourceEnt.IdCompanyLocation).ToList() : item.Value.BaseCollection.Values.Where(item0 => item0.Item1 == plSourceEnt.IdCompanyLocation).ToList();
-						_companyLocationId = (available.Any()) ? ((direction == SynchroDirection.LocalToRemote) ? available.First().Item1 : available.First().Item2) : -1;
+						var available = (direction == SynchroDirection.LocalToRemote) ? item.Value.BaseCollection.Values.Where(item0 => item0.Item1 == plSourceEnt.IdCompanyLocation).ToList() : item.Value.BaseCollection.Values.Where(item0 => item0.Item2 == plSourceEnt.IdCompanyLocation).ToList();
+						_companyLocationId = (available.Any()) ? ((direction == SynchroDirection.LocalToRemote) ? available.First().Item2 : available.First().Item1) : -1;
                         break;
                     }
                 }
@@ -2912,6 +2912,8 @@ namespace TorvaTor.Elvero.Documents.Sync
                 docDestinationEnt.RevisionOperator = docSourceEnt.RevisionOperator;
                 docDestinationEnt.DateStartValidity = docSourceEnt.DateStartValidity;
                 docDestinationEnt.DateEndValidity = docSourceEnt.DateEndValidity;
+                // A new row starts as a head revision; an archived one keeps its state.
+                docDestinationEnt.DocumentState = docSourceEnt.DocumentState;
             }
             catch { }
 

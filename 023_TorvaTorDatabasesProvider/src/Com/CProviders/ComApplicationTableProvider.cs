@@ -15,6 +15,11 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         /// </summary>
         internal const string ProgressiveInvoicePrefix = "PRGINV";
 
+        /// <summary>
+        /// The table of the states a company location can be in: TableCode is the state's number.
+        /// </summary>
+        internal const string StatusLocationPrefix = "STALOC";
+
         internal ComApplicationTableProvider(DataBaseProvider provider) : base(provider, TableNames.com_applicationtable)
         {
         }
@@ -26,6 +31,15 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         {
             string code = invoiceType.ToString(CultureInfo.InvariantCulture);
             return First(r => r.TablePrefix == ProgressiveInvoicePrefix && r.TableCode == code);
+        }
+
+        /// <summary>
+        /// The row of the location state, or null.
+        /// </summary>
+        public ComApplicationTableEntity GetStatusLocation(int status)
+        {
+            string code = status.ToString(CultureInfo.InvariantCulture);
+            return First(r => r.TablePrefix == StatusLocationPrefix && r.TableCode == code);
         }
     }
 }

@@ -16,5 +16,13 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         {
             return First(c => c.CategoryCode == Misc.ContactCategoryUser);
         }
+
+        /// <summary>
+        /// The category of the customers' contacts, or null.
+        /// </summary>
+        public ComCategoriesEntity GetCustomersCategory()
+        {
+            return First(c => c.CategoryCode == Misc.ContactCategoryCustomer);
+        }
     }
 }

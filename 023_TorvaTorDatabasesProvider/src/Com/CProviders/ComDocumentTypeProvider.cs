@@ -13,6 +13,11 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         {
         }
 
+        public ComDocumentTypeEntity GetRowById(long idDocumentType)
+        {
+            return First(t => t.ID == idDocumentType);
+        }
+
         public long GetIdOfOfferType()
         {
             return GetIdOfType(Misc.DocumentTypeOfferCode);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using TorvaTor.Databases.Constants;
+using TorvaTor.Databases.Constants.FieldConstrains;
 using TorvaTor.Databases.Constants.Flags;
 using TorvaTor.Databases.Provider.Com.Entities;
 
@@ -86,6 +87,17 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
             });
         }
 
+        public ComProjectsEntity CreateNew(string projectCode, long idCompany, string title, string description, DateTime dateCreation,
+            DateTime dateStart, DateTime dateActualStart, DateTime dateEnd, DateTime dateActualEnd, ComUsersEntity owner,
+            ComContactsEntity customer, ComCurrenciesEntity currency, ComLanguagesEntity language, bool isDeleted, bool isSync,
+            bool isLocationCreation, int progressState, double totalAmount, string notes, string commercialManager, string designer,
+            string documentChecksum, string fileChecksum, PlantDocumentState state)
+        {
+            return CreateNew(projectCode, idCompany, title, description, dateCreation, dateStart, dateActualStart, dateEnd, dateActualEnd,
+                owner, customer, currency, language, isDeleted, isSync, isLocationCreation, progressState, totalAmount, notes,
+                commercialManager, designer, documentChecksum, fileChecksum, (int)state);
+        }
+
         /// <summary>
         /// Removes the project with its plants and their documents: Deleted, or what failed.
         /// </summary>
@@ -162,6 +174,22 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
             {
                 IdProject = idProject, IdCompanyLocation = idCompanyLocation, PlantCode = plantCode, PlantTitle = plantTitle,
                 CreationDate = now, LastAccessedTime = now
+            });
+        }
+
+        /// <summary>
+        /// Saves a new plant of the project with its notes and creation date, or gives the
+        /// project's plant with the code when there is one already (the legacy projects list a
+        /// plant once for each revision of its document); null when it cannot be saved.
+        /// </summary>
+        public ComProjectPlantEntity CreateNewPlant(long idProject, long idCompanyLocation, string plantCode, string plantTitle,
+            string plantNotes, DateTime creationDate, string documentChecksum, string fileChecksum)
+        {
+            return GetPlantByCode(idProject, plantCode) ?? Saved(new ComProjectPlantEntity(Provider)
+            {
+                IdProject = idProject, IdCompanyLocation = idCompanyLocation, PlantCode = plantCode, PlantTitle = plantTitle,
+                PlantNotes = plantNotes, CreationDate = new DBDateTime(creationDate), DocumentChecksum = documentChecksum,
+                FileChecksum = fileChecksum, LastAccessedTime = new DBDateTime(DateTime.UtcNow)
             });
         }
 

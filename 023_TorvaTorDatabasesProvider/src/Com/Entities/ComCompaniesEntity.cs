@@ -20,8 +20,29 @@ namespace TorvaTor.Databases.Provider.Com.Entities
         public long IDDefaultLocation { get; set; }
 
         /// <summary>
-        /// The code the synchronisation matches companies by; the table has no column for it.
+        /// The company's main location, or null.
         /// </summary>
+        public ComCompanyLocationsEntity DefaultLocation
+        {
+            get { return Provider.Companies.GetLocationById(IDDefaultLocation); }
+        }
+
+        /// <summary>
+        /// The code of the company in the business system: that of its main location.
+        /// </summary>
+        public string CompanyErpCode
+        {
+            get
+            {
+                var location = DefaultLocation;
+                return location == null ? null : location.LocationErpCode;
+            }
+        }
+
+        /// <summary>
+        /// The company's code, which the synchronisation matches companies by.
+        /// </summary>
+        [DBColumn(dict_customers_discounts.CustomerInternalMscCode)]
         public string CompanyInternalMscCode { get; set; }
     }
 }

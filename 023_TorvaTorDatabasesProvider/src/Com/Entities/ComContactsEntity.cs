@@ -14,6 +14,21 @@ namespace TorvaTor.Databases.Provider.Com.Entities
         [DBColumn(com_contacts.NameContact)]
         public string NameContact { get; set; }
 
+        [DBColumn(com_contacts.EMailContact)]
+        public string EmailContact { get; set; }
+
+        [DBColumn(com_contacts.PhoneNumber)]
+        public string PhoneNumber { get; set; }
+
+        [DBColumn(com_contacts.MobileNumber)]
+        public string MobileNumber { get; set; }
+
+        [DBColumn(com_contacts.FaxNumber)]
+        public string FaxNumber { get; set; }
+
+        [DBColumn(com_contacts.Cost)]
+        public double Cost { get; set; }
+
         /// <summary>
         /// The identity of the contact across synchronised databases; 32 hex digits, given on the
         /// first save when empty.

@@ -12,5 +12,17 @@ namespace TorvaTor.Databases.Provider.Com.Entities
 
         [DBColumn(com_currencies.CurrencyCode)]
         public string CodeCurrency { get; set; }
+
+        [DBColumn(com_currencies.CurrencyDescr)]
+        public string CurrencyDescription { get; set; }
+
+        /// <summary>
+        /// What one unit of the currency is worth in the default currency (whose value is 1).
+        /// </summary>
+        [DBColumn(com_currencies.ChangeValue)]
+        public double ChangeValue { get; set; }
+
+        [DBColumn(com_currencies.ISDefault)]
+        public bool ISDefault { get; set; }
     }
 }
