@@ -85,6 +85,9 @@ namespace TorvaTor.Security
       /// </summary>
       Days365 = 365,
 
+      /// <summary>
+      /// Trial Period without end (36525 Days, 100 years)
+      /// </summary>
       Forever = 36525
    }
 }

@@ -115,7 +115,7 @@ namespace TorvaTor.Elvero.Converters
             return list;
         }
 
-        private ArrayList GetListPriceListBySupplierCode(string supplierCode, string originalDbFilePath)
+        internal static ArrayList GetListPriceListBySupplierCode(string supplierCode, string originalDbFilePath)
         {
             ArrayList list = new ArrayList();
             string fileNameTot="";

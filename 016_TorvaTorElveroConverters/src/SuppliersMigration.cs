@@ -69,10 +69,10 @@ namespace TorvaTor.Elvero.Converters
                 }
 
                 string folder = Path.GetDirectoryName(_suppliersFile);
-                foreach (var file in Directory.GetFiles(folder, supplierCode + "*.mc"))
+                foreach (string file in ProductsConverter.GetListPriceListBySupplierCode(supplierCode, folder))
                 {
-                    string description = GetDescriptionPriceList(supplierCode, Path.GetFileName(file), folder, _connectionString);
-                    if (description != null && _provider.Pricelists.GetPricelistByDescription(supplierCode, description) == null)
+                    string description = GetDescriptionPriceList(supplierCode, file, folder, _connectionString);
+                    if (_provider.Pricelists.GetPricelistByDescription(supplierCode, description) == null)
                     {
                         var currency = _provider.Currencies.GetDefaultCurrency();
                         _provider.Pricelists.CreateNew(supplier.CodeSupplier, description, currency == null ? -1 : currency.ID, supplier.ISUser);
@@ -146,10 +146,10 @@ namespace TorvaTor.Elvero.Converters
         }
 
         /// <summary>
-        /// The description of the price list a supplier's price file holds: the file's name
-        /// without the supplier code, its separator and ".mc" ("S01-PL2021.mc" gives "PL2021"),
-        /// or DEFAULT for the file named after the code alone ("S01.mc"), as OfferConverter reads
-        /// it back. Null for the supplier's technical and language files.
+        /// The description of the price list a supplier's price file (one that ProductsConverter
+        /// lists) holds: the file's name without the supplier code, its separator and ".mc"
+        /// ("S01-PL2021.mc" gives "PL2021"), or DEFAULT for the file named after the code alone
+        /// ("S01.mc"), as OfferConverter reads it back.
         /// </summary>
         public static string GetDescriptionPriceList(string supplierCode, string priceListFile, string dbFilesPath, string connectionString)
         {
@@ -158,12 +158,7 @@ namespace TorvaTor.Elvero.Converters
             {
                 return DefaultPriceList;
             }
-            if (!name.StartsWith(supplierCode, StringComparison.OrdinalIgnoreCase))
-            {
-                return null;
-            }
-            name = name.Substring(supplierCode.Length).TrimStart('-');
-            return name.Length > 4 ? name : null;
+            return name.Substring(supplierCode.Length).TrimStart('-');
         }
     }
 }

@@ -101,15 +101,11 @@ namespace TorvaTor.Elvero.Documents
 
             var rows = new Dictionary<string, ComProjectsEntity>();
             var table = IsConnectedToDatabase ? DatabaseProvider.Projects.GetAllRows() : null;
-            if (table != null)
+            foreach (var entity in StructuresUtils.DataTableToCollection<ComProjectsEntity>(table, DatabaseProvider.Projects.DataRowToEntity))
             {
-                foreach (System.Data.DataRow row in table.Rows)
+                if (!string.IsNullOrEmpty(entity.ProjectCode) && (showDeleted || !entity.IsDeleted))
                 {
-                    var entity = DatabaseProvider.Projects.DataRowToEntity(row);
-                    if (!string.IsNullOrEmpty(entity.ProjectCode) && (showDeleted || !entity.IsDeleted))
-                    {
-                        rows[entity.ProjectCode] = entity;
-                    }
+                    rows[entity.ProjectCode] = entity;
                 }
             }
             var folders = Directory.Exists(StorageProvider.BasePath)

@@ -21,9 +21,9 @@ namespace TorvaTor.Elvero.Gui
 
         private readonly ComContactsEntity _edited;
 
-        public readonly TextBox txtName = new TextBox { Anchor = AnchorStyles.Left | AnchorStyles.Right, Width = 260 };
-        public readonly WebButton cmd_ok = new WebButton { Text = "OK", Size = new Size(100, 30) };
-        public readonly WebButton cmd_cancel = new WebButton { Text = "Cancel", Size = new Size(100, 30), DialogResult = DialogResult.Cancel };
+        private readonly TextBox txtName = new TextBox { Anchor = AnchorStyles.Left | AnchorStyles.Right, Width = 260 };
+        private readonly WebButton cmd_ok = new WebButton { Text = "OK", Size = new Size(100, 30) };
+        private readonly WebButton cmd_cancel = new WebButton { Text = "Cancel", Size = new Size(100, 30), DialogResult = DialogResult.Cancel };
 
         /// <param name="readOnly">Shows the contact without letting it be changed.</param>
         public FormContactDetails(long idContact, bool readOnly)

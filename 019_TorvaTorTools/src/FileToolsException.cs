@@ -7,8 +7,6 @@ namespace TorvaTor.Tools
     /// </summary>
     public class FileToolsException : Exception
     {
-        public FileToolsException() { }
-
         public FileToolsException(string message) : base(message) { }
     }
 }

@@ -39,24 +39,11 @@ namespace TorvaTor
         }
 
         /// <summary>
-        /// "true"/"false" in any case, or a whole number where anything but zero is true; false
-        /// on blank or bad text.
+        /// Same rules as Utils.BaseUtils.BoolParse.
         /// </summary>
         public static bool ToBool(this string s)
         {
-            if (string.IsNullOrWhiteSpace(s))
-            {
-                return false;
-            }
-
-            bool value;
-            if (bool.TryParse(s.Trim(), out value))
-            {
-                return value;
-            }
-
-            long number;
-            return long.TryParse(s.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out number) && number != 0;
+            return Utils.BaseUtils.BoolParse(s);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace TorvaTor.Utils
 {
@@ -14,7 +13,7 @@ namespace TorvaTor.Utils
         /// </summary>
         public static bool Contains(IEnumerable<string> list, string value, StringComparison cmp)
         {
-            return list != null && list.Any(item => string.Equals(item, value, cmp));
+            return list != null && list.Contains(value, cmp);
         }
     }
 }

@@ -36,10 +36,5 @@ namespace TorvaTor.Databases.Provider
         {
             return new DBDateTime(value);
         }
-
-        public override string ToString()
-        {
-            return _value.ToString();
-        }
     }
 }

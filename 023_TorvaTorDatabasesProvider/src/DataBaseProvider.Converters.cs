@@ -51,11 +51,6 @@ namespace TorvaTor.Databases.Provider
             get { return Table(TableNames.com_company_location_contacts, () => new ComCompanyLocationContactsProvider(this)); }
         }
 
-        internal ComLanguagesTranslationProvider LanguageTranslations
-        {
-            get { return Table(TableNames.com_languages_translation, () => new ComLanguagesTranslationProvider(this)); }
-        }
-
         /// <summary>
         /// The dictionary tables (Dict_*), kept in this database.
         /// </summary>

@@ -65,6 +65,14 @@ namespace TorvaTor.Databases.Provider
             _loaded = false;
         }
 
+        /// <summary>
+        /// The entity once saved; null when it cannot be saved.
+        /// </summary>
+        internal static T Saved<T>(T entity) where T : DBEntity
+        {
+            return entity.Save() == Persisting.OK ? entity : null;
+        }
+
         protected DataTable Rows
         {
             get

@@ -22,7 +22,7 @@ namespace Elvero
         /// The legacy ini: the one the settings name, else Elvero.ini of the machine-wide folder
         /// (as SettingsProvider.Legacy reads it).
         /// </summary>
-        public static string LegacyIniPath
+        private static string LegacyIniPath
         {
             get
             {

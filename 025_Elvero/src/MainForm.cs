@@ -63,7 +63,7 @@ namespace Elvero
             LicenseInfo license;
             var package = Configuration.Packages.Current;
             var licensed = LicenseMonitor.IsFeatureLicensed(package.ToFeature(), out license);
-            var home = new MscSubform();
+            var home = new HomeSubform();
             home.Controls.Add(new ListWithExpandableDetails(new Dictionary<string, string>
             {
                 { "Package", Constants.Packages.GetPackageName(package) },
@@ -73,6 +73,17 @@ namespace Elvero
                 { "Data folder", FileTools.PublicApplicationDataPath }
             }) { Dock = DockStyle.Fill });
             return home;
+        }
+
+        /// <summary>
+        /// The home tab, with the closing rules of every tab: as the last tab it stays open.
+        /// </summary>
+        private class HomeSubform : MscSubform
+        {
+            public HomeSubform()
+            {
+                initializeForm();
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -1,14 +1,11 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using TorvaTor.Databases.Provider;
-using TorvaTor.Databases.Provider.Com.Entities;
 using TorvaTor.Elvero.Constants;
 using TorvaTor.Elvero.ContentManagement;
 using TorvaTor.Elvero.Gui;
 using TorvaTor.Gui.Forms;
 using TorvaTor.Tools;
-using TorvaTor.Utils;
 using TorvaTor.Utils.Crypt;
 
 namespace Elvero
@@ -71,11 +68,8 @@ namespace Elvero
             users.LoadUsers();
             users.UserAdded += (sender, e) =>
             {
-                var provider = DefaultProviders.LocalProvider;
                 added = true;
-                ContextManager.LocalPermissions.CurrentUser = StructuresUtils
-                    .DataTableToCollection(provider.Users.GetAllRows(), provider.Users.DataRowToEntity)
-                    .FirstOrDefault(user => user.ID == e.IdNewUser);
+                ContextManager.LocalPermissions.CurrentUser = DefaultProviders.LocalProvider.Users.GetRowById(e.IdNewUser);
             };
             users.btnClose.Visible = !required;
             users.btnClose.Click += (sender, e) => users.FindForm().Close();

@@ -14,12 +14,7 @@ namespace Aladdin.HASP
 
     public struct HaspFeature
     {
-        public HaspFeature(int featureId)
-        {
-            FeatureId = featureId;
-        }
-
-        public int FeatureId { get; }
+        public HaspFeature(int featureId) { }
     }
 
     public class Hasp : IDisposable

@@ -1,8 +1,8 @@
 // Stands in for the Transitions library (dot-net-transitions, a WinForms animation library that is
 // not served on NuGet): the members 009 calls. A Transition moves properties of its targets from
 // their current values to the given ones over the time of its transition type, driven by a
-// WinForms timer on the UI thread. Numeric properties are interpolated; any other kind (a string
-// such as PictureBox.ImageLocation) is set once, when the transition ends.
+// WinForms timer on the UI thread. Int properties (Left, Height) are interpolated; any other kind
+// (a string such as PictureBox.ImageLocation) is set once, when the transition ends.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -168,14 +168,6 @@ namespace Transitions
             if (start is int && end is int)
             {
                 return (int)Math.Round((int)start + ((int)end - (int)start) * progress);
-            }
-            if (start is double && end is double)
-            {
-                return (double)start + ((double)end - (double)start) * progress;
-            }
-            if (start is float && end is float)
-            {
-                return (float)((float)start + ((float)end - (float)start) * progress);
             }
             return null;
         }

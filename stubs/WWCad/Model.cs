@@ -50,9 +50,6 @@ namespace WW.Cad.Base
     /// </summary>
     public class DxfException : Exception
     {
-        public DxfException(string message) : base(message)
-        {
-        }
     }
 
     public class ProgressEventArgs : EventArgs

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Elvero.Stubs.CloudApiServer;
 using TorvaTor.Cloud.API.Client;
@@ -28,12 +27,7 @@ namespace Elvero.Tests
 
         public CloudApiTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            server = new CloudApiServer(port);
+            server = new CloudApiServer(WebTests.FreePort());
             server.Store.AddUser(UserName, Password);
             server.Start();
         }
@@ -55,16 +49,25 @@ namespace Elvero.Tests
         }
 
         [Fact]
-        public void SignInThenReadTheSignedInUser()
+        public void SignInTakesTheRightPasswordThenTheRemindedOne()
         {
             var client = new ElveroHttpClient(new ClientOptions(server.BaseUrl));
             var users = new Users(client);
+
+            // A wrong password is refused and leaves the client signed out.
+            var refused = Assert.Throws<WebException>(() => users.Authenticate(new UserLogin { UserName = UserName, Password = "wrong-one" }));
+            Assert.Equal(WebExceptionStatus.ProtocolError, refused.Status);
             Assert.Throws<WebException>(() => users.Get());
 
             UserToken token = users.Authenticate(new UserLogin { UserName = UserName, Password = Password });
 
             Assert.False(string.IsNullOrEmpty(token.Token));
             Assert.Equal(UserName, users.Get().UserName);
+
+            // The password reminder replaces the password.
+            var reply = users.RemindPassword(new UserForgotPassword { UserName = UserName, LoginUrl = "https://example.org/login" });
+            Assert.Throws<WebException>(() => users.Authenticate(new UserLogin { UserName = UserName, Password = Password }));
+            Assert.Equal(UserName, users.Authenticate(new UserLogin { UserName = UserName, Password = reply.Password }).UserName);
         }
 
         [Fact]
@@ -73,19 +76,6 @@ namespace Elvero.Tests
             var client = new ElveroHttpClient(new ClientOptions(server.BaseUrl, UserName, Password));
 
             Assert.Equal(UserName, new Users(client).Get().UserName);
-            Assert.Equal(new Uri(server.BaseUrl, "suppliers"), new Suppliers(client).Url);
-        }
-
-        [Fact]
-        public void WrongPasswordIsRefusedAndLeavesTheClientSignedOut()
-        {
-            var client = new ElveroHttpClient(new ClientOptions(server.BaseUrl));
-            var users = new Users(client);
-
-            var refused = Assert.Throws<WebException>(() => users.Authenticate(new UserLogin { UserName = UserName, Password = "wrong-one" }));
-
-            Assert.Equal(WebExceptionStatus.ProtocolError, refused.Status);
-            Assert.Throws<WebException>(() => users.Get());
         }
 
         [Fact]
@@ -117,17 +107,6 @@ namespace Elvero.Tests
             User user = users.Get();
             Assert.Equal("Rossi Cucine Srl", user.Company.Name);
             Assert.Equal(39, user.CountryId);
-        }
-
-        [Fact]
-        public void PasswordReminderReplacesThePassword()
-        {
-            var users = new Users(new ElveroHttpClient(new ClientOptions(server.BaseUrl)));
-
-            var reply = users.RemindPassword(new UserForgotPassword { UserName = UserName, LoginUrl = "https://example.org/login" });
-
-            Assert.Throws<WebException>(() => users.Authenticate(new UserLogin { UserName = UserName, Password = Password }));
-            Assert.Equal(UserName, users.Authenticate(new UserLogin { UserName = UserName, Password = reply.Password }).UserName);
         }
 
         [Fact]

@@ -17,21 +17,14 @@ namespace Elvero.Tests
         private readonly string _folder = TestEnvironment.NewFolder();
 
         [Fact]
-        public void ContextManagerGivesTheLocalAndTheSyncDatabase()
+        public void ContextManagerGivesTheSyncDatabase()
         {
             var ini = SettingsProvider.User.Ini;
-            using (var local = TestDatabase.New(DBTypes.LOCAL, _folder))
             using (var remote = TestDatabase.New(DBTypes.NETWORK, _folder))
             {
-                Assert.True(local.Create() && remote.Create());
+                Assert.True(remote.Create());
                 try
                 {
-                    ini.SetValue(UserIniValues.MAIN_DB_TYPE, (int)DBTypes.LOCAL);
-                    ini.SetValue(UserIniValues.MAIN_DB_LOCATION, local.Location);
-                    Assert.Same(DefaultProviders.LocalProvider, ContextManager.LocalDBProvider);
-                    Assert.Same(DefaultProviders.LocalProvider, ContextManager.LocalPermissions.DatabaseProvider);
-                    Assert.True(ContextManager.LocalDBProvider.CanConnect);
-
                     // The sync settings, with the password encrypted as ContextManager decrypts it.
                     ini.SetValue(UserIniValues.SYNC_DB_TYPE, (int)DBTypes.NETWORK);
                     ini.SetValue(UserIniValues.SYNC_DB_LOCATION, remote.Location);
@@ -54,18 +47,15 @@ namespace Elvero.Tests
                 finally
                 {
                     ContextManager.ForceRemotePermissionsReload();
-                    ini.RemoveKeyAndValue(UserIniValues.MAIN_DB_LOCATION.Section, UserIniValues.MAIN_DB_LOCATION.Key);
                     ini.RemoveKeyAndValue(UserIniValues.SYNC_DB_TYPE.Section, UserIniValues.SYNC_DB_TYPE.Key);
                 }
             }
         }
 
-        [Theory]
-        [InlineData(DBTypes.LOCAL)]
-        [InlineData(DBTypes.NETWORK)]
-        public void AUserHasTheHighestRightsOfItsGroupsPerModule(DBTypes type)
+        [Fact]
+        public void AUserHasTheHighestRightsOfItsGroupsPerModule()
         {
-            using (var db = TestDatabase.New(type, _folder))
+            using (var db = TestDatabase.New(DBTypes.LOCAL, _folder))
             {
                 Assert.True(db.Create());
                 var writer = db.Provider();

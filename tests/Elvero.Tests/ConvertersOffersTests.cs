@@ -7,9 +7,7 @@ using TorvaTor.Databases.Constants.FieldConstrains;
 using TorvaTor.Databases.Provider;
 using TorvaTor.Databases.Provider.Brands.Entities;
 using TorvaTor.Databases.Provider.Com.Entities;
-using TorvaTor.Elvero.Constants;
 using TorvaTor.Elvero.Converters;
-using TorvaTor.Tools;
 using Xunit;
 
 namespace Elvero.Tests
@@ -28,29 +26,14 @@ namespace Elvero.Tests
 
         public ConvertersOffersTests()
         {
-            var db = TestDatabase.New(DBTypes.LOCAL, _folder);
-            Assert.True(db.Create());
-            var ini = SettingsProvider.User.Ini;
-            ini.SetValue(UserIniValues.MAIN_DB_TYPE, (int)DBTypes.LOCAL);
-            ini.SetValue(UserIniValues.MAIN_DB_LOCATION, db.Location);
-            ini.SetValue(UserIniValues.USERNAME, "TESTER");
-            ini.SetValue(UserIniValues.TEMP_OFFERS_PATH, Path.Combine(_folder, "Temp"));
+            _provider = ConvertersTests.UseNewDatabase(_folder);
             _projects = Path.Combine(_folder, "NewProjects");
-            SettingsProvider.Software.Ini.SetValue(SoftwareIniValues.PROJECTS_PATH, _projects);
-            _provider = DefaultProviders.LocalProvider;
-            _provider.Users.CreateNew("TESTER", "", _provider.Contacts.CreateNew("Tester", "", "", "", 0).ID);
             _legacy = Path.Combine(_folder, "Legacy");
         }
 
         public void Dispose()
         {
-            var ini = SettingsProvider.User.Ini;
-            foreach (var value in new[] { UserIniValues.MAIN_DB_LOCATION, UserIniValues.USERNAME, UserIniValues.TEMP_OFFERS_PATH })
-            {
-                ini.RemoveKeyAndValue(value.Section, value.Key);
-            }
-            ini.RemoveKeyAndValue(UserIniValues.MAIN_DB_TYPE.Section, UserIniValues.MAIN_DB_TYPE.Key);
-            SettingsProvider.Software.Ini.RemoveKeyAndValue(SoftwareIniValues.PROJECTS_PATH.Section, SoftwareIniValues.PROJECTS_PATH.Key);
+            ConvertersTests.ForgetDatabase();
         }
 
         private DataTable Select(string sql, params object[] values)

@@ -31,17 +31,8 @@ namespace Elvero.Tests
 
         public ConvertersTests()
         {
-            var db = TestDatabase.New(DBTypes.LOCAL, _folder);
-            Assert.True(db.Create());
-            var ini = SettingsProvider.User.Ini;
-            ini.SetValue(UserIniValues.MAIN_DB_TYPE, (int)DBTypes.LOCAL);
-            ini.SetValue(UserIniValues.MAIN_DB_LOCATION, db.Location);
-            ini.SetValue(UserIniValues.USERNAME, "TESTER");
-            ini.SetValue(UserIniValues.TEMP_OFFERS_PATH, Path.Combine(_folder, "Temp"));
+            _provider = UseNewDatabase(_folder);
             _projects = Path.Combine(_folder, "NewProjects");
-            SettingsProvider.Software.Ini.SetValue(SoftwareIniValues.PROJECTS_PATH, _projects);
-            _provider = DefaultProviders.LocalProvider;
-            _provider.Users.CreateNew("TESTER", "", _provider.Contacts.CreateNew("Tester", "", "", "", 0).ID);
 
             _legacy = Path.Combine(_folder, "Legacy");
             _ini = Path.Combine(_legacy, "Elvero.ini");
@@ -51,6 +42,33 @@ namespace Elvero.Tests
         }
 
         public void Dispose()
+        {
+            ForgetDatabase();
+        }
+
+        /// <summary>
+        /// Makes a new SQLite database in the folder the local database of user.ini, with TESTER as
+        /// the user, and the folder's Temp and NewProjects the offers' and projects' folders.
+        /// </summary>
+        internal static DataBaseProvider UseNewDatabase(string folder)
+        {
+            var db = TestDatabase.New(DBTypes.LOCAL, folder);
+            Assert.True(db.Create());
+            var ini = SettingsProvider.User.Ini;
+            ini.SetValue(UserIniValues.MAIN_DB_TYPE, (int)DBTypes.LOCAL);
+            ini.SetValue(UserIniValues.MAIN_DB_LOCATION, db.Location);
+            ini.SetValue(UserIniValues.USERNAME, "TESTER");
+            ini.SetValue(UserIniValues.TEMP_OFFERS_PATH, Path.Combine(folder, "Temp"));
+            SettingsProvider.Software.Ini.SetValue(SoftwareIniValues.PROJECTS_PATH, Path.Combine(folder, "NewProjects"));
+            var provider = DefaultProviders.LocalProvider;
+            provider.Users.CreateNew("TESTER", "", provider.Contacts.CreateNew("Tester", "", "", "", 0).ID);
+            return provider;
+        }
+
+        /// <summary>
+        /// Takes back the settings that UseNewDatabase wrote.
+        /// </summary>
+        internal static void ForgetDatabase()
         {
             var ini = SettingsProvider.User.Ini;
             foreach (var value in new[] { UserIniValues.MAIN_DB_LOCATION, UserIniValues.USERNAME, UserIniValues.TEMP_OFFERS_PATH })

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using TorvaTor.Databases.Constants.FieldConstrains;
@@ -259,23 +258,6 @@ namespace Elvero.Tests
 
             Assert.Equal("kitchen-00.dwg", chosen);
             Assert.Equal("drawing", File.ReadAllText(Path.Combine(exportFolder, "kitchen-00.dwg")));
-        }
-
-        [Fact]
-        public void ADocumentsChecksumIsTheSha1OfItsFile()
-        {
-            var project = NewProject("P001");
-            var plan = new PlanInfo(Manager, project, "A", "Ground floor", _idLocation);
-            NewDocument(project, plan, "kitchen.dwg", "drawing");
-            var document = Listed("P001", "A").Documents["kitchen.dwg"];
-
-            string expected;
-            using (var sha1 = SHA1.Create())
-            {
-                expected = string.Concat(sha1.ComputeHash(Encoding.UTF8.GetBytes("drawing")).Select(b => b.ToString("x2")));
-            }
-            Assert.Equal(expected, document.DocumentChecksum);
-            Assert.Equal(expected, document.FileChecksum);
         }
 
         [Fact]

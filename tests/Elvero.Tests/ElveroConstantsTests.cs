@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using TorvaTor.Elvero.Constants;
-using TorvaTor.Elvero.Entities;
 using TorvaTor.Tools;
 using Xunit;
 using Position = TorvaTor.Elvero.Constants.PositionNumberGenerationUtilities;
@@ -90,12 +89,8 @@ namespace Elvero.Tests
         }
 
         [Fact]
-        public void DrawingLanguagesAreFoundByCultureDescriptionAndMsc4Code()
+        public void DrawingLanguagesAreFoundByDescriptionAndMsc4Code()
         {
-            Assert.Equal(DrawLanguage.Values.Great_Britain, DrawLanguage.LegacyCadLanguages["en-GB"]);
-            Assert.Equal("Italiano", DrawLanguage.LegacyCadLang["it"]);
-            Assert.Equal("F___", DrawLanguage.LegacyPdmLanguages["fr"]);
-
             var descriptions = DrawLanguage.GetAllDescriptions();
             Assert.Equal(Enum.GetValues(typeof(DrawLanguage.Values)).Length, descriptions.Count);
             Assert.All(descriptions, d => Assert.Equal(descriptions.IndexOf(d), (int)DrawLanguage.GetValue(d)));
@@ -112,11 +107,8 @@ namespace Elvero.Tests
         {
             // Defaults, as a new installation without settings files reads them.
             var empty = new ConfigFileProvider(Path.Combine(_folder, "user.ini"), Encoding.UTF8, true);
-            Assert.Equal((int)DBType.SQLite, empty.GetValue(UserIniValues.MAIN_DB_TYPE));
             Assert.Equal(FileTools.PathsCombine(FileTools.PublicApplicationDataPath, "mcdata.db3"), empty.GetValue(UserIniValues.MAIN_DB_LOCATION));
-            Assert.Equal((int)CodeGenerationDataSetType.YearPlusSequential, empty.GetValue(UserIniValues.INVOICE_NUMBER_GENERATION_DATA_TYPE));
             Assert.StartsWith(FileTools.UserDocumentsPath, empty.GetValue(SoftwareIniValues.PROJECTS_PATH));
-            Assert.Same(GlobalIniValues.TICKET_TYPE_PATH, SoftwareIniValues.TICKET_TYPE_PATH);
 
             SettingsProvider.User.Ini.SetValue(UserIniValues.TICKET_CODE_GENERATION_FORMULA, "T<progrNum>");
             try

@@ -65,7 +65,7 @@ namespace Elvero.Tests
             return control;
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
@@ -242,9 +242,9 @@ namespace Elvero.Tests
                 if (dialog != null)
                 {
                     timer.Stop();
-                    dialog.cmd_ok.PerformClick();
-                    dialog.txtName.Text = "Anna Rossi";
-                    dialog.cmd_ok.PerformClick();
+                    Field<Button>(dialog, "cmd_ok").PerformClick();
+                    Field<TextBox>(dialog, "txtName").Text = "Anna Rossi";
+                    Field<Button>(dialog, "cmd_ok").PerformClick();
                 }
             };
             timer.Start();

@@ -10,7 +10,7 @@ namespace Elvero.Tests
         [Fact]
         public void FileTextLogAppendsEachLineWithTypeAndLevel()
         {
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "logs", "test.log");
+            var path = Path.Combine(TestEnvironment.NewFolder(), "logs", "test.log");
             Log.BindFactory(new FileTextLogFactory(path));
             Log.Entry(this).Message(StatusType.Warning, "first");
             Log.Entry(typeof(string)).Message(StatusType.Error, "second");

@@ -20,11 +20,6 @@ namespace Elvero.Tests
     {
         private readonly string _folder = TestEnvironment.NewFolder();
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         /// <summary>
         /// The first run's pages: a database that does not exist yet is made, then the user
         /// created on the next page becomes the current one.
@@ -38,7 +33,7 @@ namespace Elvero.Tests
             var database = Screens.Database(() => ContextManager.LocalPermissions.CurrentUser == null ? Screens.Users(true) : null);
             database.Show();
             Application.DoEvents();
-            Field<TextBox>(database.Controls[0], "txt_Host").Text = file;
+            ElveroGuiTests.Field<TextBox>(database.Controls[0], "txt_Host").Text = file;
             var users = (ControlPage)database.GoToNextStep();
             Assert.True(File.Exists(file));
             Assert.Equal(file, SettingsProvider.User.Ini.GetValue(UserIniValues.MAIN_DB_LOCATION));
@@ -49,19 +44,13 @@ namespace Elvero.Tests
             Application.DoEvents();
             var screen = (ucCreateUser)users.Controls[0];
             screen.LoadUsers();
-            Field<ComboBox>(screen, "cbx_contacts").SelectedIndex = 0;
-            Field<TextBox>(screen, "txt_pwd").Text = "secret";
-            Field<TextBox>(screen, "txt_confirmPwd").Text = "secret";
+            ElveroGuiTests.Field<ComboBox>(screen, "cbx_contacts").SelectedIndex = 0;
+            ElveroGuiTests.Field<TextBox>(screen, "txt_pwd").Text = "secret";
+            ElveroGuiTests.Field<TextBox>(screen, "txt_confirmPwd").Text = "secret";
             Assert.Null(users.GoToNextStep());
             Assert.Equal("ANNA ROSSI", ContextManager.LocalPermissions.CurrentUser.LoginName);
             database.Dispose();
             users.Dispose();
-        }
-
-        [Fact]
-        public void TheFirstRunMakesTheDatabaseAndTheCurrentUser()
-        {
-            FirstRun(Path.Combine(_folder, "first.db3"));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace Elvero.Tests
 
         private string Target() => Path.Combine(_folder, "catalogue-" + Guid.NewGuid().ToString("N") + ".zip");
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -39,12 +39,6 @@ namespace TorvaTor.Controls.Themes
         public XmlColor Background
         {
             get { return this.background; }
-            set { this.background = value; }
-        }
-
-        public DialogsTheme DialogsTheme
-        {
-            get { return this.dialogsTheme; }
         }
 
         public FlatButtonTheme FlatButtonTheme

@@ -743,6 +743,9 @@ namespace TorvaTor.Security.License
             /// </summary>
             ELVERO = 2016,
 
+            /// <summary>
+            /// The names the SmartKey reader uses for ELVERO and MSC3.
+            /// </summary>
             ELVERO_2016 = ELVERO,
             ELVERO_2010 = MSC3
 

@@ -31,7 +31,6 @@ namespace TorvaTor.Web.Socks
             return new SocksHttpWebRequest(requestUri);
         }
 
-        public override Uri RequestUri => _requestUri;
         public override string Method { get; set; } = "GET";
         public override WebHeaderCollection Headers => _headers;
         public override string ContentType

@@ -1,8 +1,7 @@
+// A namespace the files only import; nothing is taken from it. The other assemblies see it through
+// this type.
 namespace TorvaTor.Utils.Helpers
 {
-    /// <summary>
-    /// Declares the namespace, which is imported but from which nothing is taken yet.
-    /// </summary>
     internal static class NamespaceMarker
     {
     }

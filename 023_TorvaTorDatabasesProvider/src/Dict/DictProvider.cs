@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using TorvaTor.Databases.Constants;
 using TorvaTor.Databases.Constants.FieldConstrains;
-using TorvaTor.Databases.Constants.Flags;
 using TorvaTor.Databases.Provider.Dict.Entities;
 
 namespace TorvaTor.Databases.Provider.Dict
@@ -50,11 +49,6 @@ namespace TorvaTor.Databases.Provider.Dict
         {
             get { return _provider.RegisteredTable(TableNames.dict_customers_discounts, () => new DictCustomersDiscountsProvider(_provider)); }
         }
-
-        internal static T Saved<T>(T entity) where T : DBEntity
-        {
-            return entity.Save() == Persisting.OK ? entity : null;
-        }
     }
 
     public class DictSubCategoriesProvider : TableProvider<DictSubCategoriesEntity>
@@ -78,7 +72,7 @@ namespace TorvaTor.Databases.Provider.Dict
                     .DefaultIfEmpty(0).Max();
                 subCategoryCode = Misc.UserDictSubCategoryCodePrefix + (last + 1);
             }
-            return DictProvider.Saved(new DictSubCategoriesEntity(Provider)
+            return Saved(new DictSubCategoriesEntity(Provider)
             {
                 CategoryCode = category, LanguageCode = codeLanguage, Description = description, SubCategoryCode = subCategoryCode
             });
@@ -101,7 +95,7 @@ namespace TorvaTor.Databases.Provider.Dict
 
         public DictValuesEntity CreateNew(string subCategoryCode, string codeLanguage, string value)
         {
-            return DictProvider.Saved(new DictValuesEntity(Provider) { SubCategoryCode = subCategoryCode, LanguageCode = codeLanguage, Value = value });
+            return Saved(new DictValuesEntity(Provider) { SubCategoryCode = subCategoryCode, LanguageCode = codeLanguage, Value = value });
         }
     }
 
@@ -113,7 +107,7 @@ namespace TorvaTor.Databases.Provider.Dict
 
         public DictDefaultsEntity CreateNew(string userCode, long idValue)
         {
-            return DictProvider.Saved(new DictDefaultsEntity(Provider) { UserCode = userCode, IDValue = idValue });
+            return Saved(new DictDefaultsEntity(Provider) { UserCode = userCode, IDValue = idValue });
         }
     }
 
@@ -125,7 +119,7 @@ namespace TorvaTor.Databases.Provider.Dict
 
         public DictAdditionalServicesEntity CreateNew(string subCategoryCode, string formula, double increase, string currencyCode)
         {
-            return DictProvider.Saved(new DictAdditionalServicesEntity(Provider)
+            return Saved(new DictAdditionalServicesEntity(Provider)
             {
                 SubCategoryCode = subCategoryCode, Formula = formula, Increase = increase, CurrencyCode = currencyCode
             });
@@ -161,7 +155,7 @@ namespace TorvaTor.Databases.Provider.Dict
             double increase1, double increase2, double increase3, double increase4, double increase5,
             bool isForCostPrice, int fixedPricelistIncrease)
         {
-            return DictProvider.Saved(new DictCustomersDiscountsEntity(Provider)
+            return Saved(new DictCustomersDiscountsEntity(Provider)
             {
                 CustomerInternalMscCode = customerInternalMscCode, SupplierCode = supplierCode,
                 CodeLevel1 = codeLevel1, CodeLevel2 = codeLevel2, CodeLevel3 = codeLevel3, CodeLevel4 = codeLevel4,

@@ -5,8 +5,6 @@ namespace TorvaTor.Databases.Provider.Brands.Entities
     /// </summary>
     public class TblSupplierConnectionsEntity : IConnectionEntity
     {
-        public long IdProduct { get; set; }
-
         public string ConnectionType { get; set; }
 
         public double ConnR1 { get; set; }

@@ -15,8 +15,5 @@ namespace TorvaTor.Databases.Provider.Brands.Entities
 
         [DBColumn(tbl_tags.TagCode)]
         public long TagCode { get; set; }
-
-        [DBColumn(tbl_tags.TagDescr)]
-        public string TagDescription { get; set; }
     }
 }

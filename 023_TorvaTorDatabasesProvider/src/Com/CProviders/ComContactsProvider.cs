@@ -71,8 +71,8 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         }
 
         /// <summary>
-        /// Saves a new contact with the details of a person; the table keeps the name, the
-        /// numbers, the e-mail address and the cost.
+        /// Saves a new contact with the details of a person; only the name, the numbers, the
+        /// e-mail address and the cost are kept.
         /// </summary>
         public ComContactsEntity CreateNew(string name, string email, string phoneNumber, string mobileNumber, string faxNumber,
             string skype, string backColor, string imageIcon, long cost, long position, string code, string photo, bool isLegalRepresentative,

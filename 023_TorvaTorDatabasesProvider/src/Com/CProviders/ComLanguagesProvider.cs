@@ -77,11 +77,4 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
             return translation.Save() == Persisting.OK ? translation : null;
         }
     }
-
-    internal class ComLanguagesTranslationProvider : TableProvider<ComLanguagesTranslationsEntity>
-    {
-        internal ComLanguagesTranslationProvider(DataBaseProvider provider) : base(provider, TableNames.com_languages_translation)
-        {
-        }
-    }
 }

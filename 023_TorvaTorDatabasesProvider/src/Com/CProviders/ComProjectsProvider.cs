@@ -338,11 +338,6 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
         }
 
         #endregion
-
-        private static T Saved<T>(T entity) where T : DBEntity
-        {
-            return entity.Save() == Persisting.OK ? entity : null;
-        }
     }
 
     internal class ComProjectPlantProvider : TableProvider<ComProjectPlantEntity>

@@ -19,9 +19,6 @@ namespace TorvaTor.Databases.Provider.Com.Entities
         [DBColumn(com_applicationtable.TableCode)]
         public string TableCode { get; set; }
 
-        [DBColumn(com_applicationtable.TableDescription)]
-        public string TableDescription { get; set; }
-
         [DBColumn(com_applicationtable.TableAddField1)]
         public string TableAddField1 { get; set; }
     }

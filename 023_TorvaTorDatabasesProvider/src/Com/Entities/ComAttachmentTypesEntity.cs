@@ -13,9 +13,6 @@ namespace TorvaTor.Databases.Provider.Com.Entities
         {
         }
 
-        [DBColumn(tbl_attachments.AttachmentDescr)]
-        public string AttachmentDescription { get; set; }
-
         [DBColumn(tbl_attachments.MSC3Code)]
         public string MSC3Code { get; set; }
     }

@@ -34,9 +34,6 @@ namespace TorvaTor.Databases.Provider.Com.Entities
             set { CorporateName = value; }
         }
 
-        [DBColumn(com_company_locations.CorporateName2)]
-        public string CorporateName2 { get; set; }
-
         [DBColumn(com_company_locations.FiscalCode)]
         public string FiscalCode { get; set; }
 

@@ -21,8 +21,5 @@ namespace TorvaTor.Databases.Provider.Dict.Entities
 
         [DBColumn(dict_values.Value)]
         public string Value { get; set; }
-
-        [DBColumn(dict_values.Order)]
-        public int Order { get; set; }
     }
 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using TorvaTor.Databases.Constants;
 using TorvaTor.Databases.Constants.FieldNames;
-using TorvaTor.Databases.Constants.Flags;
 using TorvaTor.Databases.Provider.Com.Entities;
 using TorvaTor.Databases.Provider.Offer.Entities;
 using TorvaTor.Elvero.Constants;
@@ -20,7 +19,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
     /// from the document's file or, without one, as a new offer (the tables of OfferSchema, the
     /// service labels of the dictionary). SaveOffer writes the copy back to the document's file.
     /// </summary>
-    public class OfferProvider : OfferData
+    public class OfferProvider
     {
         private readonly DataBaseProvider _main;
         private readonly long _idDocument;
@@ -58,7 +57,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         /// <summary>
         /// The document's file.
         /// </summary>
-        public override string OriginalFileFullPath
+        public string OriginalFileFullPath
         {
             get { return _originalFile; }
         }
@@ -86,7 +85,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         /// </summary>
         public OfferProductsEntity CreateNewEmptyRow(long rowNumber, bool isAlternative)
         {
-            return Saved(new OfferProductsEntity(Open()) { RowNumber = rowNumber, IsAlternative = isAlternative });
+            return TableProvider.Saved(new OfferProductsEntity(Open()) { RowNumber = rowNumber, IsAlternative = isAlternative });
         }
 
         public OfferProductsEntity GetProductRow(long idProduct)
@@ -103,7 +102,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
             double connR4, double connR5, double connR6, string connS1, string connS2, string connS3, string connS4, string connS5,
             string connS6, double posX, double posY, double posZ, string note)
         {
-            Saved(new OfferConnectionEntity(Open())
+            TableProvider.Saved(new OfferConnectionEntity(Open())
             {
                 IdProduct = idProduct, ConnectionType = connectionType, ConnR1 = connR1, ConnR2 = connR2, ConnR3 = connR3, ConnR4 = connR4,
                 ConnR5 = connR5, ConnR6 = connR6, ConnS1 = connS1, ConnS2 = connS2, ConnS3 = connS3, ConnS4 = connS4, ConnS5 = connS5,
@@ -113,7 +112,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
 
         public void CreateNewAttachment(long idProduct, long idTypeAttachment, string fileName)
         {
-            Saved(new OfferAttachmentEntity(Open()) { IdProduct = idProduct, IdTypeAttachment = idTypeAttachment, FileName = fileName });
+            TableProvider.Saved(new OfferAttachmentEntity(Open()) { IdProduct = idProduct, IdTypeAttachment = idTypeAttachment, FileName = fileName });
         }
 
         /// <summary>
@@ -122,14 +121,14 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         public void CreateNewTermOfSales(string description, string value)
         {
             int order = Table<OfferTermOfSaleEntity>(TableNames.offer_term_sale).Where(t => true).Count + 1;
-            Saved(new OfferTermOfSaleEntity(Open()) { Description = description, Value = value, Order = order });
+            TableProvider.Saved(new OfferTermOfSaleEntity(Open()) { Description = description, Value = value, Order = order });
         }
 
         public void CreateNewDiscountCustomer(string supplierCode, string codeLevel1, string codeLevel2, string codeLevel3, string codeLevel4,
             bool isForCostPrice, int fixedPricelistIncrease, double discount1, double discount2, double discount3, double discount4,
             double discount5, double increase1, double increase2, double increase3, double increase4, double increase5)
         {
-            Saved(new OfferDiscountSupplierEntity(Open())
+            TableProvider.Saved(new OfferDiscountSupplierEntity(Open())
             {
                 SupplierCode = supplierCode, CodeLevel1 = codeLevel1, CodeLevel2 = codeLevel2, CodeLevel3 = codeLevel3, CodeLevel4 = codeLevel4,
                 IsForCostPrice = isForCostPrice, FixedPricelistIncrease = fixedPricelistIncrease, Discount1 = discount1, Discount2 = discount2,
@@ -140,7 +139,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
 
         public OfferCurrenciesEntity CreateNewCurrency(string code, string description, double changeValue, bool isDefault)
         {
-            return Saved(new OfferCurrenciesEntity(Open()) { CodeCurrency = code, CurrencyDescription = description, ChangeValue = changeValue, ISDefault = isDefault });
+            return TableProvider.Saved(new OfferCurrenciesEntity(Open()) { CodeCurrency = code, CurrencyDescription = description, ChangeValue = changeValue, ISDefault = isDefault });
         }
 
         public Collection<OfferCurrenciesEntity> GetAllCurrencies()
@@ -165,7 +164,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
             double increase, long idCurrency, double costPrice, double sellPrice, bool isRuntime, double vat1, double vat2, double vat3,
             double vat4, double vat5)
         {
-            return Saved(new OfferAdditionalServiceEntity(Open())
+            return TableProvider.Saved(new OfferAdditionalServiceEntity(Open())
             {
                 DictSubCategoryCode = dictSubCategoryCode, ServiceDescription = description, Formula = formula, Increase = increase,
                 IdCurrency = idCurrency, CostPrice = costPrice, SellPrice = sellPrice, IsRuntime = isRuntime, VAT1 = vat1, VAT2 = vat2,
@@ -198,7 +197,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         /// Marks the prices of every row as set by hand, so that they stay as they are (an archived
         /// revision), or frees them again.
         /// </summary>
-        public override void SetFreezeAll(bool freeze)
+        public void SetFreezeAll(bool freeze)
         {
             foreach (var row in GetAllProductsCollection())
             {
@@ -210,7 +209,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         /// <summary>
         /// Writes the working copy to the document's file (its folder is made when missing).
         /// </summary>
-        public override void SaveOffer(bool force)
+        public void SaveOffer(bool force)
         {
             Open();
             foreach (var entity in _handedOut)
@@ -226,7 +225,7 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
         /// Closes the offer: saves it first when asked, then removes the working copy. The next
         /// DataBaseProvider.Offer opens the document's file again.
         /// </summary>
-        public override void Disconnect(bool save)
+        public void Disconnect(bool save)
         {
             try
             {
@@ -306,11 +305,6 @@ namespace TorvaTor.Databases.Provider.Offer.CProviders
                     { offer_additional_service_label_product.Hide, label.Hide },
                 }, null);
             }
-        }
-
-        private static T Saved<T>(T entity) where T : DBEntity
-        {
-            return entity.Save() == Persisting.OK ? entity : null;
         }
 
         private sealed class OfferTable<T> : TableProvider<T> where T : DBEntity

@@ -1,0 +1,2 @@
+// Namespaces the files only import; nothing is taken from them.
+namespace TorvaTor.Resources.Language { }
