@@ -51,13 +51,15 @@ namespace Elvero
 
         /// <summary>
         /// Shows the pages in a Wizard and disposes it and them afterwards, so that the main window
-        /// stays the program's first open form.
+        /// stays the program's first open form. Mono's ShowDialog disables every open form, the
+        /// first page too, so the page is enabled again once the wizard is shown.
         /// </summary>
         public static DialogResult Show(IWizardableForm first)
         {
             using (var wizard = new Wizard())
             {
                 wizard.Initialize(first);
+                wizard.Shown += (sender, e) => ((Form)first).Enabled = true;
                 var result = wizard.ShowDialog();
                 foreach (var page in Application.OpenForms.OfType<ControlPage>().ToArray())
                     page.Dispose();

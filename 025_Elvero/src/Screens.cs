@@ -4,6 +4,7 @@ using TorvaTor.Databases.Provider;
 using TorvaTor.Elvero.Constants;
 using TorvaTor.Elvero.ContentManagement;
 using TorvaTor.Elvero.Gui;
+using TorvaTor.Elvero.Resources.Properties;
 using TorvaTor.Gui.Forms;
 using TorvaTor.Tools;
 using TorvaTor.Utils.Crypt;
@@ -22,6 +23,7 @@ namespace Elvero
         public static ControlPage Database(Func<IWizardableForm> next = null)
         {
             var connection = new ucSetDBConnection { CreateIfNotExists = true };
+            connection.ConnectionTested += ShowTestOutcome;
             return new ControlPage("Database", "The database that holds the projects, contacts and users.", connection, () =>
             {
                 if (!connection.Save())
@@ -32,11 +34,21 @@ namespace Elvero
         }
 
         /// <summary>
+        /// The outcome of a page's Test connection button.
+        /// </summary>
+        private static void ShowTestOutcome(object sender, ucSetDBConnection.ConnectionTestedEventArgs e)
+        {
+            MessageBox.Show(e.Successfully ? Resources.DATABASE_CONNECTION_SUCCEEDED : Resources.DATABASE_CONNECTION_FAILED, ((Control)sender).FindForm().Text,
+                MessageBoxButtons.OK, e.Successfully ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
         /// The database shared with other installations, kept in user.ini's sync settings.
         /// </summary>
         public static ControlPage SyncDatabase()
         {
             var connection = new ucSetDBConnection { RemoteMode = true, CreateIfNotExists = true };
+            connection.ConnectionTested += ShowTestOutcome;
             connection.LoadValues(UserIniValues.SYNC_DB_LOCATION.Section);
             connection.txt_PWD.Text = SettingsProvider.User.Ini.GetValue(UserIniValues.SYNC_DB_PASSWORD).Decrypt() ?? string.Empty;
             return new ControlPage("Sync database", "The database this installation synchronises with.", connection, () =>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,8 +22,9 @@ namespace Elvero.Tests
         private readonly string _folder = TestEnvironment.NewFolder();
 
         /// <summary>
-        /// The first run's pages: a database that does not exist yet is made, then the user
-        /// created on the next page becomes the current one.
+        /// The first run's pages, in the wizard as the start shows them: a database that does not
+        /// exist yet is typed in (the page's fields are enabled) and made, then the user created on
+        /// the next page becomes the current one.
         /// </summary>
         private void FirstRun(string file)
         {
@@ -30,27 +32,45 @@ namespace Elvero.Tests
             SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_LOCATION, Path.Combine(_folder, "none", "missing.db3"));
             SettingsProvider.User.Ini.RemoveKeyAndValue(UserIniValues.USERNAME.Section, UserIniValues.USERNAME.Key);
 
-            var database = Screens.Database(() => ContextManager.LocalPermissions.CurrentUser == null ? Screens.Users(true) : null);
-            database.Show();
-            Application.DoEvents();
-            ElveroGuiTests.Field<TextBox>(database.Controls[0], "txt_Host").Text = file;
-            var users = (ControlPage)database.GoToNextStep();
+            var answered = new List<Control>();
+            bool fieldsEnabled = false;
+            EventHandler answer = (sender, e) =>
+            {
+                var wizard = Application.OpenForms.OfType<TorvaTor.Gui.Forms.Wizard>().FirstOrDefault(w => w.Visible);
+                var page = Application.OpenForms.OfType<ControlPage>().LastOrDefault(p => p.Visible && !p.IsDisposed);
+                if (wizard == null || page == null || answered.Contains(page.Controls[0]))
+                    return;
+                answered.Add(page.Controls[0]);
+                if (page.Controls[0] is ucSetDBConnection connection)
+                {
+                    fieldsEnabled = connection.txt_Host.Enabled && connection.cbx_TypeDB.Enabled;
+                    connection.txt_Host.Text = file;
+                }
+                else if (page.Controls[0] is ucCreateUser screen)
+                {
+                    new ComContactsEntity(DefaultProviders.LocalProvider) { NameContact = "Anna Rossi" }.Save();
+                    screen.LoadUsers();
+                    ElveroGuiTests.Field<ComboBox>(screen, "cbx_contacts").SelectedIndex = 0;
+                    ElveroGuiTests.Field<TextBox>(screen, "txt_pwd").Text = "secret";
+                    ElveroGuiTests.Field<TextBox>(screen, "txt_confirmPwd").Text = "secret";
+                }
+                wizard.cmd_next.PerformClick();
+            };
+            Application.Idle += answer;
+            try
+            {
+                Assert.True(Screens.FirstRun());
+            }
+            finally
+            {
+                Application.Idle -= answer;
+            }
+
+            Assert.True(fieldsEnabled);
+            Assert.Equal(2, answered.Count);
             Assert.True(File.Exists(file));
             Assert.Equal(file, SettingsProvider.User.Ini.GetValue(UserIniValues.MAIN_DB_LOCATION));
-
-            var contact = new ComContactsEntity(DefaultProviders.LocalProvider) { NameContact = "Anna Rossi" };
-            contact.Save();
-            users.Show();
-            Application.DoEvents();
-            var screen = (ucCreateUser)users.Controls[0];
-            screen.LoadUsers();
-            ElveroGuiTests.Field<ComboBox>(screen, "cbx_contacts").SelectedIndex = 0;
-            ElveroGuiTests.Field<TextBox>(screen, "txt_pwd").Text = "secret";
-            ElveroGuiTests.Field<TextBox>(screen, "txt_confirmPwd").Text = "secret";
-            Assert.Null(users.GoToNextStep());
             Assert.Equal("ANNA ROSSI", ContextManager.LocalPermissions.CurrentUser.LoginName);
-            database.Dispose();
-            users.Dispose();
         }
 
         [Fact]

@@ -255,6 +255,26 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ACustomerOnOneSideOnlyLeavesTheCopyWithoutCustomer()
+        {
+            // Bruno is on the local side only (with a user of his own); P002 comes from the remote
+            // side without a customer, as the copies of a third installation's projects do.
+            var bruno = new ComContactsEntity(_local) { NameContact = "Bruno Bianchi" };
+            bruno.Save();
+            _local.Users.CreateNew("BRUNO", "secret", bruno.ID);
+            NewPlan(LocalManager, bruno, "P001", "A");
+            NewPlan(LocalManager, _localContact, "P003", "A");
+            NewPlan(_remoteManager, null, "P002", "B");
+
+            Assert.True(Synchronize());
+
+            Assert.Equal(-1, _remote.Projects.GetRowByCode("P001").IdCustomer);
+            Assert.Equal(-1, _remote.Users.GetRowByLoginName("BRUNO").IdContact);
+            Assert.Equal(-1, _local.Projects.GetRowByCode("P002").IdCustomer);
+            Assert.Equal(_remoteContact.ID, _remote.Projects.GetRowByCode("P003").IdCustomer);
+        }
+
+        [Fact]
         public void GroupsAndTheirMembersComeFromTheRemoteSideOnly()
         {
             var designers = _remote.Groups.CreateNew(_remote.Groups.GetNextAvailableGroupID(), "Designers", ModuleTypes.ProjectsLocal, WritePermissions.EditEverything, ReadPermissions.ReadEverything, true);

@@ -108,7 +108,9 @@ namespace TorvaTor.Elvero.Documents.Sync
         public string GetIdTranslation(long id, SynchroDirection value)
         {
             // A linear scan; with several keys sharing the id, the first in dictionary order is
-            // returned, and none gives an empty string.
+            // returned, and none gives an empty string. -1 is no row, so it has no translation.
+            if (id == -1)
+                return string.Empty;
             var item = value == default(SynchroDirection) ? BaseCollection.Where(item2 => item2.Value.Item1 == id).ToList() : BaseCollection.Where(item2 => item2.Value.Item2 == id).ToList();
             
             return !item.Any() ? string.Empty : item.First().Key;

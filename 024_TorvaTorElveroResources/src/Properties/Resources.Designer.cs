@@ -68,6 +68,18 @@ namespace TorvaTor.Elvero.Resources.Properties
             get { return ResourceManager.GetString("CREDIT_NOTE_TAB_CAPTION", resourceCulture); }
         }
 
+        /// <summary>Looks up a localized string similar to The database cannot be reached with these settings..</summary>
+        public static string DATABASE_CONNECTION_FAILED
+        {
+            get { return ResourceManager.GetString("DATABASE_CONNECTION_FAILED", resourceCulture); }
+        }
+
+        /// <summary>Looks up a localized string similar to The database can be reached..</summary>
+        public static string DATABASE_CONNECTION_SUCCEEDED
+        {
+            get { return ResourceManager.GetString("DATABASE_CONNECTION_SUCCEEDED", resourceCulture); }
+        }
+
         /// <summary>Looks up a localized string similar to Debit note {0}.</summary>
         public static string DEBIT_NOTE_TAB_CAPTION
         {
