@@ -113,7 +113,7 @@ namespace TorvaTor.Elvero.Documents
 
     /// <summary>
     /// This is the Unix implementation: the CAD program is started directly with the same
-    /// arguments, and folders, images and PDF files open with the desktop's handler (xdg-open).
+    /// arguments, and folders and other files open with the desktop's handler (xdg-open).
     /// </summary>
     public class DocumentOpenerUnix : DocumentOpener
     {
@@ -164,6 +164,11 @@ namespace TorvaTor.Elvero.Documents
         public override bool OpenFolder(string folderPath)
         {
             return Start(new ProcessStartInfo(DesktopOpener, Quote(folderPath)) {UseShellExecute = false});
+        }
+
+        public override void ShellOpen(string path)
+        {
+            OpenWithDesktop(path);
         }
 
         public override ProjectProvider.DocumentOpeningResult ImageOpenFile(string filePath)
@@ -233,6 +238,14 @@ namespace TorvaTor.Elvero.Documents
             string profileName = "", string scriptPath = "", string additionalCommandlineParams = "");
 
         public abstract bool OpenFolder(string folderPath);
+
+        /// <summary>
+        /// Hands a file or folder to the shell, which opens it with the program associated with it.
+        /// </summary>
+        public virtual void ShellOpen(string path)
+        {
+            Process.Start(path);
+        }
 
         #region Injections
 

@@ -57,9 +57,9 @@ namespace TorvaTor.Elvero.Documents
 		}
 
 		/// <summary>
-		/// Created lazily on first use, as DocumentOpener: Unix and macOS get their own managers,
-		/// every other platform the Windows one. The Unix and macOS managers cannot look for
-		/// editors (their first scan throws NotImplementedException): they list none.
+		/// Created lazily on first use, as DocumentOpener: macOS gets its own manager, every other
+		/// platform the Windows one. The macOS manager cannot look for editors (its first scan
+		/// throws NotImplementedException): it lists none.
 		/// </summary>
 		static CadEditorManager _cadEditorManager = null;
 		static internal CadEditorManager CadEditorManager
@@ -71,7 +71,8 @@ namespace TorvaTor.Elvero.Documents
 					switch (Environment.OSVersion.Platform)
 					{
 						case PlatformID.Unix:
-							_cadEditorManager = new CadEditorManagerUnix();
+							// The registry lookup of the Windows manager also works in Mono's registry.
+							_cadEditorManager = new CadEditorManagerWin();
 							break;
 						case PlatformID.MacOSX:
 							_cadEditorManager = new CadEditorManagerMac();
@@ -230,7 +231,7 @@ namespace TorvaTor.Elvero.Documents
 			try
 			{
 				string path = Path.GetDirectoryName(saveFileDialog.FileName);
-				if (path != null) Process.Start(path);
+				if (path != null) DocumentOpener.ShellOpen(path);
 			}
 			catch { }
 		}
@@ -451,9 +452,9 @@ namespace TorvaTor.Elvero.Documents
 				case DocumentTools.DocumentType.orders:
 					return DocumentOpener.OrderOpenFile(document);
 				default:
-					// Other types are handed to the shell; the result is Failed even when the
-					// shell opens the file.
-					try { if (document.FullPath != null) Process.Start ( document.FullPath ); } catch { }
+					// Other types are handed to the shell (xdg-open on Unix); the result is Failed
+					// even when the shell opens the file.
+					try { if (document.FullPath != null) DocumentOpener.ShellOpen ( document.FullPath ); } catch { }
 					break;
 			}
 

@@ -371,6 +371,48 @@ namespace Elvero.Tests
             }
         }
 
+        [Fact]
+        public void ADocumentOfAnotherTypeOpensThroughXdgOpen()
+        {
+            var project = NewProject("P001");
+            var plan = new PlanInfo(Manager, project, "A", "Ground floor", _idLocation);
+            File.WriteAllText(Path.Combine(plan.FullPath, "notes.txt"), "notes");
+            var notes = Listed("P001", "A").Attachments["notes.txt"];
+            string bin = TestEnvironment.NewFolder();
+            string started = RecordingProgram(Path.Combine(bin, "xdg-open"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                ProjectProvider.OpenDocument(notes);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+
+            Assert.Equal(notes.FullPath, WaitForRecord(started));
+        }
+
+        /// <summary>
+        /// Writes a program that writes down the arguments it is started with; returns their file.
+        /// </summary>
+        internal static string RecordingProgram(string path)
+        {
+            string record = path + ".args";
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "#!/bin/sh\necho \"$*\" > \"" + record + ".part\" && mv \"" + record + ".part\" \"" + record + "\"\n");
+            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            return record;
+        }
+
+        internal static string WaitForRecord(string record)
+        {
+            for (int i = 0; i < 100 && !File.Exists(record); i++)
+                System.Threading.Thread.Sleep(100);
+            return File.ReadAllText(record).TrimEnd('\n');
+        }
+
         private class OfferScreen : MscSubform
         {
             public OfferScreen()

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Microsoft.Win32;
+using TorvaTor.Elvero.Documents;
 using TorvaTor.Info;
 using TorvaTor.Info.Software;
 using TorvaTor.Info.Software.CAD;
@@ -156,6 +157,23 @@ namespace Elvero.Tests
             // A family with no stored editor gets its first one stored, found from the next call on.
             Assert.Null(reread.GetCadFromIniByFamily(CadFamily.Revit));
             Assert.Equal(CadFamily.Revit, reread.GetCadFromIniByFamily(CadFamily.Revit).Family);
+        }
+
+        [Fact]
+        public void ProjectProviderOpensADrawingInTheDefaultEditor()
+        {
+            // The program MscCAD's installer registered is a script writing down its arguments.
+            string started = DocumentsTests.RecordingProgram(Path.Combine(_folder, "MscCAD", "SpCAD.exe"));
+            string drawing = Path.Combine(_folder, "kitchen.dwg");
+            File.WriteAllText(drawing, "AC1027");
+            // A new scan, made by the manager ProjectProvider picks on this platform.
+            new FreshManager();
+            var manager = ProjectProvider.CadEditorManager;
+            manager.DefaultCadEditor = manager.CadEditors["R23:X64:ENU"];
+
+            Assert.True(ProjectProvider.OpenCADDocument(drawing));
+            // The file goes as the template (/t); Mono's registry lower-cases the profile's key name.
+            Assert.Equal("/t " + drawing + " /language en-US /p <<Unnamed Profile>>", DocumentsTests.WaitForRecord(started), ignoreCase: true);
         }
 
         [Fact]
