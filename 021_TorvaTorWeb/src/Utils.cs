@@ -107,6 +107,12 @@ namespace TorvaTor.Web
                 // blank-body check.
                 status = HttpStatusCode.Continue;
             }
+            catch (WebException ex) when (ex.InnerException is ProxyException)
+            {
+                // Proxy failures report 407 so callers can tell them from server errors.
+                status = HttpStatusCode.ProxyAuthenticationRequired;
+                return false;
+            }
             catch (WebException ex)
             {
                 Logger.Error("WebException inside SendRequestToWebPage", "");
@@ -117,12 +123,6 @@ namespace TorvaTor.Web
                 // leaves webResp null, giving NoContent.
                 webResp = ex.Response as SocksHttpWebResponse;
                 status = webResp == null ? HttpStatusCode.NoContent : webResp.GetStatusCode();
-                return false;
-            }
-            catch (ProxyException)
-            {
-                // Proxy failures report 407 so callers can tell them from server errors.
-                status = HttpStatusCode.ProxyAuthenticationRequired;
                 return false;
             }
             catch (System.Net.Sockets.SocketException)

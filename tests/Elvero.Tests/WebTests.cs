@@ -156,6 +156,53 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ReadsTheRemoteSizeThroughTheSocks5ProxyAndSkipsATargetOfThatSize()
+        {
+            using (var proxy = new Socks5Proxy("alice", "s3cret", FreePort()))
+            {
+                var target = Target();
+                var downloader = new WebDownloader(_server.Url("catalogue.zip"), target, 10000);
+                Assert.True(downloader.SetProxy("127.0.0.1", proxy.Port.ToString(), "alice", "s3cret", ProxyTypes.Socks5));
+                try
+                {
+                    RunToEnd(downloader, () => downloader.Start(Downloader.Options.DownloadOnlyIfTargetSizeIsDifferent));
+                    Assert.Equal(_content, File.ReadAllBytes(target));
+
+                    // With no hash the size decides: only the size query goes out again.
+                    Assert.False(downloader.Start(Downloader.Options.DownloadOnlyIfTargetSizeIsDifferent));
+                    Assert.Equal(_content.Length, downloader.FileRemoteTotalSize);
+                    Assert.Equal(new[] { "", "bytes=0-", "" }, _server.Ranges);
+                    Assert.Equal(3, proxy.Connects.Length);
+                }
+                finally
+                {
+                    downloader.RemoveProxy();
+                }
+            }
+        }
+
+        [Fact]
+        public void AWrongProxyPasswordStopsTheDownloadWithAnError()
+        {
+            using (var proxy = new Socks5Proxy("alice", "s3cret", FreePort()))
+            {
+                var downloader = new WebDownloader(_server.Url("catalogue.zip"), Target(), 10000);
+                Assert.True(downloader.SetProxy("127.0.0.1", proxy.Port.ToString(), "alice", "wrong", ProxyTypes.Socks5));
+                try
+                {
+                    RunToEnd(downloader, () => downloader.Start(Downloader.Options.DownloadOnlyIfTargetSizeIsDifferent));
+
+                    Assert.Equal(Downloader.States.StoppedWithError, downloader.Status);
+                    Assert.Empty(_server.Ranges);
+                }
+                finally
+                {
+                    downloader.RemoveProxy();
+                }
+            }
+        }
+
+        [Fact]
         public void StatusLinesAndHeaderNamesAreRead()
         {
             Assert.Equal(HttpStatusCode.NotFound, Utils.ParseHttpStatusString("HTTP/1.1 404 Not Found\r\n"));

@@ -11,8 +11,9 @@ namespace TorvaTor.Web.Socks
     /// <summary>
     /// A plain-http HTTP/1.1 request sent over a TCP connection that a SOCKS4 or SOCKS5 proxy
     /// opens with CONNECT; with no proxy it connects directly. Statuses of 400 and above throw a
-    /// WebException carrying the response, as HttpWebRequest does. Socket errors come out as
-    /// SocketException, a refusal by the proxy as ProxyException.
+    /// WebException carrying the response, as HttpWebRequest does. A connection that fails, to
+    /// the proxy or through it, throws a WebException (ConnectFailure) whose InnerException is the
+    /// SocketException or the proxy's ProxyException, as HttpWebRequest reports a failing proxy.
     /// </summary>
     public class SocksHttpWebRequest : WebRequest
     {
@@ -68,7 +69,15 @@ namespace TorvaTor.Web.Socks
 
         public override WebResponse GetResponse()
         {
-            var stream = _connect();
+            Stream stream;
+            try
+            {
+                stream = _connect();
+            }
+            catch (Exception ex) when (ex is SocketException || ex is ProxyException)
+            {
+                throw new WebException(ex.Message, ex, WebExceptionStatus.ConnectFailure, null);
+            }
             var body = _body?.ToArray();
             var head = new StringBuilder();
             head.Append(Method).Append(' ').Append(_requestUri.PathAndQuery).Append(" HTTP/1.1\r\n");
@@ -83,7 +92,9 @@ namespace TorvaTor.Web.Socks
             if (body != null)
                 stream.Write(body, 0, body.Length);
 
+#pragma warning disable 618 // obsolete only to reach HttpWebResponse's constructor
             var response = new SocksHttpWebResponse(_client, stream);
+#pragma warning restore 618
             if ((int)response.StatusCode >= 400)
                 throw new WebException("The remote server returned an error: " + (int)response.StatusCode, null, WebExceptionStatus.ProtocolError, response);
             return response;

@@ -10,13 +10,17 @@ namespace TorvaTor.Web.Socks
     /// <summary>
     /// The HTTP/1.1 answer read from a SocksHttpWebRequest's connection: the status line and
     /// headers are read at once, the body as the caller reads the stream (chunked bodies decoded).
+    /// An HttpWebResponse, so code that takes one (WebDownloader's size query) takes it too; it
+    /// answers StatusCode, ContentLength, GetResponseStream and Close.
     /// </summary>
-    public class SocksHttpWebResponse : WebResponse
+    public class SocksHttpWebResponse : HttpWebResponse
     {
         private readonly TcpClient _client;
         private readonly Stream _body;
         private readonly long _contentLength = -1;
 
+        // HttpWebResponse's constructor is marked obsolete as an error; an obsolete one may call it.
+        [Obsolete("Made by SocksHttpWebRequest only")]
         internal SocksHttpWebResponse(TcpClient client, Stream stream)
         {
             _client = client;
@@ -39,7 +43,7 @@ namespace TorvaTor.Web.Socks
             _body = new BodyReadStream(stream, chunked ? 0 : _contentLength, chunked);
         }
 
-        public HttpStatusCode StatusCode { get; }
+        public override HttpStatusCode StatusCode { get; }
 
         public override long ContentLength => _contentLength;
 
