@@ -15,7 +15,9 @@ namespace TorvaTor.Tools
         {
             MinimumVerbosityLevel = minimumLevel;
             _filePath = filePath;
-            Directory.CreateDirectory(Path.GetDirectoryName(_filePath));
+            var folder = Path.GetDirectoryName(_filePath);
+            if (!string.IsNullOrEmpty(folder))
+                Directory.CreateDirectory(folder);
             if (clearOnStart)
                 Clear();
         }

@@ -19,7 +19,7 @@ namespace Cylato.Blog.Common.Log.Factory
                 {
                     var dirPath = System.IO.Path.GetDirectoryName(_logFilePath);
 
-                    if (!System.IO.Directory.Exists(dirPath))
+                    if (!string.IsNullOrEmpty(dirPath) && !System.IO.Directory.Exists(dirPath))
                         System.IO.Directory.CreateDirectory(dirPath);
 
                     var logFile = System.IO.File.Create(_logFilePath);
