@@ -102,7 +102,13 @@ namespace TorvaTor.App
 		            product.PluginList.Add(key, _plugins[key]);
 	            }
 
-                return Tools.FileTools.FileSetText(_definitionPath, Encoding.Unicode, product.Serialize(), false);
+                var written = Tools.FileTools.FileSetText(_definitionPath, Encoding.Unicode, product.Serialize(), false);
+                if (written)
+                {
+                    _productXmlFileHash = Tools.FileTools.FileGetHash(_definitionPath, Utils.HashTypes.XXHash64);
+                }
+
+                return written;
             }
             catch (Exception exception)
             {

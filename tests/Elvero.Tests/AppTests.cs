@@ -38,6 +38,21 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void AStateSetAfterASaveSurvivesTheNextRead()
+        {
+            Configuration.Plugins.Add(Plugin.Organizer);
+            try
+            {
+                Configuration.Plugins.SetInstalled(Plugin.Organizer);
+                Assert.Contains(Plugin.Organizer, Configuration.Plugins.Installed);
+            }
+            finally
+            {
+                Configuration.Plugins.Remove(Plugin.Organizer);
+            }
+        }
+
+        [Fact]
         public void PackagesExpandIntoSubPackagesAndPlugins()
         {
             Assert.Equal(new[] { Package.TRADE, Package.INVOICING }, Constants.Packages.GetSubPackages(Package.TRADE).ToArray());
