@@ -14,7 +14,7 @@ namespace TorvaTor.Cloud.API.ResourceModels.Parameters
         public ConnectionParameter() => Values = new List<ParameterValue>();
         public string ParameterName { get; set; }
         public Guid ParameterGuid { get; set; }
-        Parameter Parameter { get; set; }
+        public Parameter Parameter { get; set; }
         public List<ParameterValue> Values { get; set; }
     }
 }

@@ -34,6 +34,6 @@ namespace TorvaTor.Cloud.API.ResourceModels.Products
         /// </summary>
         public long? ParentId { get; set; }
         public bool HasAlternatives { get; set; }
-        List<Connection> Alternatives { get; set; }
+        public List<Connection> Alternatives { get; set; }
     }
 }
