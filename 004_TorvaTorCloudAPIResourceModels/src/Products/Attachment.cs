@@ -18,6 +18,6 @@ namespace TorvaTor.Cloud.API.ResourceModels.Products
         [JsonConverter(typeof(StringEnumConverter))]
         public AttachmentType Type { get; set; }
         public string CultureName { get; set; }
-        Language Language { get; set; }
+        public Language Language { get; set; }
     }
 }

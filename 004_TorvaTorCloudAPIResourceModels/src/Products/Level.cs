@@ -23,6 +23,6 @@ namespace TorvaTor.Cloud.API.ResourceModels.Products
         /// Position among sibling levels.
         /// </summary>
         public int Order { get; set; }
-        List<LevelTranslation> Translations { get; set; }
+        public List<LevelTranslation> Translations { get; set; }
     }
 }

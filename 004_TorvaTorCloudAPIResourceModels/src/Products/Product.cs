@@ -71,8 +71,8 @@ namespace TorvaTor.Cloud.API.ResourceModels.Products
         public List<Connection> Connections { get; set; }
         public List<Accessory> Accessories { get; set; }
         public bool HiddenFromSchedule { get; set; }
-        List<ProductTranslation> Translations { get; set; }
-        List<ProductParameter> Parameters { get; set; }
+        public List<ProductTranslation> Translations { get; set; }
+        public List<ProductParameter> Parameters { get; set; }
 
         /// <summary>
         /// Shallow copy: Prices, Connections, Accessories and the other lists stay shared with the
