@@ -73,9 +73,8 @@ namespace TorvaTor.Controls.Themes
             set
             {
                 this.fontName = value;
-                // Always Bold here regardless of HeaderFontIsBold, so setting FontName yields a
-                // bold header even when the flag is false.
-                this.font = new Font(fontName, headerFontSize, FontStyle.Bold);
+                // Style follows HeaderFontIsBold.
+                this.font = new Font(fontName, headerFontSize, ((this.headerFontIsBold) ? FontStyle.Bold: FontStyle.Regular));
             }
         }
 
@@ -124,7 +123,7 @@ namespace TorvaTor.Controls.Themes
             set
             {
                 this.headerFontSize = value;
-                // Unlike FontName, this setter honours HeaderFontIsBold.
+                // Style follows HeaderFontIsBold, as in FontName.
                 this.font = new Font(fontName, headerFontSize, ((this.headerFontIsBold) ? FontStyle.Bold: FontStyle.Regular));
             }
             get
@@ -135,8 +134,7 @@ namespace TorvaTor.Controls.Themes
 
         public AdvancedSearchPopupTheme ()
         {
-            // Starts Regular; the header is bold only once FontName is set or the flag becomes
-            // true.
+            // Starts Regular; the header is bold only once the flag becomes true.
             this.font = new Font(fontName, headerFontSize, FontStyle.Regular);
         }
 

@@ -42,9 +42,8 @@ namespace TorvaTor.Controls.Themes
             set
             {
                 this.fontName = value;
-                // Always Bold, ignoring FontIsBold; the final style depends on which setter ran
-                // last.
-                this.font = new Font(fontName, fontSize, FontStyle.Bold);
+                // Style follows FontIsBold.
+                this.font = new Font(fontName, fontSize, ((fontIsBold) ? FontStyle.Bold : FontStyle.Regular));
             }
         }
 
@@ -92,9 +91,8 @@ namespace TorvaTor.Controls.Themes
             set
             {
                 this.fontSize = value;
-                // Also forces Bold, so after deserialization the font is Bold unless FontIsBold is
-                // written after FontSize and is false.
-                this.font = new Font(fontName, fontSize, FontStyle.Bold);
+                // Style follows FontIsBold, whatever order the setters run in.
+                this.font = new Font(fontName, fontSize, ((fontIsBold) ? FontStyle.Bold : FontStyle.Regular));
             }
             get
             {
