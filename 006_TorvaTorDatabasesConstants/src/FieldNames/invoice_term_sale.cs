@@ -23,8 +23,7 @@ namespace TorvaTor.Databases.Constants.FieldNames
         public const string UserNameModify = "UserNameModify";
 
         /// <summary>
-        /// IsNote is declared but not in this list, so queries built from AllFields leave it out;
-        /// the list holds six of the seven names.
+        /// The list holds all seven names, so queries built from AllFields include every column.
         /// </summary>
         public static List<string> AllFields
         {
@@ -32,7 +31,7 @@ namespace TorvaTor.Databases.Constants.FieldNames
             {
                 return new List<string>(new string[]
                 {
-                    TermSaleDescription, TermSaleValue, IDTermOfSale, Order, DateLastModify, UserNameModify
+                    TermSaleDescription, TermSaleValue, IDTermOfSale, Order, IsNote, DateLastModify, UserNameModify
                 });
             }
         }

@@ -18,8 +18,7 @@ namespace TorvaTor.Databases.Constants.FieldNames
         public const string UserNameModify = "UserNameModify";
 
         /// <summary>
-        /// Returns a new list on each call. IsNote is not listed, and the modification user and
-        /// date columns come last.
+        /// Returns a new list on each call; the modification user and date columns come last.
         /// </summary>
         public static List<string> AllFields
         {
@@ -31,6 +30,7 @@ namespace TorvaTor.Databases.Constants.FieldNames
                     order_term_sale.TermSaleValue,
                     order_term_sale.IDTermOfSale,
                     order_term_sale.Order,
+                    order_term_sale.IsNote,
                     order_term_sale.DateLastModify,
                     order_term_sale.UserNameModify,
                 };
