@@ -104,6 +104,7 @@ namespace TorvaTor.Databases.Constants.FieldNames {
 					IDTicket,
 					ActivityCode,
 					ActivityPrice,
+					ActivityCost,
 					IDProblemType,
 					TechnicanNotes,
 					SerialNumber,
