@@ -79,6 +79,7 @@ namespace TorvaTor.Databases.Constants.FieldNames
             PackageHeight,
             PackageWeight,
             PackageVolume,
+            ComponentType,
             OutProduction,
             OutPricelist,
             No_Printable
