@@ -52,7 +52,7 @@ namespace TorvaTor.Databases.Constants
         /// Replaces null and DBNull cells with a default for the column type: an empty string,
         /// DateTime.MinValue, false, 0 or an empty byte array. It also resets date cells that do
         /// not parse as dates. Returns true if any cell was changed and false for a null row. Every
-        /// column it writes is left ReadOnly afterwards, even if it was writable before.
+        /// column it writes is given back its previous ReadOnly state afterwards.
         /// </summary>
         public static bool ClearNullValues(DataRow r)
         {
@@ -67,33 +67,34 @@ namespace TorvaTor.Databases.Constants
             for (var index = 0; index < r.Table.Columns.Count; index++)
             {
                 var type = r.Table.Columns[index].DataType;
+                var wasReadOnly = r.Table.Columns[index].ReadOnly;
                 if (r[index] == null || r[index] == DBNull.Value)
                 {
                     if (type.Equals(typeof(string)))
                     {
-                        // The column is unlocked only for this one write and locked again straight
-                        // after, so other columns keep their state.
+                        // The column is unlocked only for this one write and then given back its
+                        // previous ReadOnly state, so other columns keep their state.
                         r.Table.Columns[index].ReadOnly = false;
                         r[index] = string.Empty;
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else if (type.Equals(typeof(DateTime)))
                     {
                         r.Table.Columns[index].ReadOnly = false;
                         r[index] = DateTime.MinValue;
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else if (type.Equals(typeof(NpgsqlDate)))
                     {
                         r.Table.Columns[index].ReadOnly = false;
                         r[index] = new NpgsqlDate(DateTime.MinValue);
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else if (type.Equals(typeof(bool)))
                     {
                         r.Table.Columns[index].ReadOnly = false;
                         r[index] = false;
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else if (IsNumericType(type))
                     {
@@ -101,13 +102,13 @@ namespace TorvaTor.Databases.Constants
                         // The boxed int 0 is converted by the DataRow to the column's own type,
                         // such as decimal or long.
                         r[index] = 0;
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else if (type.Equals(typeof(byte[])))
                     {
                         r.Table.Columns[index].ReadOnly = false;
                         r[index] = new byte[]{};
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                     }
                     else
                     {
@@ -134,7 +135,7 @@ namespace TorvaTor.Databases.Constants
                             {
                                 r[index] = DateTime.MinValue;
                             }
-                            r.Table.Columns[index].ReadOnly = true;
+                            r.Table.Columns[index].ReadOnly = wasReadOnly;
                             hasNullValues = true;
                         }
                     }
@@ -149,7 +150,7 @@ namespace TorvaTor.Databases.Constants
                         {
                             r[index] = DateTime.MinValue;
                         }
-                        r.Table.Columns[index].ReadOnly = true;
+                        r.Table.Columns[index].ReadOnly = wasReadOnly;
                         hasNullValues = true;
                     }
 

@@ -33,7 +33,7 @@ namespace Elvero.Tests
         }
 
         [Fact]
-        public void ClearNullValuesFillsDefaultsAndLocksTheColumns()
+        public void ClearNullValuesFillsDefaultsAndKeepsTheColumnsWritable()
         {
             var table = new DataTable();
             table.Columns.Add("s", typeof(string));
@@ -51,8 +51,9 @@ namespace Elvero.Tests
             Assert.Equal(0m, row["n"]);
             Assert.Empty((byte[])row["bytes"]);
             Assert.Equal(5L, row["kept"]);
-            Assert.True(table.Columns["s"].ReadOnly);
+            Assert.False(table.Columns["s"].ReadOnly);
             Assert.False(table.Columns["kept"].ReadOnly);
+            row["s"] = "edited";
             Assert.False(Misc.ClearNullValues(row));
             Assert.False(Misc.ClearNullValues(null));
 
