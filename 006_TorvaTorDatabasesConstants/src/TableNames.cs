@@ -265,6 +265,7 @@ namespace TorvaTor.Databases.Constants
                 case tbl_attachment_translations:
                 case tbl_attachments:
                 case tbl_code_accessories:
+                case tbl_code_accessory_families:
                 case tbl_code_accessory_groups:
                 case tbl_code_product_components:
                 case tbl_code_attachments:
