@@ -185,9 +185,8 @@ namespace TorvaTor.Documents
 
 		public override Int32 GetHashCode()
 		{
-			// The hash is per instance, so documents that are equal by path can have different
-			// hashes.
-			return base.GetHashCode();
+			// The hash follows the full path, so documents that are equal by path hash the same.
+			return this._file.FullName.GetHashCode();
 		}
 
 		public override String ToString()
