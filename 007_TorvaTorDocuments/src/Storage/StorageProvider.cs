@@ -68,7 +68,7 @@ namespace TorvaTor.Documents.Storage
 		/// </summary>
 		public virtual Boolean FileRename(String sourcePath, String targetPath, Boolean doubleCheck = false)
 		{
-			return FileMoveToFile(sourcePath, targetPath, doubleCheck);
+			return FileMoveToFile(sourcePath, targetPath, false, doubleCheck);
 		}
 
 		public virtual Boolean FolderRename(String sourcePath, String targetPath, Boolean doubleCheck = false)
@@ -148,8 +148,8 @@ namespace TorvaTor.Documents.Storage
 				result = this.FileRemove(sourcePath, doubleCheck, false);
 				if (doubleCheck)
 				{
-					// targetPath here names a folder, yet FileExists is asked about it.
-					result = result && (FileExists(targetPath) && !FileExists(sourcePath));
+					// targetPath here names a folder, so FolderExists is asked about it.
+					result = result && (FolderExists(targetPath) && !FileExists(sourcePath));
 				}
 			}
 			return result;
@@ -163,7 +163,7 @@ namespace TorvaTor.Documents.Storage
 				result = this.FileRemove(sourcePath, doubleCheck, false);
 				if (doubleCheck)
 				{
-					result = result && (provider.FileExists(targetPath) && !provider.FileExists(sourcePath));
+					result = result && (provider.FolderExists(targetPath) && !provider.FileExists(sourcePath));
 				}
 			}
 			return result;
@@ -171,9 +171,9 @@ namespace TorvaTor.Documents.Storage
 
 		public virtual Boolean FolderMoveToFolder(String sourcePath, String targetPath, Boolean doubleCheck = false, Boolean preserveTimeStamps = false)
 		{
-			// The second argument is passed as overwrite, so doubleCheck becomes overwrite,
-			// doubleCheck is always false and recursiveCopy is false in this call.
-			if (this.FolderCopyToFolder(sourcePath, targetPath, doubleCheck, false, true, false, null))
+			// Existing target contents are not overwritten; the copy is double checked when
+			// doubleCheck is set and is recursive.
+			if (this.FolderCopyToFolder(sourcePath, targetPath, false, doubleCheck, true, false, null))
 			{
 				Boolean result = this.FolderRemove(sourcePath, doubleCheck, false);
 				if (doubleCheck)
@@ -188,8 +188,8 @@ namespace TorvaTor.Documents.Storage
 
 		public virtual Boolean FolderMoveToFolder(String sourcePath, StorageProvider provider, String targetPath, Boolean doubleCheck = false, Boolean preserveTimeStamps = false)
 		{
-			// The same position shift applies to the copy call in this overload.
-			if (this.FolderCopyToFolder(sourcePath, provider, targetPath, doubleCheck, false, true, false))
+			// The same arguments apply to the copy call in this overload.
+			if (this.FolderCopyToFolder(sourcePath, provider, targetPath, false, doubleCheck, true, false))
 			{
 				Boolean result = this.FolderRemove(sourcePath, doubleCheck, false);
 				if (doubleCheck)
