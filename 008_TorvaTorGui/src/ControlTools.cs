@@ -124,18 +124,31 @@ namespace TorvaTor.Gui
                         color = (Color)hexColor;
                 }
                 else
+                {
                     color = Color.FromName(colorName);
+                    if (!color.IsKnownColor)
+                    {
+                        color = colorDefault;
+                        return false;
+                    }
+                }
                 if (!string.IsNullOrWhiteSpace(color.Name))
                     return true;
             }
             catch
             {
                 // When the first parse throws, the text is tried again with a '#' in front, so
-                // "FF0000" can still parse. If this parse also throws, the exception is not caught
-                // here and reaches the caller.
-                object hexColor = colorConverter.ConvertFromString("#" + colorName);
-                if (hexColor != null)
-                    color = (Color)hexColor;
+                // "FF0000" can still parse. If this parse also throws, color keeps colorDefault.
+                try
+                {
+                    object hexColor = colorConverter.ConvertFromString("#" + colorName);
+                    if (hexColor != null)
+                        color = (Color)hexColor;
+                }
+                catch
+                {
+                    color = colorDefault;
+                }
             }
             return false;
         }
@@ -344,6 +357,7 @@ namespace TorvaTor.Gui
             newTextBox.TabIndex = tabIndex;
             newTextBox.Size = new System.Drawing.Size(objGroupContainer.Width - 35, 40);
             newTextBox.Multiline = true;
+            newTextBox.Text = _valueFileds;
             // The Tag holds the boxed tabIndex, so code reading this field back gets an int, not
             // objectTag.
             newTextBox.Tag = (object)tabIndex;
@@ -370,14 +384,14 @@ namespace TorvaTor.Gui
             int i = 0;
             int colorStartR = 0;
             if (_clearRow) _listAllObject.Rows.Clear();
-            // Rows of the grid and rows of the table are matched by index a. This works only when
-            // the grid starts empty or _clearRow is true.
+            // Each table row a is written into the grid row just added for it, so existing rows
+            // are kept when _clearRow is false.
             for (int a = 0; a < _objTable.Rows.Count; a++)
             {
                 // Even rows get white and odd rows get the light lavender 244,244,250, unless the
                 // data sets the colour.
                 colorStartR = i % 2;
-                _listAllObject.Rows.Add();
+                int r = _listAllObject.Rows.Add();
                 for (int b = 0; b < _columnName.Length; b++)
                 {
                     // Column 1 holds the icon: its table value is read as an index into the
@@ -385,9 +399,9 @@ namespace TorvaTor.Gui
                     if (b == 1)
                     {
                         if (_loadingImage)
-                            _listAllObject.Rows[a].Cells[b].Value = new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]);
+                            _listAllObject.Rows[r].Cells[b].Value = new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]);
                         else
-                            _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                            _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                     }
                     else
                     {
@@ -396,27 +410,27 @@ namespace TorvaTor.Gui
                             // Table columns past the grid's cells are read as colour names. With
                             // images they set the fore colour (default black); with
                             // _settingBackColor they set the back colour (default white).
-                            if (b < _listAllObject.Rows[a].Cells.Count)
+                            if (b < _listAllObject.Rows[r].Cells.Count)
                             {
-                                _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                                _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                             }
                             else
                             {
                                 if (!_settingBackColor)
-                                    _listAllObject.Rows[a].DefaultCellStyle.ForeColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.Black);
+                                    _listAllObject.Rows[r].DefaultCellStyle.ForeColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.Black);
                                 else
-                                    _listAllObject.Rows[a].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
+                                    _listAllObject.Rows[r].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
                             }
                         }
                         else
 						{
-                            if (b <= _listAllObject.Rows[a].Cells.Count - 1)
+                            if (b <= _listAllObject.Rows[r].Cells.Count - 1)
 							{
-								_listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+								_listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
 							}
 							else	// it means we've to set Row BackColor
 							{
-								_listAllObject.Rows[a].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
+								_listAllObject.Rows[r].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
 							}
 						}
                     }
@@ -424,9 +438,9 @@ namespace TorvaTor.Gui
                 if (!_settingBackColor)
                 {
                     if (colorStartR == 0)
-                        _listAllObject.Rows[a].DefaultCellStyle.BackColor = Color.White;
+                        _listAllObject.Rows[r].DefaultCellStyle.BackColor = Color.White;
                     else
-                        _listAllObject.Rows[a].DefaultCellStyle.BackColor = Color.FromArgb(244, 244, 250);
+                        _listAllObject.Rows[r].DefaultCellStyle.BackColor = Color.FromArgb(244, 244, 250);
                 }
                 i++;
             }
@@ -464,26 +478,26 @@ namespace TorvaTor.Gui
                 {
                     for (a = 0; a < _objTable.Rows.Count; a++)
                     {
-                        _listAllObject.Rows.Add();
+                        int r = _listAllObject.Rows.Add();
                         for (b = 0; b < _columnName.Length; b++)
                         {
                             if (b == 1)
                             {
-                                _listAllObject.Rows[a].Cells[b].Value = _loadingImage ? new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]) : _objTable.Rows[a][_columnName[b]];
+                                _listAllObject.Rows[r].Cells[b].Value = _loadingImage ? new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]) : _objTable.Rows[a][_columnName[b]];
                             }
                             else
                             {
-                                if (_loadingImage && b < _listAllObject.Rows[a].Cells.Count)
+                                if (_loadingImage && b < _listAllObject.Rows[r].Cells.Count)
                                 {
-                                    _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                                    _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                                 }
                                 else
                                 {
                                     // Table columns with no matching grid cell are skipped; this
                                     // overload never reads colours from the data.
-                                    if (b <= _listAllObject.Rows[a].Cells.Count - 1)
+                                    if (b <= _listAllObject.Rows[r].Cells.Count - 1)
                                     {
-                                        _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                                        _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                                     }
                                 }
                             }
@@ -506,47 +520,47 @@ namespace TorvaTor.Gui
                 // Same as the first overload, except that odd rows use _alternateRowColor. The
                 // returned _color still uses the fixed lavender.
                 colorStartR = i % 2;
-                _listAllObject.Rows.Add();
+                int r = _listAllObject.Rows.Add();
                 for (int b = 0; b < _columnName.Length; b++)
                 {
                     if (b == 1)
                     {
                         if (_loadingImage)
-                            _listAllObject.Rows[a].Cells[b].Value = new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]);
+                            _listAllObject.Rows[r].Cells[b].Value = new Bitmap(_imageListObject.Images[int.Parse(_objTable.Rows[a][_columnName[b]].ToString())]);
                         else
-                            _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                            _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                     }
                     else
                     {
                         if (_loadingImage)
                         {
-                            if (b < _listAllObject.Rows[a].Cells.Count)
+                            if (b < _listAllObject.Rows[r].Cells.Count)
                             {
-                                _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                                _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                             }
                             else
                             {
                                 if (!_settingBackColor)
-                                    _listAllObject.Rows[a].DefaultCellStyle.ForeColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.Black);
+                                    _listAllObject.Rows[r].DefaultCellStyle.ForeColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.Black);
                                 else
-                                    _listAllObject.Rows[a].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
+                                    _listAllObject.Rows[r].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
                             }
                         }
                         else
                         {
-                            if (b <= _listAllObject.Rows[a].Cells.Count - 1)
+                            if (b <= _listAllObject.Rows[r].Cells.Count - 1)
                             {
-                                _listAllObject.Rows[a].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
+                                _listAllObject.Rows[r].Cells[b].Value = _objTable.Rows[a][_columnName[b]];
                             }
                             else
                             {
-                                _listAllObject.Rows[a].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
+                                _listAllObject.Rows[r].DefaultCellStyle.BackColor = ParseColor(_objTable.Rows[a][_columnName[b]].ToString(), Color.White);
                             }
                         }
                     }
                 }
                 if (!_settingBackColor)
-                    _listAllObject.Rows[a].DefaultCellStyle.BackColor = colorStartR == 0 ? Color.White : _alternateRowColor;
+                    _listAllObject.Rows[r].DefaultCellStyle.BackColor = colorStartR == 0 ? Color.White : _alternateRowColor;
                 i++;
             }
             _color = colorStartR == 0 ? Color.FromArgb(244, 244, 250) : Color.White;
