@@ -474,12 +474,12 @@ namespace TorvaTor.Gui.Controls.ButtonImage
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            if (_Brush != null)
+            if (disposing && _Brush != null)
             {
                 _Brush.Dispose();
                 _Brush = null;
             }
-            if (_TextBrush != null)
+            if (disposing && _TextBrush != null)
             {
                 _TextBrush.Dispose();
                 _TextBrush = null;
@@ -489,7 +489,7 @@ namespace TorvaTor.Gui.Controls.ButtonImage
 
         ~ButtonImage()
         {
-            Dispose();
+            Dispose(false);
         }
 
         private void DrawButton()
