@@ -100,7 +100,7 @@ namespace TorvaTor.Gui.Controls
             {
                 // Goes through the double value and its string form, so precision is limited to
                 // that of a double.
-                return decimal.Parse(DoubleValue.ToString());
+                return decimal.Parse(DoubleValue.ToString(), NumberStyles.Float);
             }
             set
             {
