@@ -21,8 +21,8 @@ namespace TorvaTor.Gui.Controls
 			_sizeWasSetManually = false;
 
 			//Width based on text
-			this.Width = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Width;
-			this.Height = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Height;
+			base.Width = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Width;
+			base.Height = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Height;
 		}
 
 		//Properties
@@ -96,7 +96,7 @@ namespace TorvaTor.Gui.Controls
 			{
 				if (!_sizeWasSetManually)
 				{
-					this.Width = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Width;
+					base.Width = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Width;
 				}
 				return base.Width;
 			}
@@ -114,7 +114,7 @@ namespace TorvaTor.Gui.Controls
 			{
 				if (!_sizeWasSetManually)
 				{
-					this.Height = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Height;
+					base.Height = System.Windows.Forms.TextRenderer.MeasureText(this.RotatedText, this.Font).Height;
 				}
 				return base.Height;
 			}
