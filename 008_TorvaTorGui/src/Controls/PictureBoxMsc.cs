@@ -117,11 +117,11 @@ namespace TorvaTor.Gui.Controls
             try
             {
                 var imgBytes = FileToByteArray(fileName);
-                using (var ms = new MemoryStream(imgBytes, true))
-                {
-                    ms.Write(imgBytes, 0, imgBytes.Length);
-                    img = new Bitmap(ms);
-                }
+                // The Bitmap needs its stream open for as long as the Bitmap is used.
+                var ms = new MemoryStream(imgBytes, true);
+                ms.Write(imgBytes, 0, imgBytes.Length);
+                ms.Position = 0;
+                img = new Bitmap(ms);
             }
             catch (Exception)
             {
