@@ -247,6 +247,7 @@ namespace TorvaTor.Gui.Controls
 
 		protected override void OnResize(EventArgs e)
 		{
+			base.OnResize(e);
 
 			_labelTextFormat_Center();
 
@@ -322,7 +323,7 @@ namespace TorvaTor.Gui.Controls
 					float t3 = 1 - t2;
 
 
-					if (Style == ProgressBarStyle.Continuous)
+					if (Style != ProgressBarStyle.Marquee)
 					{
 						activeRectangle.Width = activeRectangle.Width * t2;
 						deactiveRectangle.Width = deactiveRectangle.Width * t3;

@@ -1,8 +1,8 @@
 namespace TorvaTor.Gui.Controls
 {
     /// <summary>
-    /// Styles of ProgressBarMsc: Continuous fills up to Value; the others draw a 100 px block,
-    /// which moves in Marquee (where Value is ignored) and stays put in Blocks and Falcon.
+    /// Styles of ProgressBarMsc: all but Marquee fill up to Value; Marquee draws a moving 100 px
+    /// block and ignores Value.
     /// </summary>
     public enum ProgressBarStyle
     {
