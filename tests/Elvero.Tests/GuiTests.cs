@@ -289,6 +289,23 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void WizardClosedAfterAStepItsPageRefusedCancels()
+        {
+            using (var first = new Page(1) { Valid = false })
+            using (var wizard = new Wizard())
+            {
+                wizard.Initialize(first);
+                wizard.Show();
+
+                wizard.cmd_next.PerformClick();
+                wizard.Close();
+
+                Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+                Assert.True(first.ClosedByCloseBox);
+            }
+        }
+
+        [Fact]
         public void ScaleValueShowsAValueInItsUnitAndGivesItBackInBaseUnits()
         {
             using (var box = new ucScaleValue { ShowUnitsLabel = true })

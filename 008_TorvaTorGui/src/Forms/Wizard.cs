@@ -223,11 +223,11 @@ namespace TorvaTor.Gui.Forms
 				this.CheckBeforeNextStep(this, new EventArgs());
 			}
 			// This is set before stepping, so if the step closes the wizard, the result is OK and
-			// FormClosingByCloseBox is skipped. CheckBeforeNextStep handlers can block the step by
-			// clearing CanGoNextStep, and it is not reset here.
-			_buttonPressed = true;
+			// FormClosingByCloseBox is skipped. A step that is blocked (CheckBeforeNextStep
+			// handlers clear CanGoNextStep, which is not reset here) or refused leaves it false.
 			if (_actualForm != null && CanGoNextStep)
 			{
+				_buttonPressed = true;
 				IWizardableForm form;
 				try
 				{
@@ -235,6 +235,7 @@ namespace TorvaTor.Gui.Forms
 				}
 				catch (FormNeedsValidationException)
 				{
+					_buttonPressed = false;
 					return;
 				}
 				changeForm(form);
@@ -253,6 +254,7 @@ namespace TorvaTor.Gui.Forms
 				}
 				catch (FormNeedsValidationException)
 				{
+					_buttonPressed = false;
 					return;
 				}
 				changeForm(form);
