@@ -42,6 +42,7 @@ namespace TorvaTor.Gui {
         private bool _cancelClosing; //Workaround to handling exceptions with shiny new WinForms exception handling
         private bool _shown = false;
         private void form_FormClosing(object sender, FormClosingEventArgs e) {
+            _cancelClosing = false;
             try {
                 if(Application.OpenForms.Count <= 2) {//Last form tab of main form, which has to be counted
                     if(!FormManager.IgnoreExitApplication) {

@@ -125,6 +125,17 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ATabWhoseCloseWasRefusedClosesOnceAnotherTabIsOpen()
+        {
+            Open("Home");
+            Assert.Equal(DialogResult.Cancel, FormManager.CloseChildForm("Home"));
+
+            Open("Projects");
+            Assert.Equal(DialogResult.OK, FormManager.CloseChildForm("Home"));
+            Assert.Equal(new[] { "Projects" }, _tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+        }
+
+        [Fact]
         public void ADetachedScreenLeavesItsTabAndStaysOpenOnItsOwn()
         {
             Open("Home");
