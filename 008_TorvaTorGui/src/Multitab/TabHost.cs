@@ -121,15 +121,19 @@ namespace TorvaTor.Gui.Multitab
 
 		private void TabHost_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Closing is cancelled and the window is only hidden, so this instance can be shown
-			// again. Tabs are always closed at index 0, so CloseChildForm must remove that tab or
-			// this loop never ends.
-			e.Cancel = true;
+			// Unless AutoClose is set or the close does not come from the user, closing is cancelled
+			// and the window is only hidden, so this instance can be shown again. Tabs are always
+			// closed at index 0, so CloseChildForm must remove that tab or this loop never ends.
+			bool keepInstance = !autoClose && e.CloseReason == CloseReason.UserClosing;
+			e.Cancel = keepInstance;
 			while (tabControl.TabCount > 0)
 			{
 				FormManager.CloseChildForm(0, tabControl);
 			}
-			Hide();
+			if (keepInstance)
+			{
+				Hide();
+			}
 		}
 
 		private void tabControl_MouseDown(object sender, MouseEventArgs e)
