@@ -637,9 +637,10 @@ namespace TorvaTor.Info.Software.CAD
 			if (requestedCad != null)
 			{
 				int actualId;
-				// On a miss the first editor of the family is written to settings as the Classic
-				// default, but null is still returned; the next call finds it.
-				CadEditorManager.SetCadEditorWithSectionId(requestedCad, out actualId);
+				// On a miss the first editor of the family is written to settings, without
+				// changing the Classic default, and returned; the next call finds it.
+				this.SetCadEditor(requestedCad, out actualId, false);
+				return requestedCad;
 			}
 
 			#endregion
