@@ -940,7 +940,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
                             settingsRegKey = RegistryRoot.OpenSubKey(_regValues.ConfigSecondatyRegFolder);
                             if (settingsRegKey != null)
                             {
-                                var cuiRegKey = settingsRegKey.GetValue(_regValues.MenuRegKey);
+                                var cuiRegKey = settingsRegKey.GetValue(_regValues.CuiRegKey);
                                 return cuiRegKey != null ? cuiRegKey.ToString() : string.Empty;
                             }
                             break;
@@ -968,7 +968,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
                         case CadFamily.Bricscad:
                             var settingsRegKey = (RegistryRoot.OpenSubKey(_regValues.ConfigSecondatyRegFolder, true) ?? RegistryRoot.CreateSubKey(_regValues.ConfigSecondatyRegFolder));
 
-                            // The getter reads MenuRegKey, while this writes CuiRegKey.
+                            // The getter reads the same CuiRegKey that this writes.
                             settingsRegKey?.SetValue(_regValues.CuiRegKey, value);
 
                             break;
@@ -1332,8 +1332,8 @@ namespace TorvaTor.Info.Software.CAD.Profiles
                 // Reads SupportFolderPaths twice, and each read goes to the registry or the file
                 // system.
                 return
-                    (!String.IsNullOrWhiteSpace(Name) ||
-                     !GetIfNameIsValid(Name)) && SupportFolderPaths != null && SupportFolderPaths.Any();
+                    (!String.IsNullOrWhiteSpace(Name) &&
+                     GetIfNameIsValid(Name)) && SupportFolderPaths != null && SupportFolderPaths.Any();
             }
         }
         /// <summary>
