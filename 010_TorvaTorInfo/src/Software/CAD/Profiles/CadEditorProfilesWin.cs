@@ -274,7 +274,7 @@ namespace TorvaTor.Info.Software.CAD.Profiles
 
                 // Fills the collection through Refresh first when it is empty, before the name
                 // lookup.
-                var profDesiredName = GetDefaultProfileName(CadEditorModes.Classic);
+                var profDesiredName = GetDefaultProfileName(parent.DefaultMode);
 
                 var partCorrect =
                     baseCollection.Keys.Where(profileName => profileName.Equals(profDesiredName, StringComparison.InvariantCultureIgnoreCase)).Select(
@@ -364,10 +364,6 @@ namespace TorvaTor.Info.Software.CAD.Profiles
             if (parent.Family == CadFamily.Revit)
                 return RevitProducts.DefaultProfileName;
 
-            // The mode argument is replaced by the editor's DefaultMode, so the name depends only
-            // on that setting.
-            mode = parent.DefaultMode;
-
             switch (mode)
             {
                 case CadEditorModes.Classic:
@@ -417,8 +413,8 @@ namespace TorvaTor.Info.Software.CAD.Profiles
 
             foreach (CadEditorModes mode in modes)
             {
-                // Each call ignores the mode passed in, so all modes map to the same name and the
-                // first enum value whose check matches is returned.
+                // Each mode maps to its own default name; the first enum value whose name matches
+                // is returned.
                 var defName = GetDefaultProfileName(mode);
                 if (!string.IsNullOrWhiteSpace(defName) && defName.Equals(profileName, StringComparison.OrdinalIgnoreCase))
                     return mode;
