@@ -713,7 +713,7 @@ namespace TorvaTor.Info.Software.CAD
 
             // The key is returned unchanged, and not reopened, when its name already starts with
             // the target hive's name. In that case the caller keeps ownership of the same handle.
-            if (key.ToString().StartsWith(hiveToSwitchTo.ToString(), System.StringComparison.InvariantCultureIgnoreCase))
+            if (string.Concat(key.ToString(), "\\").StartsWith(string.Concat(Microsoft.Win32.RegistryKey.OpenBaseKey(hiveToSwitchTo, Microsoft.Win32.RegistryView.Default).ToString(), "\\"), System.StringComparison.InvariantCultureIgnoreCase))
             {
                 return key;
             }
