@@ -44,6 +44,8 @@ namespace TorvaTor.Elvero.ContentManagement
 			{
 				//lock so we don't load configurations in parallel.
 				_lock = true;
+				try
+				{
 
 				// Contacts, users, groups and links are refreshed before anything is computed,
 				// because the enabled check and the group lookups below read these tables.
@@ -91,7 +93,11 @@ namespace TorvaTor.Elvero.ContentManagement
 					_moduleAccessLevels = GetPerModulePrivilegesAllMaxedOut();
 
 				}
-				_lock = false;
+				}
+				finally
+				{
+					_lock = false;
+				}
 			}
 		}
 
@@ -127,7 +133,7 @@ namespace TorvaTor.Elvero.ContentManagement
 
 			// Each user's links are fetched separately and compared with Intersect; the result is
 			// false when either lookup returns null.
-			return linksForUser1 != null && linksForUser2 != null && linksForUser1.Intersect(linksForUser2).Any();
+			return linksForUser1 != null && linksForUser2 != null && linksForUser1.Select(l => l.IdGroup).Intersect(linksForUser2.Select(l => l.IdGroup)).Any();
 
 		}
 
