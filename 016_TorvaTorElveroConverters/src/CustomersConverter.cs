@@ -519,7 +519,7 @@ namespace TorvaTor.Elvero.Converters
                                         // reuses the company's fiscal, address and contact fields
                                         // together with the resolved state.
                                         if (companyLocation == null)
-                                            _provider.Companies.CreateNewLocationForACompany(company.ID,customerCode.ToString(),corpName2.ToString(), fiscalCode.ToString(),
+                                            companyLocation = _provider.Companies.CreateNewLocationForACompany(company.ID,customerCode.ToString(),corpName2.ToString(), fiscalCode.ToString(),
                                             string.Empty, vat.ToString(), address.ToString(),
                                             zipCode.ToString(), city.ToString(), prov.ToString(),
                                             state.ID, telNumber.ToString(), fax.ToString(),
@@ -530,7 +530,7 @@ namespace TorvaTor.Elvero.Converters
                                             log("A location with erp code '"+customerCode+"' or corporate '"+corpName2+"' already exists!",DescriptionUpdatedEventArgs.Severity.Warning);
                                         // Discounts and the reference contact are applied only
                                         // when companyLocation holds a location found by one of
-                                        // the lookups above.
+                                        // the lookups above or created just now.
                                         if (companyLocation != null)
                                         {
                                             // The location's final discounts are overwritten with

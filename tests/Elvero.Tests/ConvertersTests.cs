@@ -191,6 +191,24 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void CustomersPhaseGivesANewLocationOfAKnownCompanyItsDiscountsAndContact()
+        {
+            Legacy(Path.Combine(_legacy, "PdmDB", "Customers.mdb"),
+                "CREATE TABLE tbl_Customers (IDCustomer INTEGER, CorporateName1 TEXT, CorporateName2 TEXT, Reference TEXT, CustomerCode TEXT,"
+                + " Disc1 DOUBLE, Disc2 DOUBLE);"
+                + "INSERT INTO tbl_Customers VALUES (1, 'Hotel Aurora', 'Aurora Milano', 'Anna Rossi', 'C001', 5, 2.5),"
+                + " (2, 'Hotel Aurora', 'Aurora Roma', 'Marco Bianchi', 'C003', 7, 1);"
+                + "CREATE TABLE tbl_Customer_Suppliers (IDCustomer INTEGER, SupplierCode TEXT);");
+
+            Assert.True(new Migrator(_provider, _ini).migrateCustomers());
+
+            var roma = _provider.Companies.GetLocationByErpCode("C003");
+            Assert.Equal(_provider.Companies.GetCompanyByCorporateName("Hotel Aurora").ID, roma.IdCompany);
+            Assert.Equal(7, roma.FinalDiscount1);
+            Assert.Equal("Marco Bianchi", _provider.Companies.GetAssociatedContactsForALocation(roma.ID).Single().NameContact);
+        }
+
+        [Fact]
         public void DictionaryPhaseImportsServicesTermsOfSaleValuesDefaultsAndLabels()
         {
             LegacyCurrencies();
