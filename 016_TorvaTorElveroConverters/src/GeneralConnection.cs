@@ -437,10 +437,9 @@ namespace TorvaTor.Elvero.Converters
             Conn9 = conn9;
 
 
-            // This switch tests the raw connectionType argument, not the normalized
-            // ConnectionType. An "SW" input therefore matches no case here and only gets ConnS5
-            // set, even though ConnectionType becomes "CSW".
-            switch (connectionType)
+            // This switch tests the normalized ConnectionType, so an "SW" input follows the CSW
+            // branch.
+            switch (ConnectionType)
             {
                 case "E":
                     // Display text for volts and frequency is looked up in the provider's
@@ -471,6 +470,7 @@ namespace TorvaTor.Elvero.Converters
                     break;
 
                 case "D":
+                case "SF":
                     ConnS1 = conn2;
                     break;
 
