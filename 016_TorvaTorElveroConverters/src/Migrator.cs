@@ -529,6 +529,12 @@ namespace TorvaTor.Elvero.Converters
             // Each subfolder of the projects folder is treated as one project.
             // Directory.GetDirectories throws if the folder does not exist, and it returns an
             // empty array rather than null when there are no subfolders.
+            if (!Directory.Exists(projects_folder_path))
+            {
+                log($"Projects folder not found: {projects_folder_path}, no Project conversion", DescriptionUpdatedEventArgs.Severity.Warning);
+                return false;
+            }
+
             string[] folders = Directory.GetDirectories(projects_folder_path);
 
             if (folders == null)
