@@ -117,7 +117,7 @@ namespace TorvaTor.Elvero.Converters
                 var revISplit = Path.GetFileNameWithoutExtension(sourceOfferPath);
                 var spex1 = revISplit.Split('-');
                 var rev = spex1[spex1.Length - 1].IntParse();
-                var title = spex1[spex1.Length - 2];
+                var title = spex1.Length > 1 ? spex1[spex1.Length - 2] : string.Empty;
                 document = DefaultProviders.LocalProvider.Projects.CreateNewDocumentForAPlant(proj.ID, plant == null ? -1 : plant.ID,
                     DefaultProviders.LocalProvider.Users.GetCurrentUserEntity().ID, Path.GetFileNameWithoutExtension(sourceOfferPath) +
                         Documents.DocumentTools.ToExtension(Documents.DocumentTools.DocumentType.Offer)[0],
@@ -408,9 +408,9 @@ namespace TorvaTor.Elvero.Converters
                 fillPrintSettings() &
                 fillProducts() &
                 fillDiscCustomers() &
+                fillCurrencies(currCode) &
                 fillAddServ() &
                 fillBooleanConnections() &
-                fillCurrencies(currCode) &
                 fillSuppliers() &
                 fillTermsSales() &
                 fillProdAddServLabels();
@@ -834,9 +834,11 @@ namespace TorvaTor.Elvero.Converters
                         // father.
                         for (int i = 0; i < sumArr.Count; i++)
                         {
-                            if (correspondenceBetweenOldRowNumberAndNewID.ContainsKey(originalsFatherID[sumArr[i].ID]))
+                            long oldFatherId;
+                            if (originalsFatherID.TryGetValue(sumArr[i].ID, out oldFatherId) &&
+                                correspondenceBetweenOldRowNumberAndNewID.ContainsKey(oldFatherId))
                             {
-                                sumArr[i].FatherId = correspondenceBetweenOldRowNumberAndNewID[originalsFatherID[sumArr[i].ID]];
+                                sumArr[i].FatherId = correspondenceBetweenOldRowNumberAndNewID[oldFatherId];
                             }
                             else
                             {
@@ -1431,7 +1433,7 @@ namespace TorvaTor.Elvero.Converters
                             var cur = _offer.GetCurrencyByCode(reader["Currency"].ToString());
                             // A currency code unknown to the offer falls back to the offer
                             // currency, and to -1 if even that is missing. fillCurrencies runs
-                            // later, so only currencies already in the offer store can match here.
+                            // earlier, so currencies imported from the source can match here.
                             if (cur == null)
                             {
                                 cur = _offer.GetOfferCurrency();
