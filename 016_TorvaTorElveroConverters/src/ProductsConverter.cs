@@ -1149,14 +1149,14 @@ namespace TorvaTor.Elvero.Converters
                                 string internalTags = tags.ToString();
                                 // The tag string is split on ';' and each piece is looked up as a
                                 // numeric tag code; pieces that parse to no known tag are dropped.
-                                // The Aggregate is seeded with the original tags string, not an
-                                // empty one, so each found tag ID is appended after the raw text.
+                                // The Aggregate starts from an empty string, so the result holds
+                                // only the found tag IDs, each followed by ';'.
                                 // For example, tags "12;15" whose codes map to IDs 3 and 7 gives
-                                // "12;153;7;". This combined value is what a newly created product
+                                // "3;7;". This value is what a newly created product
                                 // receives.
                                 internalTags = internalTags.Split(';').Select(t => _provider.Tags.GetRowByCode(t.ToLong()))
                                     .Where(tag => tag != null)
-                                    .Aggregate(internalTags, (current, tag) => current + tag.ID.ToString() + ";");
+                                    .Aggregate(string.Empty, (current, tag) => current + tag.ID.ToString() + ";");
                                 // A new product is created only when no existing row matches.
                                 // Width, depth and height are passed again, after the two empty
                                 // strings, as further dimension values.
@@ -1237,7 +1237,7 @@ namespace TorvaTor.Elvero.Converters
                                     tectData.NoPrintable = BaseUtils.BoolParse(itemNoPrintable.ToString());
                                     tectData.InternalUse = BaseUtils.BoolParse(internalUse.ToString());
                                     // The update path writes the raw MSC4Tags text into Tags,
-                                    // unlike the create path, which receives the combined
+                                    // unlike the create path, which receives the converted
                                     // internalTags string. A product that already exists therefore
                                     // ends up with a different Tags value than one created on this
                                     // run.
