@@ -174,8 +174,7 @@ namespace TorvaTor.Elvero.Converters
             object _owner = null;
 
             // Login names of extra owners, collected from tbl_Owners or from the OWNERS section of
-            // the ini. They are turned into ownage records at the end, only inside the database
-            // branch.
+            // the ini. They are turned into ownage records at the end.
             List<string> users = new List<string>();
 
             try
@@ -696,8 +695,8 @@ namespace TorvaTor.Elvero.Converters
                             if (FieldExists(con, "tbl_Owners", "ProjectCode"))
                             {
                                 // The Deleted filter depends on a column check made on
-                                // tbl_Projects, not on tbl_Owners.
-                                query = "SELECT * FROM tbl_Owners WHERE [ProjectCode] = ?" + (FieldExists(con, "tbl_Projects", "Deleted") ? " AND [Deleted] = 0" : "");
+                                // tbl_Owners.
+                                query = "SELECT * FROM tbl_Owners WHERE [ProjectCode] = ?" + (FieldExists(con, "tbl_Owners", "Deleted") ? " AND [Deleted] = 0" : "");
 
                                 using (OleDbCommand commandClientiComplessivo = new OleDbCommand(query, con))
                                 {
@@ -2150,21 +2149,22 @@ namespace TorvaTor.Elvero.Converters
                                 }
                             }
 
-                            // Extra owners become project owners only when their login name
-                            // exists. Unknown names are skipped without a message.
-                            for (int i = 0; i < users.Count; i++)
-                            {
-                                userEntity = _provider.Users.GetRowByLoginName(users[i]);
-
-                                if (userEntity != null)
-                                {
-                                    _provider.UserOwnage.CreateNew(projectEntity.ID, userEntity.ID, Databases.Constants.FieldConstrains.UsersOwnageItemType.Project);
-                                }
-                            }
                         }
 
                     }
 
+                }
+
+                // Extra owners become project owners only when their login name
+                // exists. Unknown names are skipped without a message.
+                for (int i = 0; i < users.Count; i++)
+                {
+                    userEntity = _provider.Users.GetRowByLoginName(users[i]);
+
+                    if (userEntity != null)
+                    {
+                        _provider.UserOwnage.CreateNew(projectEntity.ID, userEntity.ID, Databases.Constants.FieldConstrains.UsersOwnageItemType.Project);
+                    }
                 }
 
                 // This is reached whether or not any documents were found, so 100 marks the end of

@@ -306,6 +306,25 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ProjectsPhaseReadsTheOwnersOfAnOwnersTableWithoutDeletedColumn()
+        {
+            Legacy(Path.Combine(_legacy, "PdmDB", "Projects.mdb"),
+                "CREATE TABLE tbl_Projects (ProjectCode TEXT, Title TEXT, Owner TEXT, Deleted INTEGER);"
+                + "INSERT INTO tbl_Projects VALUES ('P002', 'Bar', 'TESTER', 0);"
+                + "CREATE TABLE tbl_Owners (ProjectCode TEXT, Owner TEXT);"
+                + "INSERT INTO tbl_Owners VALUES ('P002', 'mario');"
+                + "CREATE TABLE tbl_ProjectDocuments (ProjectCode TEXT, DocName TEXT, Revision TEXT);");
+            Directory.CreateDirectory(Path.Combine(_legacy, "Projects", "P002"));
+            var mario = _provider.Users.CreateNew("mario", "", _provider.Contacts.CreateNew("Mario", "", "", "", 0).ID);
+
+            Assert.True(new Migrator(_provider, _ini).migrateProjects());
+
+            var project = _provider.Projects.GetRowByCode("P002");
+            Assert.Equal("Bar", project.Title);
+            Assert.NotNull(_provider.UserOwnage.GetRowByKey(project.ID, mario.ID, UsersOwnageItemType.Project));
+        }
+
+        [Fact]
         public void MigrateAllReportsThePhasesInTheirOrderAndMissingLegacyFilesWithoutThrowing()
         {
             LegacyCurrencies();
