@@ -512,15 +512,19 @@ namespace TorvaTor.Elvero.Documents
                 ProcInstance = new Process();
                 ProcInfo = new ProcessStartInfo {FileName = filePath, Arguments = String.Empty};
                 ProcInstance.StartInfo = ProcInfo;
-                // Shell execution opens the file with its associated program. Only
-                // InvalidOperationException is caught here, so a Win32Exception from Start reaches
-                // the caller.
+                // Shell execution opens the file with its associated program. A Win32Exception
+                // from Start is logged and reported as Failed.
                 ProcInfo.UseShellExecute = true;
                 ProcInstance.Start();
 
                 Logger.Info("Opening file: " + filePath, "DocumentOpener, ImageOpenFile");
 
                 return ProjectProvider.DocumentOpeningResult.OK;
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                Logger.Error(ex, "DocumentOpener, ImageOpenFile");
+                return ProjectProvider.DocumentOpeningResult.Failed;
             }
             catch (InvalidOperationException ex)
             {
@@ -542,6 +546,11 @@ namespace TorvaTor.Elvero.Documents
                 Logger.Info("Opening file: " + filePath, "DocumentOpener, PdfOpenFile");
 
                 return ProjectProvider.DocumentOpeningResult.OK;
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                Logger.Error(ex, "DocumentOpener, PdfOpenFile");
+                return ProjectProvider.DocumentOpeningResult.Failed;
             }
             catch (InvalidOperationException ex)
             {
