@@ -193,7 +193,7 @@ namespace TorvaTor.Elvero.Documents {
                     try {
                         model.Header.AcadVersion = comparable.GetDxfVersion();
                         // The converted drawing is written back to the path it was read from.
-                        using (var fileStream = new FileStream(_fileReader.FilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite)) {
+                        using (var fileStream = new FileStream(_fileReader.FilePath, FileMode.Create, FileAccess.ReadWrite)) {
                             var writer = new WW.Cad.IO.DwgWriter(fileStream, model) { AutoCloseStream = true };
                             writer.Write(true);
                             fileStream.Close();
@@ -293,7 +293,7 @@ namespace TorvaTor.Elvero.Documents {
                 var fileHeaderData = new char[16];  //max size of version info string;
                 // FileShare.ReadWrite lets the header be read while another handle still has the
                 // drawing open.
-                using (var stream = new FileStream(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite)) {
+                using (var stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
                     // The encoding is taken from a byte order mark when the file starts with one.
                     using (var reader = new StreamReader(stream, true)) {
                         // Puts the first six characters at index 6 to 11 of the 16-character
