@@ -8,9 +8,9 @@ namespace TorvaTor.Elvero.Documents
 		{
 			if (de != null && !string.IsNullOrWhiteSpace(de.DocumentFileName))
 			{
-				// Everything from the first dot is passed, so "a.b.dwg" yields ".b.dwg"; a name
-				// with no dot or starting with a dot gives 0.
-				var indexOfChar = de.DocumentFileName.IndexOf('.');
+				// Everything from the last dot is passed, so "a.b.dwg" yields ".dwg"; a name
+				// with no dot or whose last dot is its first character gives 0.
+				var indexOfChar = de.DocumentFileName.LastIndexOf('.');
 				if (indexOfChar > 0)
 					return TorvaTor.Documents.DocumentTools.ToDocumentType(de.DocumentFileName.Substring(indexOfChar));
 			}
