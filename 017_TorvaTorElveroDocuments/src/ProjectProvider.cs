@@ -227,7 +227,7 @@ namespace TorvaTor.Elvero.Documents
 
 			// Any copy failure, for example the target being open elsewhere, propagates to the
 			// caller; only opening the folder afterwards is guarded.
-			File.Copy(di.FullPath,saveFileDialog.FileName);
+			File.Copy(di.FullPath,saveFileDialog.FileName, true);
 			try
 			{
 				string path = Path.GetDirectoryName(saveFileDialog.FileName);
@@ -251,11 +251,15 @@ namespace TorvaTor.Elvero.Documents
 
 			try
 			{
-				// File copy failures are swallowed, so the database record below is still created
-				// even if the file did not arrive.
+				// File copy failures are reported and end the paste, so no database record is
+				// created for a file that did not arrive.
 				File.Copy(_copiedDocument.FullPath, fullDestinationCopiedFilePath, true);
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, TorvaTor.Elvero.Resources.Properties.Resources.GENERIC_WARNING);
+				return;
+			}
 
 
 			// A copied document with no database entity is pasted only as a file, with no record
@@ -274,7 +278,7 @@ namespace TorvaTor.Elvero.Documents
 
 		public static void FixProjects ( bool applyToPlans = true )
 		{
-			foreach (ProjectInfo p in _projects)
+			foreach (ProjectInfo p in ProjectManager.Projects.Values)
 				p.FixIssues ( applyToPlans );
 		}
 
@@ -399,20 +403,19 @@ namespace TorvaTor.Elvero.Documents
 
 					return DocumentOpeningResult.OK;
 				case DocumentTools.DocumentType.dwg:
-					// Without write access the user is warned and the method returns OK without
-					// starting the editor, whichever button is pressed.
+					// Without write access the user is warned and the editor is started only if
+					// the user chooses to proceed.
 					if (ProjectManager.PermissionProvider.IsContentManagmenEnabled)
 					{
 						if (document.WritePermission == WritePermission.Denied || document.WritePermission == WritePermission.Unknown)
 						{
-							MessageBox.Show
+							if (MessageBox.Show
 								(
 									 TorvaTor.Elvero.Resources.Properties.Resources.DWG_NO_WRITE_ACCESS_PROCEED_ANYWAY,
 									 TorvaTor.Elvero.Resources.Properties.Resources.GENERIC_WARNING,
 									 MessageBoxButtons.YesNo, MessageBoxIcon.Warning
-								);
-
-							return DocumentOpeningResult.OK;
+								) != DialogResult.Yes)
+								return DocumentOpeningResult.Failed;
 						}
 					}
 
