@@ -733,7 +733,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                         }
                     }
                 }
-                catch { }
+                catch (Exception Ex) { Logger.Error(Ex); return; }
             }
 
             //Replace the local ownages with the remote ones
@@ -2034,11 +2034,20 @@ namespace TorvaTor.Elvero.Documents.Sync
                                             }
                                             else
                                             {
+                                                if (plLocal.IssueType == ProjectProvider.DocumentRelatedIssue.NotInDatabase && plRemote.IssueType != ProjectProvider.DocumentRelatedIssue.NotInDatabase)
+                                                {
+                                                    if (!_planEntitiesRemoteToLocalRecursive.ContainsKey(projKey + plKey)) { _planEntitiesRemoteToLocalRecursive.Add(projKey + plKey, projPlanTuple); }
+                                                }
+                                                else if (plLocal.IssueType != ProjectProvider.DocumentRelatedIssue.NotInDatabase && plRemote.IssueType == ProjectProvider.DocumentRelatedIssue.NotInDatabase)
+                                                {
+                                                    if (!_planEntitiesLocalToRemoteRecursive.ContainsKey(projKey + plKey)) { _planEntitiesLocalToRemoteRecursive.Add(projKey + plKey, projPlanTuple); }
+                                                }
+
                                                 //27p: check to see if an empty FOLDER path is in the folder queue (the revisions are emepty)
                                                 if (plLocal.IssueType == ProjectProvider.DocumentRelatedIssue.HasNoFolder && plRemote.IssueType != ProjectProvider.DocumentRelatedIssue.HasNoFolder)
                                                 {
-                                                    // At least one of the plans has no database row, so
-                                                    // only the folders are reconciled here. The folder
+                                                    // At least one of the plans has no database row, and
+                                                    // the folders are reconciled here. The folder
                                                     // is taken from the side that has one, unless the
                                                     // project folder or this plan folder is already
                                                     // queued in that direction.
@@ -2276,6 +2285,8 @@ namespace TorvaTor.Elvero.Documents.Sync
                     prjLocal = _local.Projects[projKey];
                     prjRemote = _remote.Projects[projKey];
 
+                    if (prjLocal == null || prjRemote == null) continue;
+
                     if (prjLocal.DatabaseEntityUnsafe != null && prjRemote.DatabaseEntityUnsafe != null &&
                         prjLocal.DatabaseEntityUnsafe.IsDeleted != prjRemote.DatabaseEntityUnsafe.IsDeleted &&
                         prjLocal.DatabaseEntityUnsafe.IsSync != prjRemote.DatabaseEntityUnsafe.IsSync) continue;
@@ -2359,6 +2370,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                         // The child's source modify date is applied again afterwards, so the
                         // destination row keeps the date it had in the source.
                         destinationChild.FatherID = destinationFather.ID;
+                        destinationChild.Save();
                         dbProvider.Projects.SetLastModifyDate(destinationChild, docPair.Key.Item5);
                     }
                 }
@@ -2391,7 +2403,7 @@ namespace TorvaTor.Elvero.Documents.Sync
 
         /// <summary>
         /// Copies the document rows left after the plan copies removed theirs. A document whose
-        /// project is missing in the destination is skipped.
+        /// project or plan is missing in the destination is skipped.
         /// </summary>
         internal void DocumentsProcessDatabaseDataQueue(DataBaseProvider dbProvider, SynchroDirection direction)
         {
@@ -2410,7 +2422,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                 destinationProject = dbProvider.Projects.GetRowByCode(docKey.Item1);
                 destinationPlant = dbProvider.Projects.GetPlantByCode(docKey.Item1, docKey.Item2);
 
-                if (destinationProject != null)
+                if (destinationProject != null && destinationPlant != null)
                     DocumentsCopyDatabaseData(dbProvider, direction, destinationProject, destinationPlant, sourceDocuments[docKey], progressBarIndex++);
             }
         }
@@ -2984,7 +2996,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                     // recursive calls filter from the next level down.
                     _folderCopyRecursively(sourceProjAsDI
                         , remoteDestinationProjPath
-                        , _remote.DocumentBannedNames[bannedProjPlansKeys.First()]
+                        , bannedProjPlansKeys.SelectMany(k => _remote.DocumentBannedNames[k]).Distinct().ToList()
                         , false);
                 }
                 else
