@@ -129,11 +129,14 @@ namespace TorvaTor.Elvero.Gui
             // Aggregate throws on an empty queue; the empty catch absorbs it and the text box is
             // left as it was.
             try {
+                String[] pending;
+                lock (this.messageQueue) { pending = this.messageQueue.ToArray (); }
+
                 this.SuspendLayout ();
 
 
                 this.txtLogMessages.AppendText (
-                   this.messageQueue.AsEnumerable<String> ().Aggregate<String> (
+                   pending.AsEnumerable<String> ().Aggregate<String> (
                         (all, m) =>
                             all + m
                     )
@@ -150,7 +153,7 @@ namespace TorvaTor.Elvero.Gui
 
                 // The queue is cleared only after a successful append, so if appending throws, the
                 // messages stay queued for the next flush.
-                lock (this.messageQueue) { this.messageQueue.Clear (); }
+                lock (this.messageQueue) { this.messageQueue.RemoveRange (0, pending.Length); }
 
             } catch { }
         }
