@@ -135,6 +135,8 @@ namespace TorvaTor.Elvero.Gui {
                     this._user = DefaultProviders.LocalProvider.Users.CreateNew(txt_login.Text, txt_pwd.Text, contactEntity.ID);
                 } else {
                     this._user.IdContact = contactEntity.ID;
+                    this._user.LoginName = txt_login.Text;
+                    this._user.PwdUser = txt_pwd.Text;
                     this._user.Save();
                 }
 

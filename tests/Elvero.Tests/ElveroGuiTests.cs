@@ -229,6 +229,26 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void CreateUserScreenSavesTheEditedLoginAndPasswordOfAUser()
+        {
+            var provider = UseLocalDatabase();
+            var anna = NewContact(provider, "Anna Rossi");
+            var user = provider.Users.CreateNew("AROSSI", "secret", anna.ID);
+            var screen = Show(new ucCreateUser());
+            screen.SetUser(user);
+            screen.LoadUsers();
+
+            Field<TextBox>(screen, "txt_login").Text = "ANNA";
+            Field<TextBox>(screen, "txt_pwd").Text = "changed";
+            Field<TextBox>(screen, "txt_confirmPwd").Text = "changed";
+            screen.cmd_add.PerformClick();
+
+            var saved = provider.Users.GetRowById(user.ID);
+            Assert.Equal("ANNA", saved.LoginName);
+            Assert.Equal("changed", saved.PwdUser);
+        }
+
+        [Fact]
         public void NewContactFromTheCreateUserScreenIsSavedAndChosen()
         {
             var provider = UseLocalDatabase();
