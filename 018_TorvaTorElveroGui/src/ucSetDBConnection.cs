@@ -85,7 +85,7 @@ namespace TorvaTor.Elvero.Gui {
 
             txt_PWD.Text = Utils.Crypt.CryptProvider.Decrypt(SettingsProvider.User.Ini.GetValue(
                 iniSection, UserIniValues.MAIN_DB_PASSWORD.Key, 
-                Utils.Crypt.CryptProvider.Encrypt((dbType==DBTypes.NETWORK)?"<db-password>":"<db-password>",CryptAlgorithm.BASE64),true), CryptAlgorithm.BASE64);
+                Utils.Crypt.CryptProvider.Encrypt((dbType==DBTypes.NETWORK)?"<db-password>":"<db-password>",RemoteMode ? CryptAlgorithm.Rijndael : CryptAlgorithm.BASE64),true), RemoteMode ? CryptAlgorithm.Rijndael : CryptAlgorithm.BASE64);
 
             txt_Port.Text = SettingsProvider.User.Ini.GetValue(iniSection,
                 UserIniValues.MAIN_DB_PORT.Key,"5432",true);
@@ -136,13 +136,14 @@ namespace TorvaTor.Elvero.Gui {
             DBTypes selectedItem = (DBTypes)cbx_TypeDB.SelectedIndex;
             if (Enum.IsDefined(typeof(DBTypes), selectedItem) && CheckConnection()) {
 
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_LOCATION, this.txt_Host.Text);
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_USERNAME, this.txt_UserName.Text);
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_PASSWORD, Utils.Crypt.CryptProvider.Encrypt(this.txt_PWD.Text, CryptAlgorithm.BASE64));
+                string section = RemoteMode ? UserIniValues.SYNC_DB_LOCATION.Section : UserIniValues.MAIN_DB_NAME.Section;
+                SettingsProvider.User.Ini.SetValue(RemoteMode ? UserIniValues.SYNC_DB_LOCATION : UserIniValues.MAIN_DB_LOCATION, this.txt_Host.Text);
+                SettingsProvider.User.Ini.SetValue(section, UserIniValues.MAIN_DB_USERNAME.Key, this.txt_UserName.Text);
+                SettingsProvider.User.Ini.SetValue(section, UserIniValues.MAIN_DB_PASSWORD.Key, Utils.Crypt.CryptProvider.Encrypt(this.txt_PWD.Text, RemoteMode ? CryptAlgorithm.Rijndael : CryptAlgorithm.BASE64));
                 
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_PORT, this.txt_Port.Text);
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_TYPE, this.cbx_TypeDB.SelectedIndex);
-                SettingsProvider.User.Ini.SetValue(UserIniValues.MAIN_DB_NAME, this.txtMainDb.Text);
+                SettingsProvider.User.Ini.SetValue(section, UserIniValues.MAIN_DB_PORT.Key, this.txt_Port.Text);
+                SettingsProvider.User.Ini.SetValue(section, UserIniValues.MAIN_DB_TYPE.Key, this.cbx_TypeDB.SelectedIndex);
+                SettingsProvider.User.Ini.SetValue(section, UserIniValues.MAIN_DB_NAME.Key, this.txtMainDb.Text);
 
             } else return false;
 

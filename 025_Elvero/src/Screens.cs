@@ -53,7 +53,7 @@ namespace Elvero
             connection.txt_PWD.Text = SettingsProvider.User.Ini.GetValue(UserIniValues.SYNC_DB_PASSWORD).Decrypt() ?? string.Empty;
             return new ControlPage("Sync database", "The database this installation synchronises with.", connection, () =>
             {
-                // Save writes the local database's settings, so the sync ones are written here.
+                // The sync settings, written as ContextManager reads them.
                 if (!connection.CheckConnection())
                     return false;
                 var ini = SettingsProvider.User.Ini;

@@ -154,6 +154,31 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ConnectionScreenInRemoteModeStoresTheSyncDatabaseAndKeepsTheLocalOne()
+        {
+            UseLocalDatabase();
+            string stored = SettingsProvider.User.Ini.GetValue(UserIniValues.MAIN_DB_LOCATION);
+            var sync = TestDatabase.New(DBTypes.LOCAL, _folder);
+            Assert.True(sync.Create());
+            var screen = Show(new ucSetDBConnection { RemoteMode = true });
+            screen.txt_Host.Text = sync.Location;
+            screen.txt_PWD.Text = "secret";
+            try
+            {
+                Assert.True(screen.Save());
+                Assert.Equal(stored, SettingsProvider.User.Ini.GetValue(UserIniValues.MAIN_DB_LOCATION));
+                Assert.Equal(sync.Location, SettingsProvider.User.Ini.GetValue(UserIniValues.SYNC_DB_LOCATION));
+                Assert.Equal("secret", SettingsProvider.User.Ini.GetValue(UserIniValues.SYNC_DB_PASSWORD).Decrypt());
+            }
+            finally
+            {
+                foreach (var value in new[] { UserIniValues.SYNC_DB_LOCATION, UserIniValues.SYNC_DB_USERNAME, UserIniValues.SYNC_DB_PASSWORD, UserIniValues.SYNC_DB_PORT, UserIniValues.SYNC_DB_NAME })
+                    SettingsProvider.User.Ini.RemoveKeyAndValue(value.Section, value.Key);
+                SettingsProvider.User.Ini.RemoveKeyAndValue(UserIniValues.SYNC_DB_TYPE.Section, UserIniValues.SYNC_DB_TYPE.Key);
+            }
+        }
+
+        [Fact]
         public void CreateUserScreenCreatesAUserForTheChosenContact()
         {
             var provider = UseLocalDatabase();
