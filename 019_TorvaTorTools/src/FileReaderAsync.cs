@@ -19,10 +19,10 @@ namespace TorvaTor.Tools {
 
         public string FilePath { get; private set; }
         /// <summary>
-        /// Only the Running state counts, so a synchronous ReadNormal never reports as reading and
+        /// Only a live reader thread counts, so a synchronous ReadNormal never reports as reading and
         /// Stop ignores it.
         /// </summary>
-        public bool IsReading => _baseThread != null && _baseThread.ThreadState == ThreadState.Running;
+        public bool IsReading => _baseThread != null && _baseThread.IsAlive;
         public bool IsCompleted { get; private set; }
 
         public event FileReaderAsyncProgressUpdateEventHandler ProgressUpdate {
@@ -59,6 +59,7 @@ namespace TorvaTor.Tools {
             // Open file
             int nRead = 0;
             int completed = 0;
+            int total = 0;
             long fileSize, sizeIncrement, sizeNextIncrement;
             byte[] buffer;
 
@@ -81,10 +82,11 @@ namespace TorvaTor.Tools {
 
                 // Continuously read bytes from file
                 do {
-                    nRead = f.Read(buffer, 0, buffer.Length);
+                    nRead = f.Read(buffer, total, buffer.Length - total);
+                    total += nRead;
                     if (async && _progressUpdateEvent != null) {
                         completed += nRead;
-                        if (completed >= sizeIncrement) {
+                        if (fileSize > 0 && completed >= sizeIncrement) {
                             sizeNextIncrement += sizeIncrement;
                             // In async mode this runs on the reader thread, so handlers that touch
                             // UI must marshal back themselves.
@@ -108,6 +110,18 @@ namespace TorvaTor.Tools {
             if (async && _progressCompleted != null) _progressCompleted.Invoke(this, new FileReaderAsyncProgressCompletedArgs(true, null));
         }
 
+        private void ReadSafe(object asyncFlag) {
+            try {
+                Read(asyncFlag);
+            }
+            catch (ThreadAbortException) {
+                throw;
+            }
+            catch (Exception ex) {
+                _progressCompleted?.Invoke(this, new FileReaderAsyncProgressCompletedArgs(false, ex.Message));
+            }
+        }
+
         /// <summary>
         /// Read a file synchronously
         /// </summary>
@@ -124,7 +138,7 @@ namespace TorvaTor.Tools {
             if (!FileTools.PathExists(FilePath)) throw new FileNotFoundException(TorvaTor.Resources.Properties.Resources.FILE_NOT_FOUND_ERROR, FilePath);
             // Copying the culture gives the reader the caller's culture-dependent behaviour; a
             // background thread does not keep the process alive.
-            _baseThread = new Thread(Read) {
+            _baseThread = new Thread(ReadSafe) {
                 CurrentCulture = Thread.CurrentThread.CurrentCulture,
                 IsBackground = true
             };
