@@ -78,10 +78,12 @@ namespace TorvaTor.Web
             {
                 if (WebRequestType.GET == type)
                 {
-                    // GET appends the data to the URL; a URL that already has a query and no
-                    // trailing '?' gains a second '?'.
-                    if (!pageUrl.EndsWith("?"))
+                    // GET appends the data to the URL; a URL that already has a query gets the
+                    // data joined with '&'.
+                    if (!pageUrl.Contains("?"))
                         pageUrl += "?";
+                    else if (!pageUrl.EndsWith("?") && !pageUrl.EndsWith("&"))
+                        pageUrl += "&";
                     pageUrl = string.Format("{0}{1}", pageUrl, reqData);
                 }
 
@@ -119,10 +121,10 @@ namespace TorvaTor.Web
                 Logger.Error(ex, "");
                 Logger.Error(ex.Response == null? "Null ex.Response" : ex.Response.ToString(), "");
                 Logger.Error(webResp == null? "Null webResp": webResp.GetStatusCode().ToString(), "");
-                // Only a SOCKS error response is kept for its status; an HttpWebResponse error
-                // leaves webResp null, giving NoContent.
-                webResp = ex.Response as SocksHttpWebResponse;
-                status = webResp == null ? HttpStatusCode.NoContent : webResp.GetStatusCode();
+                // Only a SOCKS error response is used for its status; an HttpWebResponse error
+                // gives NoContent. Either is closed in finally.
+                webResp = ex.Response;
+                status = webResp is SocksHttpWebResponse ? webResp.GetStatusCode() : HttpStatusCode.NoContent;
                 return false;
             }
             catch (System.Net.Sockets.SocketException)
