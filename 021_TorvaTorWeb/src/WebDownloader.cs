@@ -206,16 +206,19 @@ namespace TorvaTor.Web
                     _webRequest.Timeout = TimeoutMilliseconds;
 
                     _webResponse = _webRequest.GetResponse();
+                    // A server that ignores the range sends the whole file, so the part restarts.
+                    if (_resumeStep > 0 && (_webResponse as HttpWebResponse)?.StatusCode != HttpStatusCode.PartialContent)
+                        _resumeStep = 0;
                     // ContentLength covers only the requested range, so the total size is the
                     // remaining bytes plus what is already on disk. For example, 1,000 bytes in
                     // the .part file plus 4,000 sent gives 5,000. A response with no length (-1)
-                    // yields 999, which also takes the branch below.
-                    _fileRemoteSize = _webResponse.ContentLength + _resumeStep;
+                    // leaves the total unknown (-1) until the body has been read in full.
+                    _fileRemoteSize = _webResponse.ContentLength < 0 ? -1 : _webResponse.ContentLength + _resumeStep;
 
                     // The partial file already covers the whole remote file. Returning here skips
                     // the file check, the move to the target and the closing status updates,
                     // though the finally block still runs.
-                    if (_resumeStep >= _fileRemoteSize)
+                    if (_fileRemoteSize >= 0 && _resumeStep >= _fileRemoteSize)
                     {
                         _fileLocalWrongSize = true;
                         _progressFinishedEvent?.Invoke(this, new EventArgs());
@@ -270,6 +273,9 @@ namespace TorvaTor.Web
                         if (Status == Downloader.States.Paused || Status == Downloader.States.Stopped)
                             break;
                     }
+
+                    if (_fileRemoteSize < 0 && iSize == 0)
+                        _fileRemoteSize = _strLocal.Length;
 
                     _progressUpdateEvent?.Invoke(this, new EventArgs());
 
@@ -333,11 +339,11 @@ namespace TorvaTor.Web
 
             // The check runs against the .part file, which is moved to the target path only when
             // it matches.
-            _checkFilesAndCleanUp();
+            var fileMoved = _checkFilesAndCleanUp();
 
-            // The final state follows the file check alone. A matching file clears Errors even
-            // after an exception was caught above.
-            if (_fileLocalWrongSize)
+            // The final state follows the file check and the move. A matching, moved file clears
+            // Errors even after an exception was caught above.
+            if (!fileMoved)
             {
                 Status = Downloader.States.StoppedWithError;
             }
@@ -442,7 +448,7 @@ namespace TorvaTor.Web
         /// Both the thread state and Status must agree. While connecting this is false, so proxy
         /// and URL changes are still accepted.
         /// </summary>
-        public bool IsDownloading => _thrDownload != null && _thrDownload.ThreadState == ThreadState.Running && Status == Downloader.States.Downloading;
+        public bool IsDownloading => _thrDownload != null && _thrDownload.IsAlive && Status == Downloader.States.Downloading;
         public bool IsReady => _thrDownload != null && Status == Downloader.States.Idle;
         public bool IsProxied => Proxy.ProxyProvider.PreferedProxyType != ProxyTypes.None;
         public bool IsPaused => Status == Downloader.States.Paused;

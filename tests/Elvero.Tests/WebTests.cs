@@ -106,6 +106,20 @@ namespace Elvero.Tests
         }
 
         [Fact]
+        public void ResumingFromAServerThatIgnoresTheRangeFetchesTheFileWhole()
+        {
+            _server.IgnoresRanges = true;
+            var target = Target();
+            var downloader = new WebDownloader(_server.Url("catalogue.zip"), target, 10000);
+            File.WriteAllBytes(downloader.FileTempPath, _content.Take(30000).ToArray());
+
+            RunToEnd(downloader, downloader.Resume);
+
+            Assert.Equal(Downloader.States.Idle, downloader.Status);
+            Assert.Equal(_content, File.ReadAllBytes(target));
+        }
+
+        [Fact]
         public void KeepsADownloadWhoseHashDiffersOutOfTheTarget()
         {
             var target = Target();
@@ -217,7 +231,8 @@ namespace Elvero.Tests
 
         /// <summary>
         /// Serves byte arrays by path on 127.0.0.1, honouring "bytes=N-" and "bytes=N-M" ranges
-        /// (416 past the end); records each request's Range header ("" when none).
+        /// (416 past the end) unless IgnoresRanges; records each request's Range header ("" when
+        /// none).
         /// </summary>
         private sealed class FileServer : IDisposable
         {
@@ -237,6 +252,7 @@ namespace Elvero.Tests
             public Dictionary<string, byte[]> Files { get; } = new Dictionary<string, byte[]>();
             public string[] Ranges { get { lock (_ranges) return _ranges.ToArray(); } }
             public long BytesSent => Interlocked.Read(ref _bytesSent);
+            public bool IgnoresRanges { get; set; }
 
             public string Url(string name) => "127.0.0.1:" + Port + "/" + name;
 
@@ -272,7 +288,7 @@ namespace Elvero.Tests
                         return;
                     }
                     long from = 0, to = data.Length - 1;
-                    if (range.StartsWith("bytes="))
+                    if (!IgnoresRanges && range.StartsWith("bytes="))
                     {
                         var bounds = range.Substring(6).Split('-');
                         from = long.Parse(bounds[0]);
