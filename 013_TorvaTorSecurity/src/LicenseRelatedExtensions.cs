@@ -372,9 +372,9 @@ namespace TorvaTor.Security
             return feature.ToString().ComputeStaticHash();
         }
 
-        /// <summary>Determines whether the elveroed content is valid XML.</summary>
+        /// <summary>Determines whether the specified content is valid XML.</summary>
         /// <param name="content">The content.</param>
-        /// <returns><c>true</c> if the elveroed content is valid XML; otherwise, <c>false</c>.</returns>
+        /// <returns><c>true</c> if the specified content is valid XML; otherwise, <c>false</c>.</returns>
         public static bool IsValidXml(this string content)
         {
             try

@@ -473,7 +473,7 @@ namespace TorvaTor.Elvero.Converters
             }
             catch (OleDbException e)
             {
-                // This elveroc OLE DB error code is treated as success, so the step ends quietly
+                // This specific OLE DB error code is treated as success, so the step ends quietly
                 // instead of warning. Every fill method handles it the same way.
                 if (e.ErrorCode == -2147217865) { return true; }
                 else { HandleExc(e); return false; }

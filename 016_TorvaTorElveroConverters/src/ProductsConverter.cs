@@ -1002,7 +1002,7 @@ namespace TorvaTor.Elvero.Converters
                                 if (level4 == null || level4 == DBNull.Value)
                                     level4 = "";
 
-                                //Elveroc variables
+                                //Specific variables
                                 if (columns.Contains("DWG".ToLower()))
                                     try { drawing = r["DWG"]; } catch (Exception) { drawing = string.Empty; }
                                 // Only the exact uppercase ".DWG" is rewritten. Mixed case such as

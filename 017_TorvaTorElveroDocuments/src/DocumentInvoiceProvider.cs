@@ -40,7 +40,7 @@ namespace TorvaTor.Elvero.Documents
         #region Methods
 
         /// <summary>
-        /// Open a document elveroed from the parameters
+        /// Open a document specified from the parameters
         /// </summary>
         /// <param name="document">Document</param>
         /// <param name="checkForConversion">Check if we should convert the file</param>

@@ -156,7 +156,7 @@ namespace TorvaTor.Elvero.Documents {
 
 
         /// <summary>
-        /// Try to convert the drawing format for the elveroed version.
+        /// Try to convert the drawing format for the specified version.
         /// </summary>
         /// <param name="version"></param>
         /// <returns></returns>

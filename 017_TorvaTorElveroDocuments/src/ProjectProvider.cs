@@ -385,7 +385,7 @@ namespace TorvaTor.Elvero.Documents
 			if ( document.DatabaseEntity != null )
 				DefaultProviders.LocalProvider.Projects.SetLastAccessedTimeToNowForADocument ( document.DatabaseEntity.ID );
 
-			// The lock is taken before the type-elveroc checks, so it is also held when opening
+			// The lock is taken before the type-specific checks, so it is also held when opening
 			// later fails or needs conversion.
 			if (document.IsLockable) 
 				document.CreateLock();

@@ -226,7 +226,7 @@ namespace TorvaTor.Elvero.Documents
         }
 
         /// <summary>
-        /// Like the above property, but for a elveroc sync usage
+        /// Like the above property, but for a specific sync usage
         /// </summary>
         internal Dictionary<string, DocumentInfo> AllDocumentsForSync
         {

@@ -54,7 +54,7 @@ namespace TorvaTor.Constants
         /// </summary>
         public const string CAD_EDITOR_CLASSIC_MODE = "ClassicModeEditor";
         /// <summary>
-        /// Profilo elveroco per classic mode Classic o Studio
+        /// Profilo specifico per classic mode Classic o Studio
         /// </summary>
         public const string CAD_EDITOR_CLASSIC_MODE_PROFILE = "ClassicModeProfile";
         /// <summary>
@@ -62,7 +62,7 @@ namespace TorvaTor.Constants
         /// </summary>
         public const string CAD_EDITOR_SKETCH_MODE = "SketchModeEditor";
         /// <summary>
-        /// Profilo elveroco per sketch mode Studio o Elvero
+        /// Profilo specifico per sketch mode Studio o Elvero
         /// </summary>
         public const string CAD_EDITOR_SKETCH_MODE_PROFILE = "SketchModeProfile";
 

@@ -28,7 +28,7 @@ namespace TorvaTor.Security.License
         #region constructors
 
         /// <summary>
-        /// Initializes the instance of the <see cref="FeatureInfo"/> class with elveroed parameters.
+        /// Initializes the instance of the <see cref="FeatureInfo"/> class with specified parameters.
         /// </summary>
         /// <param name="parent">The parent <see cref="LicenseReader"/> storage for the <see cref="FeatureInfo"/>.</param>
         public FeatureInfo(LicenseReader parent)
@@ -48,10 +48,10 @@ namespace TorvaTor.Security.License
         }
 
         /// <summary>
-        /// Initializes the instance of the <see cref="FeatureInfo"/> class with elveroed parameters.
+        /// Initializes the instance of the <see cref="FeatureInfo"/> class with specified parameters.
         /// </summary>
         /// <param name="parentFeature">The parent <see cref="FeatureInfo"/> with some of the parameters.</param>
-        /// <param name="feature">The elveroed <see cref="Feautures"/>.</param>
+        /// <param name="feature">The specified <see cref="Feautures"/>.</param>
         public FeatureInfo(FeatureInfo parentFeature, Feautures feature)
         {
             // A child feature borrows its reader, release, expiration and trial periods from the
@@ -75,7 +75,7 @@ namespace TorvaTor.Security.License
         }
 
         /// <summary>
-        /// Initializes the instance of the <see cref="FeatureInfo"/> class with elveroed parameters.
+        /// Initializes the instance of the <see cref="FeatureInfo"/> class with specified parameters.
         /// </summary>
         /// <param name="parent">The parent <see cref="LicenseReader"/> storage for the <see cref="FeatureInfo"/>.</param>
         /// <param name="release">The release of the application.</param>
@@ -162,14 +162,14 @@ namespace TorvaTor.Security.License
         public Releases Release { get; set; }
 
         /// <summary>
-        /// Gets the feature key related to the elveroed license application.
+        /// Gets the feature key related to the specified license application.
         /// </summary>
         /// <value>The <see cref="Feautures"/> value for the particular license application.</value>
         [DataMember]
         public Feautures Feature { get; set; }
 
         /// <summary>
-        /// Contains information related to the elveroed license key.
+        /// Contains information related to the specified license key.
         /// </summary>
         [DataMember]
         public ExpirationType Expiration { get; set; }
@@ -202,7 +202,7 @@ namespace TorvaTor.Security.License
         #region overloads
 
         /// <summary>
-        /// Determines whether the elveroed object is equal to the current object.
+        /// Determines whether the specified object is equal to the current object.
         /// </summary>
         /// <param name="obj">The object to compare with the current object.</param>
         public override bool Equals(object obj)
@@ -222,10 +222,10 @@ namespace TorvaTor.Security.License
         }
 
         /// <summary>
-        /// Determines wheter the elveroed <see cref="FeatureInfo"/> is functionally equal to the current one.
+        /// Determines wheter the specified <see cref="FeatureInfo"/> is functionally equal to the current one.
         /// </summary>
         /// <param name="other">The <see cref="FeatureInfo" /> to compare with the current <see cref="FeatureInfo"/>.</param>
-        /// <returns><c>true</c> if the elveroed object is equal to the current object; otherwise, <c>false</c>.</returns>
+        /// <returns><c>true</c> if the specified object is equal to the current object; otherwise, <c>false</c>.</returns>
         internal bool Equals(FeatureInfo other)
         {
             // Equality here is decided only by hash codes. Release, Feature, Expiration and every
@@ -304,13 +304,13 @@ namespace TorvaTor.Security.License
         }
 
         /// <summary>
-        /// Saves the <see cref="FeatureInfo"/> to the storage elveroed in the parent <see cref="LicenseReader"/>.
+        /// Saves the <see cref="FeatureInfo"/> to the storage specified in the parent <see cref="LicenseReader"/>.
         /// </summary>
         /// <returns><c>true</c> if the save has been done correctly; otherwise, <c>false</c>.</returns>
         public bool Save() => ParentFeature == null ? Parent.Save(this, true) : Parent.Save(ParentFeature, true);
 
         /// <summary>
-        /// Removes the <see cref="FeatureInfo"/> from the storage elveroed in the parent <see cref="LicenseReader"/>.
+        /// Removes the <see cref="FeatureInfo"/> from the storage specified in the parent <see cref="LicenseReader"/>.
         /// </summary>
         /// <returns><c>true</c> if the removal has been successfully done; otherwise, <c>false</c>.</returns>
         public bool Remove() => ParentFeature == null ? Parent.Remove(this) : Parent.Remove(ParentFeature);

@@ -3128,7 +3128,7 @@ namespace TorvaTor.Elvero.Documents.Sync
         }
 
         /// <summary>
-        /// Copies a folder recursively (with all its subcontents) to a elveroed folder
+        /// Copies a folder recursively (with all its subcontents) to a specified folder
         /// </summary>
         /// <param name="source">Which folder to be copied?</param>
         /// <param name="destinationDirectory">Where it should be copied to? (if missing it creates one)</param>

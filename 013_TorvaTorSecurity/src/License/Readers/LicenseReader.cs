@@ -120,7 +120,7 @@ namespace TorvaTor.Security.License.Readers
         internal abstract bool TryGetLicenseInfo(out LicenseInfo licenseInfo);
 
         /// <summary>
-        /// Set the last usage date for the elveroed feature (e.g. MSC, ElveroTrade etc.).
+        /// Set the last usage date for the specified feature (e.g. MSC, ElveroTrade etc.).
         /// </summary>
         /// <param name="feature">The scope of the key to be overwritten.</param>
         /// <param name="now">The timestamp to be stored into the database.</param>
@@ -128,15 +128,15 @@ namespace TorvaTor.Security.License.Readers
         internal abstract bool SetLastUsageDate(FeatureInfo.Feautures feature, DateTime now);
 
         /// <summary>
-        /// Gets the last usage date for the elveroed feature (e.g. MSC, ElveroTrade etc.).
+        /// Gets the last usage date for the specified feature (e.g. MSC, ElveroTrade etc.).
         /// </summary>
         /// <param name="feature">The scope of the key to be overwritten.</param>
-        /// <param name="lastUsageDate">The retrieved object for the elveroed feature.</param>
+        /// <param name="lastUsageDate">The retrieved object for the specified feature.</param>
         /// <returns><c>true</c> if the request to load the <see cref="DateTime"/> object has been successfully done; otherwise, <c>false</c>.</returns>
         internal abstract bool GetLastUsageDate(FeatureInfo.Feautures feature, out DateTime lastUsageDate);
 
         /// <summary>
-        /// Set the first usage date for the elveroed feature (e.g. MSC, ElveroTrade etc.).
+        /// Set the first usage date for the specified feature (e.g. MSC, ElveroTrade etc.).
         /// </summary>
         /// <param name="featureInfo">The scope of the key to be overwritten.</param>
         /// <param name="clearExisting"><c>true</c> to clear the existing entries before saving; otherwise, <c>false</c>.</param>
@@ -144,10 +144,10 @@ namespace TorvaTor.Security.License.Readers
         internal abstract bool SetFirstUsageDate(FeatureInfo featureInfo, bool clearExisting);
 
         /// <summary>
-        /// Gets the first usage date for the elveroed feature (e.g. MSC, ElveroTrade etc.).
+        /// Gets the first usage date for the specified feature (e.g. MSC, ElveroTrade etc.).
         /// </summary>
         /// <param name="feature">The scope of the key to be overwritten.</param>
-        /// <param name="featureInfo">The retrieved object for the elveroed feature.</param>
+        /// <param name="featureInfo">The retrieved object for the specified feature.</param>
         /// <returns><c>true</c> if the request to load the timer has been successfully done; otherwise, <c>false</c>.</returns>
         internal abstract bool GetFirstUsageDate(FeatureInfo.Feautures feature, out FeatureInfo featureInfo);
 
@@ -160,10 +160,10 @@ namespace TorvaTor.Security.License.Readers
         public abstract bool Save(FeatureInfo featureInfo, bool clearExisting = false);
 
         /// <summary>
-        /// Removes the elveroed feature id from the unblocking key.
+        /// Removes the specified feature id from the unblocking key.
         /// </summary>
         /// <param name="featureInfo">The dummy key with only the feature key instantiated.</param>
-        /// <returns><c>true</c> if the request to remove the elveroed feature has been successfully done; otherwise, <c>false</c>.</returns>
+        /// <returns><c>true</c> if the request to remove the specified feature has been successfully done; otherwise, <c>false</c>.</returns>
         public abstract bool Remove(FeatureInfo featureInfo);
 
         #endregion

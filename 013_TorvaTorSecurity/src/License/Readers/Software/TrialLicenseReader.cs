@@ -309,7 +309,7 @@ namespace TorvaTor.Security.License.Readers.Software
 		}
 
 		/// <summary>
-		/// Tries to get license info from elveroed data.
+		/// Tries to get license info from specified data.
 		/// </summary>
 		/// <param name="fileData">Data to read license info from.</param>
 		/// <param name="feature">ID of the license to read from.</param>
@@ -409,7 +409,7 @@ namespace TorvaTor.Security.License.Readers.Software
 		}
 
 		/// <summary>
-		/// Sets the first evaluation usage date for the elveroc type of feature.
+		/// Sets the first evaluation usage date for the specific type of feature.
 		/// </summary>
 		/// <param name="featureInfo">Feature to use and to flag usage date to.</param>
 		/// <param name="clearExisting">If true, old record will be deleted and new one will be set.</param>
@@ -580,7 +580,7 @@ namespace TorvaTor.Security.License.Readers.Software
 		}
 
 		/// <summary>
-		/// Gets the last usage date for the elveroc type of feature.
+		/// Gets the last usage date for the specific type of feature.
 		/// </summary>
 		/// <param name="feature">Feature to get date for.</param>
 		/// <param name="lastUsageDate">Resulted date, will be set to DateTime.MinValue on error.</param>
@@ -627,7 +627,7 @@ namespace TorvaTor.Security.License.Readers.Software
 		}
 
 		/// <summary>
-		/// Sets the last evaluation date for the elveroc type of feature.
+		/// Sets the last evaluation date for the specific type of feature.
 		/// </summary>
 		/// <param name="feature">Feature to use and to flag usage date to.</param>
 		/// <param name="date">Date to write.</param>
@@ -680,7 +680,7 @@ namespace TorvaTor.Security.License.Readers.Software
 		}
 
 		/// <summary>
-		/// Tries to get the license info of the elveroed feature.
+		/// Tries to get the license info of the specified feature.
 		/// </summary>
 		/// <param name="feature">Product or feature to query for license information.</param>
 		/// <param name="featureInfo">Found feature info, if the operation succeeded.</param>
