@@ -1,9 +1,9 @@
 namespace TorvaTor.Databases.Constants.ConnectionFieldsUtility
 {
     /// <summary>
-    /// Field codes for the "FW" connection kind. The class name does not follow the file name.
+    /// Field codes for the "FW" connection kind.
     /// </summary>
-    public static class AAAAAAA
+    public static class FilteredWaterConnectionFields
     {
         /// <summary>
         /// Must stay equal to ConnectionTypes.FilteredWater.
