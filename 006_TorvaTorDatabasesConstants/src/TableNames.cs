@@ -366,7 +366,7 @@ namespace TorvaTor.Databases.Constants
         public static List<string> GetAllTableNames()
         {
 
-            var returnValue = new List<string>
+            return new List<string>
             {
                 com_categories,
                 com_brand_upgrades,
@@ -519,8 +519,6 @@ namespace TorvaTor.Databases.Constants
                 order_suppliers,
                 order_product_received
             };
-
-            return returnValue;
 
         }
     }
