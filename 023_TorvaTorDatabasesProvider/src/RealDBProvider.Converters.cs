@@ -81,8 +81,8 @@ namespace TorvaTor.Databases.Provider
                     {
                         return false;
                     }
-                    int name = create.IndexOf(Quote(templateTable), StringComparison.Ordinal);
-                    create = "CREATE TABLE IF NOT EXISTS " + Quote(table) + create.Substring(name + Quote(templateTable).Length);
+                    int nameAt = create.IndexOf(Quote(templateTable), StringComparison.Ordinal);
+                    create = "CREATE TABLE IF NOT EXISTS " + Quote(table) + create.Substring(nameAt + Quote(templateTable).Length);
                     Execute(create);
                 }
                 else
