@@ -449,7 +449,7 @@ namespace TorvaTor.Databases.Provider.Com.CProviders
                 _provider.RealDBProvider.CopyTableSchemaWhileCreatingSupplier(template, SupplierCode, true);
             }
             _provider.RealDBProvider.WriteRows(template.Replace(Misc.TableSupplierStringCode, SupplierCode), rows,
-                schema.Identity ? new string[0] : (IList<string>)schema.Key);
+                schema.Identity ? new string[0] : schema.Key);
             rows.Clear();
         }
     }
