@@ -358,13 +358,13 @@ namespace TorvaTor.Elvero.ContentManagement
 			// permission rows.
 			if (_dbProvider.CanConnect && _dbProvider.Groups != null)
 			{
-				Collection<ComGroupsEntity> att = _dbProvider.Groups.GetAllGroupPermissions(idGroup);
+				Collection<ComGroupsEntity> groupPermissions = _dbProvider.Groups.GetAllGroupPermissions(idGroup);
 
 				// Otherwise every module gets an entry, with no access for modules the group does
 				// not cover.
-				return att == null
+				return groupPermissions == null
 					? new List<KeyValuePair<ModuleTypes, AccessLevel>>()
-					: GetPrivilegesForAllModulesFromGroupList(att.ToList());
+					: GetPrivilegesForAllModulesFromGroupList(groupPermissions.ToList());
 			}
 			return null;
 		}
