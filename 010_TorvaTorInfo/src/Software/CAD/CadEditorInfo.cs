@@ -167,9 +167,9 @@ namespace TorvaTor.Info.Software.CAD
                         var section = CadEditorManager.GetCadSectionForIniByID(ID);
                         if (!string.IsNullOrWhiteSpace(section))
                         {
-                            var tmp = SettingsProvider.User.Ini.GetValue(section, "DefaultMode", CadEditorModes.Classic.ToString());
+                            var modeText = SettingsProvider.User.Ini.GetValue(section, "DefaultMode", CadEditorModes.Classic.ToString());
                             CadEditorModes mode;
-                            if (Enum.TryParse(tmp, out mode))
+                            if (Enum.TryParse(modeText, out mode))
                                 return mode;
                         }
                         return CadEditorModes.Unknown;

@@ -161,7 +161,7 @@ namespace TorvaTor.Info.Software.CAD
 
 				// Stays true only if every step finds what it needs; modes still advance even when
 				// it turns false.
-				bool fallbackId = true;
+				bool allStepsSucceeded = true;
 				switch (mode)
 				{
 					case CadEditorManagerMode.Legacy:
@@ -194,20 +194,20 @@ namespace TorvaTor.Info.Software.CAD
 										Logger.Error($"Failed to {nameof(CadEditorManager.SetCadEditorWithSectionId)} during migration from {typeof(CadEditorManagerMode).Name}.{CadEditorManagerMode.Legacy}",
 											$"{typeof(CadEditorManager).Name}, {nameof(Migrate)}");
 
-										fallbackId = false;
+										allStepsSucceeded = false;
 									}
 								}
 							}
 							else
 							{
-								fallbackId = false;
+								allStepsSucceeded = false;
 								Logger.Warning($"{nameof(cadEditor)} is null, migration from {typeof(CadEditorManagerMode).Name}.{CadEditorManagerMode.Legacy} mode failed!",
 									$"{typeof(CadEditorManager).Name}, {nameof(Migrate)}");
 							}
 						}
 						else
 						{
-							fallbackId = false;
+							allStepsSucceeded = false;
 							Logger.Warning($"Failed to initiate {typeof(CadEditorManagerMode).Name}.{CadEditorManagerMode.Legacy} mode migration!",
 								$"{typeof(CadEditorManager).Name}, {nameof(Migrate)}");
 						}
@@ -248,7 +248,7 @@ namespace TorvaTor.Info.Software.CAD
 						}
 						else
 						{
-							fallbackId = false;
+							allStepsSucceeded = false;
 							Logger.Warning("Not cad retrieved! Not applying CAD EDITOR legacy fix (hack)",
 								$"{nameof(CadEditorManager)}, {nameof(Migrate)}");
 						}
@@ -266,7 +266,7 @@ namespace TorvaTor.Info.Software.CAD
 						return false;
 				}
 
-				return fallbackId;
+				return allStepsSucceeded;
 			}
 			catch (Exception e)
 			{
