@@ -650,32 +650,26 @@ namespace TorvaTor.Info.Software.CAD
 
 		public CadEditorInfo GetCadFromIni()
 		{
-			var cadEditor = Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
+			return Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
 				.Where(family => CadEditorInfo.CAD.HasFlag(family))
 				.Select(family => GetCadFromIniByFamily(family))
 				.FirstOrDefault(cad => cad != null);
-	
-			return cadEditor;
 		}
 
 		public CadEditorInfo GetCadFromIniDefault()
 		{
-			var cadEditor = Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
+			return Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
 				.Where(family => CadEditorInfo.CAD.HasFlag(family))
 				.Select(family => GetCadFromIniByFamily(family))
 				.LastOrDefault(cad => cad != null);
-	
-			return cadEditor;
 		}
 
 		public CadEditorInfo GetBimFromIni()
 		{
-			var cadEditor = Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
+			return Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
 				.Where(family => CadEditorInfo.CAD.HasFlag(family))
 				.Select(family => GetCadFromIniByFamily(family))
 				.FirstOrDefault(cad => cad != null);
-	
-			return cadEditor;
 		}
 		#endregion
 	}

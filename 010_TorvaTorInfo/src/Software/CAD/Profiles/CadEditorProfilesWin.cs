@@ -276,15 +276,13 @@ namespace TorvaTor.Info.Software.CAD.Profiles
                 // lookup.
                 var profDesiredName = GetDefaultProfileName(parent.DefaultMode);
 
-                var partCorrect =
+                return
                     baseCollection.Keys.Where(profileName => profileName.Equals(profDesiredName, StringComparison.InvariantCultureIgnoreCase)).Select(
                         profileName => baseCollection[profileName]).FirstOrDefault()
                     ??
                     baseCollection.Keys.Where(
                         profileName => profileName.StartsWith(profDesiredName, StringComparison.InvariantCultureIgnoreCase)).Select(
                         profileName => baseCollection[profileName]).FirstOrDefault();
-
-                return partCorrect;
             }
         }
 
