@@ -31,10 +31,10 @@ namespace TorvaTor.Gui
 
             // DoubleBuffered is protected on Control, so it can only be set from outside through
             // reflection with NonPublic | Instance.
-            System.Reflection.PropertyInfo aProp2 = typeof(Control).GetProperty("DoubleBuffered",
+            System.Reflection.PropertyInfo doubleBufferedProperty = typeof(Control).GetProperty("DoubleBuffered",
                     BindingFlags.NonPublic | BindingFlags.Instance);
 
-            aProp2.SetValue(c, true, null);
+            doubleBufferedProperty.SetValue(c, true, null);
         }
         /// <summary>
         /// Get light random System.Drawing.Color 

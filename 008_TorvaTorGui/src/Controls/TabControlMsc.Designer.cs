@@ -109,7 +109,7 @@ namespace TorvaTor.Gui.Controls
                 {
                     closeButtonRegion.AddRectangle(_tabTextArea);
 
-                    using (var lgbr = new LinearGradientBrush(_tabTextArea, SystemColors.Control, SystemColors.ControlLight, LinearGradientMode.Vertical))
+                    using (var gradientBrush = new LinearGradientBrush(_tabTextArea, SystemColors.Control, SystemColors.ControlLight, LinearGradientMode.Vertical))
                     {
                         if (img == null) return;
                         _closeIcon = new Rectangle(_tabTextArea.X + 10, _tabTextArea.Y + 1, img.Width, img.Height);
