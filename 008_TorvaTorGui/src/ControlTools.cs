@@ -239,7 +239,7 @@ namespace TorvaTor.Gui
                     {
                         // An empty term brings back the backed-up table and clears Tag, so the
                         // next filter takes a new backup.
-                        dtgridAvailData = (DataTable)dtgridAvail.Tag as DataTable;
+                        dtgridAvailData = (DataTable)dtgridAvail.Tag;
                         dtgridAvail.Tag = null;
                     }
                     // The caller's refresh delegate must rebind dtgridAvailData to the grid,
@@ -590,7 +590,7 @@ namespace TorvaTor.Gui
             if (destHeight < sizeHeight)
                 destHeight = (int)sizeHeight;
             Bitmap b = new Bitmap(destWidth, destHeight);
-            using (Graphics g = Graphics.FromImage((Image)b))
+            using (Graphics g = Graphics.FromImage(b))
             {
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
