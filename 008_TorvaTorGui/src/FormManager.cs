@@ -243,8 +243,7 @@ namespace TorvaTor.Gui
         /// </summary>
         public static bool CheckIfFormIsOpened<T>() where T : System.Windows.Forms.Form
         {
-            var r = _openedFormSet.OfType<T>().FirstOrDefault();
-            if (r == null) return false;
+            if (_openedFormSet.OfType<T>().FirstOrDefault() == null) return false;
             return true;
         }
         /// <summary>

@@ -115,8 +115,7 @@ namespace TorvaTor.Gui.Multitab
 			}
 			// The first open form must have a NavigateToInternal(string, string) method, which is
 			// resolved at run time. Keys with no case here pass an empty title.
-			object obj = Application.OpenForms[0];
-			((dynamic)obj).NavigateToInternal(key, text);
+			((dynamic)Application.OpenForms[0]).NavigateToInternal(key, text);
 		}
 
 		private void TabHost_FormClosing(object sender, FormClosingEventArgs e)
