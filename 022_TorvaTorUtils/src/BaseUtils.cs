@@ -152,9 +152,9 @@ namespace TorvaTor.Utils
                     }
                     break;
                 case HashTypes.XXHash64:
-                    var xx = new XxHash64();
-                    xx.Append(stream);
-                    digest = xx.GetCurrentHash();
+                    var xxHash64 = new XxHash64();
+                    xxHash64.Append(stream);
+                    digest = xxHash64.GetCurrentHash();
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("type");
