@@ -45,8 +45,7 @@ namespace TorvaTor.App
                 // of three exceptions gives three error lines and three warning lines.
                 for (Exception exc = e.Exception; exc != null; exc = exc.InnerException)
                 {
-                    var message = exc.Message;
-                    Tools.Logger.Error(string.Format("ThreadException: {0}", message), "Elvero, Runner");
+                    Tools.Logger.Error(string.Format("ThreadException: {0}", exc.Message), "Elvero, Runner");
                     Tools.Logger.Warning(string.Format("StackTrace: {0}", exc.StackTrace), "Elvero, Runner");
                 }
             });
