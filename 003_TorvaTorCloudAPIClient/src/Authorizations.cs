@@ -22,9 +22,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{AUTHORIZATIONS_URL}/authorizable/suppliers");
 
-            var suppliers = Client.Execute<List<Supplier>>(request);
-
-            return suppliers;
+            return Client.Execute<List<Supplier>>(request);
         }
     }
 }

@@ -22,9 +22,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{COMPANIES_URL}/{id}");
 
-            Company company = Client.Execute<Company>(request);
-
-            return company;
+            return Client.Execute<Company>(request);
         }
 
         /// <summary>
@@ -41,9 +39,7 @@ namespace TorvaTor.Cloud.API.Client
             // request.
             request.AddParameter("partialName", partialName );
 
-            ICollection<CompanyFromDraleto> companies = Client.Execute<List<CompanyFromDraleto>>(request);
-
-            return companies;
+            return Client.Execute<List<CompanyFromDraleto>>(request);
         }
     }
 }

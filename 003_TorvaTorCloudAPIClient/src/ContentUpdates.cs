@@ -34,9 +34,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest(SUPPLIER_CONTENT_URL.Replace("{supplierCode}", supplierCode));
 
-            var contentUpdates = Client.Execute<List<ContentUpdate>>(request);
-
-            return contentUpdates;
+            return Client.Execute<List<ContentUpdate>>(request);
         }
 
         /// <summary>
@@ -46,9 +44,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{SUPPLIER_CONTENT_URL.Replace("{supplierCode}", supplierCode)}/progressive");
 
-            var contentUpdates = Client.Execute<int>(request);
-
-            return contentUpdates;
+            return Client.Execute<int>(request);
         }
 
         public bool Create(ContentUpdate contentUpdate)
@@ -59,9 +55,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(SUPPLIER_CONTENT_URL.Replace("{supplierCode}", supplierCode), method: Method.POST)
                                          .AddJsonBody(contentUpdate);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         public bool Update(ContentUpdate contentUpdate)
@@ -70,9 +64,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(SUPPLIER_CONTENT_URL.Replace("{supplierCode}", supplierCode), method: Method.PUT)
                                          .AddJsonBody(contentUpdate);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
@@ -83,9 +75,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(SUPPLIER_CONTENT_URL.Replace("{supplierCode}", supplierCode), method: Method.DELETE)
                                          .AddQueryParameter("id", id.ToString(CultureInfo.InvariantCulture));
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>

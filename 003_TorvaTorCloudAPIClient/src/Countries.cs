@@ -28,9 +28,7 @@ namespace TorvaTor.Cloud.API.Client
             // The trailing slash is part of the request path.
             IRestRequest request = Client.CreateRequest($"{COUNTRIES_URL}/");
 
-            var countries = Client.Execute<List<Country>>(request);
-
-            return countries;
+            return Client.Execute<List<Country>>(request);
         }
     }
 }

@@ -43,9 +43,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             // Empty content makes Json.NET return the default of T, such as null or zero, rather
             // than throw.
-            string content = response.Content;
-
-            using (StringReader stringReader = new StringReader(content))
+            using (StringReader stringReader = new StringReader(response.Content))
             {
                 using (JsonTextReader jsonTextReader = new JsonTextReader(stringReader))
                 {

@@ -26,9 +26,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{INSTALLATIONS_URL}");
 
-            var installations = Client.Execute<List<Installation>>(request);
-
-            return installations;
+            return Client.Execute<List<Installation>>(request);
         }
 
         /// <summary>
@@ -39,9 +37,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest($"{INSTALLATIONS_URL}")
                                          .AddQueryParameter("contact", contact.ToString(CultureInfo.InvariantCulture));
 
-            var installations = Client.Execute<List<Installation>>(request);
-
-            return installations;
+            return Client.Execute<List<Installation>>(request);
         }
 
         /// <summary>
@@ -52,9 +48,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest($"{INSTALLATIONS_URL}", method: Method.POST)
                                          .AddJsonBody(installation);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
@@ -65,9 +59,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(INSTALLATIONS_URL, method: Method.PUT)
                                          .AddJsonBody(installation);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
@@ -78,9 +70,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(INSTALLATIONS_URL, method: Method.DELETE)
                                          .AddQueryParameter("id", id.ToString(CultureInfo.InvariantCulture));
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
     }
 }

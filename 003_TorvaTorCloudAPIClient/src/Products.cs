@@ -47,8 +47,7 @@ namespace TorvaTor.Cloud.API.Client
             try
             {
                 IRestRequest request = Client.CreateRequest($"{PRODUCTS_URL}/{id}");
-                Product product = Client.Execute<Product>(request);
-                return product;
+                return Client.Execute<Product>(request);
             }
             catch { return null; }
         }
@@ -90,9 +89,7 @@ namespace TorvaTor.Cloud.API.Client
             // Both codes go into the path, so a code containing '/' changes the route.
             IRestRequest request = Client.CreateRequest($"{PRODUCTS_URL}/{supplierCode}/{code}");
 
-            Product product = Client.Execute<Product>(request);
-
-            return product;
+            return Client.Execute<Product>(request);
         }
 
         /// <summary>
@@ -102,9 +99,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{PRODUCTS_URL}/{id}/accessories");
 
-            var accessories = Client.Execute<List<Accessory>>(request);
-
-            return accessories;
+            return Client.Execute<List<Accessory>>(request);
         }
     }
 }

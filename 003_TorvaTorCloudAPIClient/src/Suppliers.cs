@@ -39,8 +39,7 @@ namespace TorvaTor.Cloud.API.Client
             // Any exception returns null, so callers cannot tell "not found" from a failed call.
             try
             {
-                Supplier supplier = Client.Execute<Supplier>(request);
-                return supplier;
+                return Client.Execute<Supplier>(request);
             }
             catch (Exception)
             {
@@ -80,9 +79,7 @@ namespace TorvaTor.Cloud.API.Client
                                          .AddQueryParameter("pageNumber", pageNumber.ToString())
                                          .AddQueryParameter("showHidden", showHidden.ToString());
 
-            var suppliers = Client.Execute<List<Supplier>>(request);
-
-            return suppliers;
+            return Client.Execute<List<Supplier>>(request);
         }
 
         public IEnumerable<Supplier> GetAll(bool showHidden = false)
@@ -93,9 +90,7 @@ namespace TorvaTor.Cloud.API.Client
                                          .AddQueryParameter("pageNumber", "1")
                                          .AddQueryParameter("showHidden", showHidden.ToString());
 
-            var suppliers = Client.Execute<List<Supplier>>(request);
-
-            return suppliers;
+            return Client.Execute<List<Supplier>>(request);
         }
 
         /// <summary>

@@ -56,9 +56,7 @@ namespace TorvaTor.Cloud.API.Client
         {
             IRestRequest request = Client.CreateRequest($"{USERS_URL}/");
 
-            User user = Client.Execute<User>(request);
-
-            return user;
+            return Client.Execute<User>(request);
         }
 
         /// <summary>
@@ -70,9 +68,7 @@ namespace TorvaTor.Cloud.API.Client
 
             request.AddParameter("userName", userName);
 
-            var exists = Client.Execute<bool>(request);
-
-            return exists;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
@@ -86,9 +82,7 @@ namespace TorvaTor.Cloud.API.Client
 
             request.AddParameter("userName", userName);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
@@ -100,9 +94,7 @@ namespace TorvaTor.Cloud.API.Client
             IRestRequest request = Client.CreateRequest(USERS_URL, Method.PUT)
                                          .AddJsonBody(user);
 
-            var success = Client.Execute<bool>(request);
-
-            return success;
+            return Client.Execute<bool>(request);
         }
 
         /// <summary>
