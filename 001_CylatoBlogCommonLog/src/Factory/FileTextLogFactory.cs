@@ -22,8 +22,7 @@ namespace Cylato.Blog.Common.Log.Factory
                     if (!string.IsNullOrEmpty(dirPath) && !System.IO.Directory.Exists(dirPath))
                         System.IO.Directory.CreateDirectory(dirPath);
 
-                    var logFile = System.IO.File.Create(_logFilePath);
-                    logFile.Close();
+                    System.IO.File.Create(_logFilePath).Close();
                 }
                 catch (System.UnauthorizedAccessException ex)
                 {
@@ -36,8 +35,7 @@ namespace Cylato.Blog.Common.Log.Factory
                     _logFilePath = GetTempPath();
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(_logFilePath));
 
-                    var logFile = System.IO.File.Create(_logFilePath);
-                    logFile.Close();
+                    System.IO.File.Create(_logFilePath).Close();
                 }
                 catch (System.ArgumentException ex)
                 {
@@ -46,8 +44,7 @@ namespace Cylato.Blog.Common.Log.Factory
                     _logFilePath = GetTempPath();
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(_logFilePath));
 
-                    var logFile = System.IO.File.Create(_logFilePath);
-                    logFile.Close();
+                    System.IO.File.Create(_logFilePath).Close();
                 }
             }
         }
