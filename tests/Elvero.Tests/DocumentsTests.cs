@@ -439,7 +439,7 @@ namespace Elvero.Tests
         /// Runs ExportDocument and answers its save dialog with the folder and the proposed name.
         /// The folder the export then opens is looked up with no program to open it on the PATH.
         /// </summary>
-        private static void ExportWithDialog(DocumentInfo document, string folder, Action<string> proposedName)
+        private static void ExportWithDialog(DocumentInfo document, string folder, Action<string> tellProposedName)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, args) =>
@@ -450,9 +450,9 @@ namespace Elvero.Tests
                     return;
                 }
                 timer.Stop();
-                var name = dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                proposedName(name.Text);
-                name.Text = Path.Combine(folder, name.Text);
+                var fileNameBox = dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                tellProposedName(fileNameBox.Text);
+                fileNameBox.Text = Path.Combine(folder, fileNameBox.Text);
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
             };
             string path = Environment.GetEnvironmentVariable("PATH");
