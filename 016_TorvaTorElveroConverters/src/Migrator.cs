@@ -228,14 +228,14 @@ namespace TorvaTor.Elvero.Converters
                 return false;
             }
 
-            LanguagesConverter profile = new LanguagesConverter(_provider, profile_db_filepath, _connectionString);
+            LanguagesConverter languagesConverter = new LanguagesConverter(_provider, profile_db_filepath, _connectionString);
 
             Overall("Profile found, converting...", 10);
 
-            profile.ProgressChanged += conv_ProgressChanged;
-            profile.DescriptionUpdated += conv_DescriptionUpdated;
+            languagesConverter.ProgressChanged += conv_ProgressChanged;
+            languagesConverter.DescriptionUpdated += conv_DescriptionUpdated;
 
-            bool success = profile.ConvertAll();
+            bool success = languagesConverter.ConvertAll();
             if (success)
             {
                 Overall("User languages converted successfully", 100);
@@ -408,7 +408,7 @@ namespace TorvaTor.Elvero.Converters
             sdc.ProgressChanged += conv_ProgressChanged;
             sdc.DescriptionUpdated += conv_DescriptionUpdated;
 
-            string tmp = "";
+            string supplierCode = "";
 
             // The connection string holds "?" as the placeholder for the data source, and each
             // converter receives the same template. The supplier file is opened here only to count
@@ -466,11 +466,11 @@ namespace TorvaTor.Elvero.Converters
                             {
                                 // A code that cannot be read becomes an empty string and is still
                                 // passed to Convert, so the loop never stops early on one bad row.
-                                tmp = rdr["SupplierCode"].ToString();
+                                supplierCode = rdr["SupplierCode"].ToString();
                             }
                             catch (Exception)
                             {
-                                tmp = "";
+                                supplierCode = "";
                             }
 
                             // The loop walks every supplier row, but supplierCount may count only
@@ -478,15 +478,15 @@ namespace TorvaTor.Elvero.Converters
                             // supplierCount goes above 100, and "% 100" wraps it back into 0–99.
                             // For example, 150 rows against a count of 100 gives 120 at cnt 120,
                             // shown as 20.
-                            Overall($"Converting supplier: {tmp}", (cnt * 100 / supplierCount) % 100);
+                            Overall($"Converting supplier: {supplierCode}", (cnt * 100 / supplierCount) % 100);
 
-                            if (sdc.Convert(tmp, alsoMSCbrand, alsoProducts, true))
+                            if (sdc.Convert(supplierCode, alsoMSCbrand, alsoProducts, true))
                             {
-                                Overall($"Supplier: {tmp} converted successfully", (cnt * 100 / supplierCount) % 100);
+                                Overall($"Supplier: {supplierCode} converted successfully", (cnt * 100 / supplierCount) % 100);
                             }
                             else
                             {
-                                Overall($"Error during supplier {tmp} conversion", (cnt * 100 / supplierCount) % 100);
+                                Overall($"Error during supplier {supplierCode} conversion", (cnt * 100 / supplierCount) % 100);
                                 // A failed supplier marks the phase as failed, but the remaining
                                 // suppliers are still converted.
                                 success = false;

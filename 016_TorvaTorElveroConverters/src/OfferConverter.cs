@@ -51,7 +51,7 @@ namespace TorvaTor.Elvero.Converters
             originalsFatherID = new Dictionary<long, long>();
             correspondenceBetweenOldRowNumberAndNewID = new Dictionary<long, long>();
             _connectionString = connectionString;
-            var pO = Path.GetDirectoryName(sourceOfferPath);
+            var offerFolder = Path.GetDirectoryName(sourceOfferPath);
             var baseProjPath = SettingsProvider.Software.Ini.GetValue(SoftwareIniValues.PROJECTS_PATH);
             if (!baseProjPath.EndsWith("\\"))
             {
@@ -62,29 +62,29 @@ namespace TorvaTor.Elvero.Converters
                 // In this mode the code is the path relative to the projects root, in upper case.
                 // For example, with root "D:\Proj\" and file "D:\Proj\P1\S2\x.mdb" the result is
                 // "P1\S2", which is split below into project "P1" and site "S2".
-                pO = pO.ToUpper().Replace(baseProjPath.ToUpper(), "");
+                offerFolder = offerFolder.ToUpper().Replace(baseProjPath.ToUpper(), "");
             }
             else
             {
-                if (pO.EndsWith("\\"))
+                if (offerFolder.EndsWith("\\"))
                 {
-                    pO = Path.GetDirectoryName(pO);
+                    offerFolder = Path.GetDirectoryName(offerFolder);
                 }
                 // Otherwise only the last folder name is kept. For example, "C:\a\P1\x.mdb" gives
                 // "P1", and no site code is set.
-                pO = pO.Substring(pO.LastIndexOfAny(new[] { '\\', '/' }) + 1);
+                offerFolder = offerFolder.Substring(offerFolder.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             }
             var plantCode = "";
-            if (pO.EndsWith("\\"))
+            if (offerFolder.EndsWith("\\"))
             {
-                pO = pO.Substring(0, pO.Length - 1);
+                offerFolder = offerFolder.Substring(0, offerFolder.Length - 1);
             }
             // The IndexOf check is greater than 0, not at least 0, so a leading backslash does not
             // count as a site separator.
-            if (MSC4StylePaths && pO.IndexOf("\\") > 0)
+            if (MSC4StylePaths && offerFolder.IndexOf("\\") > 0)
             {
-                plantCode = pO.Substring(pO.LastIndexOf('\\') + 1);
-                pO = pO.Substring(0, pO.LastIndexOf("\\"));
+                plantCode = offerFolder.Substring(offerFolder.LastIndexOf('\\') + 1);
+                offerFolder = offerFolder.Substring(0, offerFolder.LastIndexOf("\\"));
             }
             if (!DefaultProviders.LocalProvider.CanConnect)
             {
@@ -95,11 +95,11 @@ namespace TorvaTor.Elvero.Converters
             var customer = GetCustomerForTheOffer(sourceOfferPath);
             if (proj == null)
             {
-                proj = DefaultProviders.LocalProvider.Projects.GetRowByCode(pO);
+                proj = DefaultProviders.LocalProvider.Projects.GetRowByCode(offerFolder);
             }
             if (proj == null)
             {
-                proj = DefaultProviders.LocalProvider.Projects.CreateNew(pO, comp == null ? -1 : comp.ID, pO, DateTime.UtcNow.AddYears(1), customer == null ? -1 : customer.ID);
+                proj = DefaultProviders.LocalProvider.Projects.CreateNew(offerFolder, comp == null ? -1 : comp.ID, offerFolder, DateTime.UtcNow.AddYears(1), customer == null ? -1 : customer.ID);
             }
             if (plant == null && !string.IsNullOrWhiteSpace(plantCode))
             {
@@ -114,10 +114,10 @@ namespace TorvaTor.Elvero.Converters
                 // The file name is split on '-'. The last part is the revision and the one before
                 // it is the title, so "Offer-Kitchen-3" gives title "Kitchen" and revision 3. A
                 // name with no '-' has no title part.
-                var revISplit = Path.GetFileNameWithoutExtension(sourceOfferPath);
-                var spex1 = revISplit.Split('-');
-                var rev = spex1[spex1.Length - 1].IntParse();
-                var title = spex1.Length > 1 ? spex1[spex1.Length - 2] : string.Empty;
+                var fileName = Path.GetFileNameWithoutExtension(sourceOfferPath);
+                var nameParts = fileName.Split('-');
+                var rev = nameParts[nameParts.Length - 1].IntParse();
+                var title = nameParts.Length > 1 ? nameParts[nameParts.Length - 2] : string.Empty;
                 document = DefaultProviders.LocalProvider.Projects.CreateNewDocumentForAPlant(proj.ID, plant == null ? -1 : plant.ID,
                     DefaultProviders.LocalProvider.Users.GetCurrentUserEntity().ID, Path.GetFileNameWithoutExtension(sourceOfferPath) +
                         Documents.DocumentTools.ToExtension(Documents.DocumentTools.DocumentType.Offer)[0],
