@@ -305,7 +305,7 @@ namespace TorvaTor.Elvero.Converters
                                     // A row whose Code_Lev1 cannot be read is still written, with
                                     // an empty code.
                                     manag.CreateNewLevel1(objCode_Lev1.ToString(),
-                                        (long)idLanguage,
+                                        idLanguage,
                                         objDescr.ToString(),
                                         objImage.ToString(),
                                         objDescription.ToString(),
@@ -592,7 +592,7 @@ namespace TorvaTor.Elvero.Converters
                                     manag.CreateNewLevel3(objCode_Lev1.ToString(),
                                                           objCode_Lev2.ToString(),
                                                           objCode_Lev3.ToString(), 
-                                                          (long)idLanguage,
+                                                          idLanguage,
                                                           objDescr.ToString(),
                                                           objImage.ToString(),
                                                           objDescription.ToString(),
@@ -1196,7 +1196,7 @@ namespace TorvaTor.Elvero.Converters
                                                                 internalTags,
                                                                 objSupplier.ToString().Trim(),
                                                                 objProducer.ToString().Trim(),
-                                                                UM.ToString().ToString(),
+                                                                UM.ToString(),
                                                                 objManufacture.ToString(),
                                                                 BaseUtils.DoubleParse(defaultQty.ToString()),
                                                                 "", "", width.ToString().ToDouble(), depth.ToString().ToDouble(), height.ToString().ToDouble(), width.ToString().ToDouble(), depth.ToString().ToDouble(), height.ToString().ToDouble(),
@@ -1539,8 +1539,8 @@ namespace TorvaTor.Elvero.Converters
                                                             }
                                                             // Entries are buffered in bulk mode, then written by
                                                             // CommitAccessoriesBulk after the loop.
-                                                            supplierManager.CreateNewAccessoryForAProduct((long)productEnt.ID,
-                                                                                                         (long)accEnt.ID,
+                                                            supplierManager.CreateNewAccessoryForAProduct(productEnt.ID,
+                                                                                                         accEnt.ID,
                                                                                                          BaseUtils.IntParse(accessoryOrder.ToString()),
                                                                                                          BaseUtils.IntParse(included.ToString()),
                                                                                                          BaseUtils.BoolParse(requiredBool.ToString()),
@@ -1669,7 +1669,7 @@ namespace TorvaTor.Elvero.Converters
                                             {
                                                 // Every product with matching code and drawing gets
                                                 // the group association.
-                                                supplierManager.CreateNewAccessoryGroupAssociation((long)productEnt.ID, groupName.ToString(), true);
+                                                supplierManager.CreateNewAccessoryGroupAssociation(productEnt.ID, groupName.ToString(), true);
                                                 try
                                                 {
                                                     Progress("Accessory group: " + prodCode.ToString() + "<->" + groupName.ToString() + " inserted in bulk", (i * 100) / nRow);
@@ -1873,7 +1873,7 @@ namespace TorvaTor.Elvero.Converters
                                                 // ConnS4 to ConnS6 are taken from whatever
                                                 // GeneralConnection sets for them.
                                                 GeneralConnection connect = new GeneralConnection(conType.ToString(), connR1.ToString(), connR2.ToString(), connR3.ToString(), connR4.ToString(), connR5.ToString(), connR6.ToString(), connS1.ToString(), connS2.ToString(), connS3.ToString(), nZ.ToString().ToDouble(), string.Empty, note.ToString(), x.ToString().ToDouble(), y.ToString().ToDouble(), naturalCoords);
-                                                supplierManager.CreateNewRawConnectionForAProduct((long)productEnt.ID, connect.ConnectionType,
+                                                supplierManager.CreateNewRawConnectionForAProduct(productEnt.ID, connect.ConnectionType,
                                                     connect.ConnR1, connect.ConnR2, connect.ConnR3, connect.ConnR4, connect.ConnR5, connect.ConnR6,
                                                     connect.ConnS1, connect.ConnS2, connect.ConnS3, connect.ConnS4, connect.ConnS5, connect.ConnS6,
                                                     connect.X, connect.Y,  connect.Z, connect.Note, family.ToString().ToInt(), connect.HideCoordinates);
@@ -2116,8 +2116,8 @@ namespace TorvaTor.Elvero.Converters
 
                                                     // Bulk mode is used; the rows are written by
                                                     // CommitAttachmentsBulk after the loop.
-                                                    manag.CreateNewAttachmentForAProduct((long)productEnt.ID, BaseUtils.LongParse(objFileType.ToString()),
-                                                         (long)idLanguage, fileName.ToString(), false, true);
+                                                    manag.CreateNewAttachmentForAProduct(productEnt.ID, BaseUtils.LongParse(objFileType.ToString()),
+                                                         idLanguage, fileName.ToString(), false, true);
                                                 }
                                             }
                                         }
@@ -2233,7 +2233,7 @@ namespace TorvaTor.Elvero.Converters
 
                                                     // Descriptions are buffered and written by
                                                     // CommitTranslationsBulk after the loop.
-                                                    mngS.CreateNewDescriptionForAProduct((long)pentity.ID, idLanguage,
+                                                    mngS.CreateNewDescriptionForAProduct(pentity.ID, idLanguage,
 obj1.ToString(), obj2.ToString(), SwPlateLanguages, true);
                                                     j++;
                                                 }
@@ -2761,7 +2761,7 @@ obj1.ToString(), obj2.ToString(), SwPlateLanguages, true);
                                                     // Promotional price and validity date are parsed
                                                     // from the source row. Empty values go straight to
                                                     // the parsers.
-                                                    manag.CreateNewPriceForAProduct((long)pentity.ID, BaseUtils.LongParse(objidpl.ToString()),
+                                                    manag.CreateNewPriceForAProduct(pentity.ID, BaseUtils.LongParse(objidpl.ToString()),
                                                         BaseUtils.DoubleParse(objPrice.ToString()), BaseUtils.DoubleParse(objPriceVet.ToString()),
                                                         BaseUtils.DateTimeParse(objDataVal.ToString()), false, true);
                                                 }
@@ -2864,7 +2864,7 @@ obj1.ToString(), obj2.ToString(), SwPlateLanguages, true);
                     return false;
                 }
 
-                ComSupplierManagerProvider supplierManager = _provider.SupplierManager((long)supplEntity.ID);
+                ComSupplierManagerProvider supplierManager = _provider.SupplierManager(supplEntity.ID);
                 if (null == supplierManager)
                     return false;
                 //connection of old database
