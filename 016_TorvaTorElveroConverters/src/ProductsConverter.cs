@@ -1088,9 +1088,9 @@ namespace TorvaTor.Elvero.Converters
                                 // DistAng is read without a column check. A missing column or a
                                 // value that cannot be read or parsed falls back to enum value 0.
                                 try { distAng = r["DistAng"]; distAng = (FieldConstrains.DistAng)(BaseUtils.IntParse(distAng.ToString())); }
-                                catch (Exception) { distAng = (FieldConstrains.DistAng)0; }
+                                catch (Exception) { distAng = FieldConstrains.DistAng.TopLeft; }
                                 if (distAng == null || distAng == DBNull.Value)
-                                    distAng = (FieldConstrains.DistAng)0;
+                                    distAng = FieldConstrains.DistAng.TopLeft;
 
                                 // The unit of measure defaults to "NR" when the column is missing
                                 // or null.
