@@ -140,9 +140,8 @@ namespace TorvaTor.Elvero.Converters
                     "", "", "", "", "", "", state == null ? -1 : state.IdCurrency, false, "", "", "", "", "", 0, 0, supplierCode);
             }
             var language = string.IsNullOrWhiteSpace(plate) ? null : _provider.Languages.GetLanguageByPlate(plate);
-            var supplier = _provider.Suppliers.CreateNew(supplierCode, company == null ? -1 : company.IDDefaultLocation, name, name,
+            return _provider.Suppliers.CreateNew(supplierCode, company == null ? -1 : company.IDDefaultLocation, name, name,
                 language == null ? -1 : language.ID);
-            return supplier;
         }
 
         /// <summary>
