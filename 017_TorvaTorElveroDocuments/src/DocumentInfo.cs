@@ -405,9 +405,9 @@ namespace TorvaTor.Elvero.Documents
                 // Same caching as CompanyName: a found contact record overrides any assigned name.
                 if (DatabaseEntity != null && DatabaseEntity.IdCustomer > 0)
                 {
-                    var comp = _parentManager.DatabaseProvider.Contacts.GetRowById(DatabaseEntity.IdCustomer);
-                    if (comp != null)
-                        _contactName = comp.NameContact;
+                    var customer = _parentManager.DatabaseProvider.Contacts.GetRowById(DatabaseEntity.IdCustomer);
+                    if (customer != null)
+                        _contactName = customer.NameContact;
                 }
                 return _contactName;
             }
@@ -426,9 +426,9 @@ namespace TorvaTor.Elvero.Documents
             {
                 if (DatabaseEntity != null && DatabaseEntity.IdCustomer > 0)
                 {
-                    var comp = _parentManager.DatabaseProvider.Contacts.GetRowById(DatabaseEntity.IdCustomer);
-                    if (comp != null)
-                        _contactCode = comp.HashCode;
+                    var customer = _parentManager.DatabaseProvider.Contacts.GetRowById(DatabaseEntity.IdCustomer);
+                    if (customer != null)
+                        _contactCode = customer.HashCode;
                 }
                 return _contactCode;
             }

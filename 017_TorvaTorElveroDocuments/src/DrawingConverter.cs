@@ -170,7 +170,7 @@ namespace TorvaTor.Elvero.Documents {
             if (!(version is DxfFileFormat))
                 throw new ArgumentException(@"<version> should be a valid DxfFileFormat value");
 
-            var comparable = (DxfFileFormat)version;
+            var targetFormat = (DxfFileFormat)version;
 
             // The backup is made before the file is read and rewritten, so it holds the
             // unconverted drawing; the flag comes from the user ini setting being nonzero.
@@ -191,7 +191,7 @@ namespace TorvaTor.Elvero.Documents {
                 WW.Cad.Model.DxfModel model;
                 if (TryParseModel(out model)) {
                     try {
-                        model.Header.AcadVersion = comparable.GetDxfVersion();
+                        model.Header.AcadVersion = targetFormat.GetDxfVersion();
                         // The converted drawing is written back to the path it was read from.
                         using (var fileStream = new FileStream(_fileReader.FilePath, FileMode.Create, FileAccess.ReadWrite)) {
                             var writer = new WW.Cad.IO.DwgWriter(fileStream, model) { AutoCloseStream = true };

@@ -1464,9 +1464,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                         if (!_planEntitiesLocalToRemoteRecursive.ContainsKey(key)) { _planEntitiesLocalToRemoteRecursive.Add(key, new Tuple<String, String>(projKey, plKey)); }
                                                     }
                                                 }
-                                                catch (Exception ex_01) 
+                                                catch (Exception ex) 
                                                 { 
-                                                    Logger.Error(ex_01);
+                                                    Logger.Error(ex);
                                                     Logger.Error("Inside first subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                 }
                                                 #endregion
@@ -1574,9 +1574,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                                                             else
                                                                                             { _documentFilesLocalToRemote.Add(docLocal.FullPath, new Tuple<String, String, Int32, String>(projKey, plKey, (revIndex == remoteDocumentRevTopNumber) ? -1 : revIndex, commonFile)); }
                                                                                         }
-                                                                                        catch (Exception ex_07) 
+                                                                                        catch (Exception ex) 
                                                                                         { 
-                                                                                            Logger.Error(ex_07);
+                                                                                            Logger.Error(ex);
                                                                                             Logger.Error("Inside adding documents subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                                                         }
                                                                                         #endregion
@@ -1665,9 +1665,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                                             }
                                                                         }
                                                                     }
-                                                                    catch (Exception ex_06) 
+                                                                    catch (Exception ex) 
                                                                     {
-                                                                        Logger.Error(ex_06);
+                                                                        Logger.Error(ex);
                                                                         Logger.Error("Inside compare and copy files subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                                     }
                                                                     #endregion
@@ -1766,9 +1766,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                                             
                                                                         }
                                                                     }
-                                                                    catch (Exception ex_09) 
+                                                                    catch (Exception ex) 
                                                                     {
-                                                                        Logger.Error(ex_09);
+                                                                        Logger.Error(ex);
                                                                         Logger.Error("Inside resolving conflicts subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                                     }
                                                                     #endregion
@@ -1850,16 +1850,16 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                                 }
                                                             }
                                                         }
-                                                        catch (Exception ex_08) 
+                                                        catch (Exception ex) 
                                                         { 
-                                                            Logger.Error(ex_08);
+                                                            Logger.Error(ex);
                                                             Logger.Error("Inside process broken revs subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                         }
                                                         #endregion
                                                     }
-                                                    catch (Exception ex_5) 
+                                                    catch (Exception ex) 
                                                     { 
-                                                        Logger.Error(ex_5);
+                                                        Logger.Error(ex);
                                                         Logger.Error("Inside first nested subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                     }
                                                     #endregion
@@ -1943,9 +1943,9 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                             }
                                                         }
                                                     }
-                                                    catch (Exception ex_10) 
+                                                    catch (Exception ex) 
                                                     { 
-                                                        Logger.Error(ex_10);
+                                                        Logger.Error(ex);
                                                         Logger.Error("Inside second nested subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                     }
                                                     #endregion
@@ -2018,16 +2018,16 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                             }
                                                         }
                                                     }
-                                                    catch (Exception ex_11) 
+                                                    catch (Exception ex) 
                                                     { 
-                                                        Logger.Error(ex_11);
+                                                        Logger.Error(ex);
                                                         Logger.Error("Inside third nested subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                     }
                                                     #endregion
                                                 }
-                                                catch (Exception ex_4) 
+                                                catch (Exception ex) 
                                                 { 
-                                                    Logger.Error(ex_4);
+                                                    Logger.Error(ex);
                                                     Logger.Error("Inside second subroutine for planCode: " + plKey + ", projectCode: " + projKey, "");
                                                 }
                                                 #endregion
@@ -2061,16 +2061,16 @@ namespace TorvaTor.Elvero.Documents.Sync
                                                 }
                                             }
                                         }
-                                        catch (Exception ex_3) 
+                                        catch (Exception ex) 
                                         { 
-                                            Logger.Error(ex_3);
+                                            Logger.Error(ex);
                                             Logger.Error("After first initialization for planCode: " + plKey + ", projectCode: " + projKey, "");
                                         }
                                         #endregion
                                     }
-                                    catch (Exception ex_2)
+                                    catch (Exception ex)
                                     {
-                                        Logger.Error(ex_2);
+                                        Logger.Error(ex);
                                         Logger.Error("Before first initialization for planCode: " + plKey + "projectCode: " + projKey, "");
                                     }
                                     #endregion
