@@ -343,7 +343,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                     }
                     else newGroupID = GroupIDPairs[remoteGroups[groupDescription].Description];
 
-                    ComGroupsEntity newLocalEntity = (ComGroupsEntity)this._local.DatabaseProvider.Groups.CreateNew(
+                    ComGroupsEntity newLocalEntity = this._local.DatabaseProvider.Groups.CreateNew(
                                                                         newGroupID,
                                                                         remoteGroups[groupDescription].Description,
                                                                         remoteGroups[groupDescription].ModuleType,
@@ -2605,7 +2605,7 @@ namespace TorvaTor.Elvero.Documents.Sync
                     ComContactsEntity contactToBeRelatedDestination = dbProvider.Contacts.GetRowByHashCode(_contacts.GetIdTranslation(projEntitySource.IdCustomer, direction));
                     ComUsersEntity userOwnerDestination = dbProvider.Users.GetRowByLoginName(_users.GetIdTranslation(projEntitySource.IdUserOwner, direction));
 
-                    destinationProjEntity = (ComProjectsEntity)dbProvider.Projects.CreateNew(projEntitySource.ProjectCode,
+                    destinationProjEntity = dbProvider.Projects.CreateNew(projEntitySource.ProjectCode,
                                                                                  (companyDestination == null) ? -1 : companyDestination.ID,
                                                                                  projEntitySource.Title,
                                                                                  projEntitySource.Description,
