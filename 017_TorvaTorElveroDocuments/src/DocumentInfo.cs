@@ -201,10 +201,7 @@ namespace TorvaTor.Elvero.Documents
             {
                 if (_document != null)
                 {
-                    {
-                        var lastAccessTime = _document.LastAccessTime;
-                        if (lastAccessTime != null) return _document.LastAccessTime;
-                    }
+                    if (_document.LastAccessTime != null) return _document.LastAccessTime;
                 }
                 return DatabaseEntity != null ? new DateTime?((DateTime)DatabaseEntity.DateLastModify) : null;
             }
@@ -222,8 +219,7 @@ namespace TorvaTor.Elvero.Documents
                 }
                 if (_document != null)
                 {
-                    var creationTime = _document.CreationTime;
-                    if (creationTime != null) return _document.CreationTime;
+                    if (_document.CreationTime != null) return _document.CreationTime;
                 }
                 return null;
             }
@@ -235,10 +231,7 @@ namespace TorvaTor.Elvero.Documents
             {
                 if (_document != null)
                 {
-                    {
-                        var lastWriteTime = _document.LastWriteTime;
-                        if (lastWriteTime != null) return _document.LastWriteTime;
-                    }
+                    if (_document.LastWriteTime != null) return _document.LastWriteTime;
                 }
                 return DatabaseEntity != null ? new DateTime?((DateTime)DatabaseEntity.DateLastModify) : null;
             }
