@@ -103,16 +103,11 @@ namespace Elvero.Tests
             Assert.Equal(Downloader.States.Idle, downloader.Status);
             Assert.Equal(_content, File.ReadAllBytes(target));
             Assert.Equal(new[] { "bytes=30000-", "bytes=100010-", "bytes=0-" }, _server.Ranges);
-        }
 
-        [Fact]
-        public void ResumingFromAServerThatIgnoresTheRangeFetchesTheFileWhole()
-        {
+            // A server that ignores the range sends the whole file; the part restarts from zero.
             _server.IgnoresRanges = true;
-            var target = Target();
-            var downloader = new WebDownloader(_server.Url("catalogue.zip"), target, 10000);
+            File.Delete(target);
             File.WriteAllBytes(downloader.FileTempPath, _content.Take(30000).ToArray());
-
             RunToEnd(downloader, downloader.Resume);
 
             Assert.Equal(Downloader.States.Idle, downloader.Status);
