@@ -154,20 +154,11 @@ namespace Elvero.Tests
             var reread = new FreshManager();
             Assert.Equal(acad.ID, reread.DefaultCadEditor.ID);
             Assert.Equal(bricscad.ID, reread.GetCadByID(bricscad.ID).ID);
-            // A family with no stored editor gets its first one stored and returned; the next call finds it.
+            // A family with no stored editor gets its first one stored and returned, without
+            // changing the default; the next call finds it.
             Assert.Equal(CadFamily.Revit, reread.GetCadFromIniByFamily(CadFamily.Revit).Family);
+            Assert.Equal(acad.ID, reread.DefaultCadEditor.ID);
             Assert.Equal(CadFamily.Revit, reread.GetCadFromIniByFamily(CadFamily.Revit).Family);
-        }
-
-        [Fact]
-        public void AFamilysFirstLookupKeepsTheDefaultEditor()
-        {
-            var manager = new FreshManager();
-            var acad = manager.CadEditors["R24.0:X64:ENU:4101"];
-            manager.DefaultCadEditor = acad;
-
-            manager.GetCadFromIniByFamily(CadFamily.Revit);
-            Assert.Equal(acad.ID, manager.DefaultCadEditor.ID);
         }
 
         [Fact]
