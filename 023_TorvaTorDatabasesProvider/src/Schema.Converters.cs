@@ -60,7 +60,7 @@ namespace TorvaTor.Databases.Provider
                     Typed(tbl_products.OutProduction, ColumnType.Boolean), Typed(tbl_products.OutPricelist, ColumnType.Boolean),
                     Typed(tbl_products.No_Printable, ColumnType.Boolean), Typed(tbl_products.InternalUse, ColumnType.Boolean),
                     Typed(tbl_products.Deleted, ColumnType.Boolean), Typed(tbl_products.ToCheck, ColumnType.Boolean)),
-                // The templates' AllFields leave out the accessories' AccFamily and the hoods' Image.
+                // The accessories' AllFields leaves out AccFamily.
                 new TableSchema(TableNames.tbl_code_accessories, tbl_code_accessories.AllFields.Concat(new[] { tbl_code_accessories.AccFamily }),
                     PrimaryKeys.TBL_CODE_ACCESSORIES_PK, true,
                     Typed(tbl_code_accessories.AccessoryOrder, ColumnType.Integer), Typed(tbl_code_accessories.Included, ColumnType.Integer),
@@ -92,7 +92,7 @@ namespace TorvaTor.Databases.Provider
                     Typed(tbl_code_product_translation.IsUserEntry, ColumnType.Boolean), Typed(tbl_code_product_translation.IsComponent, ColumnType.Boolean)),
                 new TableSchema(TableNames.tbl_code_product_components, tbl_code_product_components.AllFields, PrimaryKeys.TBL_CODE_PRODUCT_COMPONENTS_PK, false,
                     Typed(tbl_code_product_components.ComponentQty, ColumnType.Double)),
-                new TableSchema(TableNames.tbl_code_hoods, tbl_code_hoods.AllFields.Concat(new[] { tbl_code_hoods.Image }), PrimaryKeys.TBL_CODE_HOODS_PK, true,
+                new TableSchema(TableNames.tbl_code_hoods, tbl_code_hoods.AllFields, PrimaryKeys.TBL_CODE_HOODS_PK, true,
                     tbl_code_hoods.AllFields.Where(c => c != tbl_code_hoods.IDHood).Select(c => Typed(c,
                         c == tbl_code_hoods.HoleNumber ? ColumnType.Integer
                         : c == tbl_code_hoods.IsMirrored || c == tbl_code_hoods.HoodPump || c == tbl_code_hoods.HoodCustomMade ? ColumnType.Boolean

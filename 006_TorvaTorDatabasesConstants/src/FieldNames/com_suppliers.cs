@@ -116,9 +116,9 @@ namespace TorvaTor.Databases.Constants.FieldNames
         /// A new list is built on each call. Its order differs from the declarations: SwAir and
         /// SwColdRoom come right after SwLibrary, ahead of IDLanguageDefault, while SwFloorGrate,
         /// SwShelfs and SwHoods follow the SellInc slots. The cost and sell slots run in blocks of
-        /// 1 to 5: discounts first, then increases. PricelistHashCode and IDLocationReseller come
-        /// just before the audit columns. Any consumer that reads or writes values by position must
-        /// follow this order exactly.
+        /// 1 to 5: discounts first, then increases. PricelistHashCode, LockTime, IDLocationReseller
+        /// and SupplierLevel come just before the audit columns. Any consumer that reads or writes
+        /// values by position must follow this order exactly.
         /// </summary>
         public static List<string> AllFields
         {
@@ -172,7 +172,9 @@ namespace TorvaTor.Databases.Constants.FieldNames
                             SupplierCorporateName,
                             HoodSequence,
                             PricelistHashCode,
+                            LockTime,
                             IDLocationReseller,
+                            SupplierLevel,
                             DateLastModify,
                             UserNameModify
                         };

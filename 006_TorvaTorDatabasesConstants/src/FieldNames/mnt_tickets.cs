@@ -182,6 +182,7 @@ namespace TorvaTor.Databases.Constants.FieldNames {
 					DistanceBackKm,
 					DistanceBackHours,
 					TicketTitle,
+					TicketPriority,
 					DateCreation,
 					DateStartAppointment,
 					DateEndAppointment,

@@ -204,7 +204,7 @@ namespace TorvaTor.Databases.Constants.FieldNames {
 
 
         /// <summary>
-        /// Column names of tbl_code_hoods. A new list of 38 names is built on every read.
+        /// Column names of tbl_code_hoods. A new list of 39 names is built on every read.
         /// </summary>
         public static List<string> AllFields {
             get {
@@ -214,6 +214,7 @@ namespace TorvaTor.Databases.Constants.FieldNames {
                 return new List<string> {
 					IDHood,
 					Series,
+					Image,
 					Model,
 					WrinkleHeight,
 					WrinkleWidth,
