@@ -583,8 +583,8 @@ namespace TorvaTor.Gui
             int destWidth = (int)(imgToResize.Width * percent);
             int destHeight = (int)(imgToResize.Height * percent);
 
-            // Each side is then raised to the target size, so the output is always at least size;
-            // in the example 100x50 becomes 100x100 and the image is stretched.
+            // Each side of the output is then raised to the target size, so it is always at least
+            // size; in the example the 100x50 image is drawn on a 100x100 bitmap, unstretched.
             if (destWidth < sizeWidth)
                 destWidth = (int)sizeWidth;
             if (destHeight < sizeHeight)
@@ -593,7 +593,7 @@ namespace TorvaTor.Gui
             using (Graphics g = Graphics.FromImage(b))
             {
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
+                g.DrawImage(imgToResize, 0, 0, (int)(imgToResize.Width * percent), (int)(imgToResize.Height * percent));
                 g.Dispose();
             }
             return b;

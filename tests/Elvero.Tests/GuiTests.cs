@@ -343,6 +343,33 @@ namespace Elvero.Tests
                 Assert.Equal(5, box.BaseValue);
                 box.SetControl("12.5", AvailaleMeasurementUnits.mm, true);
                 Assert.Equal(12.5, box.BaseValue);
+
+                // Once loaded, a TextChanged handler already sees the new unit.
+                double seen = 0;
+                box.TextChanged += (sender, e) => seen = box.BaseValue;
+                using (var form = new Form())
+                {
+                    form.Controls.Add(box);
+                    form.Show();
+                    box.SetControl("2.5", AvailaleMeasurementUnits.m, false);
+                }
+                Assert.Equal(2500, seen);
+            }
+        }
+
+        [Fact]
+        public void APhotoIsResizedIntoItsBoxKeepingItsRatio()
+        {
+            using (var wide = new Bitmap(400, 200))
+            {
+                using (var g = Graphics.FromImage(wide))
+                    g.Clear(Color.Red);
+                using (var resized = (Bitmap)ControlTools.ResizeImage(wide, new Size(100, 100)))
+                {
+                    Assert.Equal(new Size(100, 100), resized.Size);
+                    Assert.Equal(Color.Red.ToArgb(), resized.GetPixel(50, 25).ToArgb());
+                    Assert.Equal(0, resized.GetPixel(50, 75).A);
+                }
             }
         }
 

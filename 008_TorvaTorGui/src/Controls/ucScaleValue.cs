@@ -308,10 +308,9 @@ namespace TorvaTor.Gui.Controls
                     break;
             }
 
-            // Assigning the text raises TextChanged before currentDisplayUnit is updated. A
-            // handler reading BaseValue then sees the new factor with the old unit.
-            txt_scaleBox.Text = ScaleFunction.ConvertValue(value.ToDouble(), scaleFactor, this.needsConversion);
+            // The unit is set before the text, whose TextChanged handlers may read BaseValue.
             currentDisplayUnit = scale;
+            txt_scaleBox.Text = ScaleFunction.ConvertValue(value.ToDouble(), scaleFactor, this.needsConversion);
             ucScaleLbl.MeasurementUnit = scale;
         }
 
