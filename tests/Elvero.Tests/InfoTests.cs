@@ -159,6 +159,8 @@ namespace Elvero.Tests
             Assert.Equal(CadFamily.Revit, reread.GetCadFromIniByFamily(CadFamily.Revit).Family);
             Assert.Equal(acad.ID, reread.DefaultCadEditor.ID);
             Assert.Equal(CadFamily.Revit, reread.GetCadFromIniByFamily(CadFamily.Revit).Family);
+            // The BIM editor is the Revit one, not the default CAD editor.
+            Assert.Equal(CadFamily.Revit, reread.GetBimFromIni().Family);
         }
 
         [Fact]

@@ -666,8 +666,9 @@ namespace TorvaTor.Info.Software.CAD
 
 		public CadEditorInfo GetBimFromIni()
 		{
+			// AutoCAD's value 0 is a flag of every set, so the CAD families are left out.
 			return Enum.GetValues(typeof(CadFamily)).Cast<CadFamily>()
-				.Where(family => CadEditorInfo.CAD.HasFlag(family))
+				.Where(family => CadEditorInfo.BIM.HasFlag(family) && !CadEditorInfo.CAD.HasFlag(family))
 				.Select(family => GetCadFromIniByFamily(family))
 				.FirstOrDefault(cad => cad != null);
 		}
