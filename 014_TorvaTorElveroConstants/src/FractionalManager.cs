@@ -72,11 +72,11 @@ namespace TorvaTor.Elvero.Constants
         }
 
         /// <summary>
-        /// Reverse lookup over the cache only: text not produced earlier gives 0.
+        /// Reverse lookup over the cache only, in millimetres: text not produced earlier gives 0.
         /// </summary>
         public double GetMetricValue(String fraction)
         {
-            return _fractionalRegistry.FirstOrDefault(x => x.Value.Equals(fraction)).Key;
+            return _fractionalRegistry.FirstOrDefault(x => x.Value.Equals(fraction)).Key * 25.4;
         }
 
         /// <summary>

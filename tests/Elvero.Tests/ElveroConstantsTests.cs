@@ -86,6 +86,8 @@ namespace Elvero.Tests
             Assert.Equal("1 0\"", fractions.FractionFromMillimeters(25.4));
             Assert.Equal("3 31/32\"", fractions.FractionFromMillimeters(101.2));
             Assert.Equal("0 1/2\"", fractions.FractionFromMillimeters(12.7));
+            // A fraction given earlier is read back in millimetres.
+            Assert.Equal(38.1, fractions.GetMetricValue("1 1/2\""), 6);
         }
 
         [Fact]
