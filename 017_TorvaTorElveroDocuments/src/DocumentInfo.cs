@@ -481,9 +481,10 @@ namespace TorvaTor.Elvero.Documents
 
         /// <summary>
         /// Each read queries the database again. If an entity is cached, the query uses its plant,
-        /// file name and revision; otherwise it uses the plan codes, Name and RevisionNumber. The
-        /// result replaces the cache. If Projects is null, the cached entity is returned unchanged.
-        /// The setter only replaces the cache.
+        /// file name and revision; otherwise, when a file object is held, it uses the plan codes,
+        /// Name and RevisionNumber (without one, Name reads this entity). The result replaces the
+        /// cache. If Projects is null, the cached entity is returned unchanged. The setter only
+        /// replaces the cache.
         /// </summary>
         internal override EntityWithID DatabaseEntitySafe
         {
@@ -496,7 +497,7 @@ namespace TorvaTor.Elvero.Documents
                         _dbEntity = _parentManager.DatabaseProvider.Projects.GetDocument(DatabaseEntityUnsafe.IdPlant, DatabaseEntityUnsafe.DocumentFileName,
                                                                                       DatabaseEntityUnsafe.DocumentRevision);
                     }
-                    else
+                    else if (_document != null)
                     {
                         var plant = _parentManager.DatabaseProvider.Projects.GetPlantByCode(ProjectCode, PlanCode);
                         if (plant != null)
@@ -611,7 +612,7 @@ namespace TorvaTor.Elvero.Documents
                 if (DatabaseEntity != null && DatabaseEntity.IdUserOwner != value)
                 {
                     DatabaseEntity.IdUserOwner = value;
-                    DatabaseEntity.Save();
+                    DatabaseEntityUnsafe.Save();
                 }
             }
         }
@@ -973,7 +974,7 @@ namespace TorvaTor.Elvero.Documents
                 if (_parentManager.DatabaseProvider.Projects.ForceDeleteDocument(existingDoc) == Flags.Persisting.Success)
                 {
                     DatabaseEntity.DocumentRevision = newRev;
-                    return DatabaseEntity.Save() == Flags.Persisting.Success;
+                    return DatabaseEntityUnsafe.Save() == Flags.Persisting.Success;
                 }
             }
             return false;

@@ -321,10 +321,9 @@ namespace TorvaTor.Elvero.Documents
                 if (_parentManager != null)
                     _planDirectory = new DirectoryInfo(
                         _parentManager.StorageProvider.GetCombinedPaths(_parentManager.StorageProvider.BasePath, _projectCode, _planCode));
-                // _planDirectory is null only when no folder handle was ever built; whether the
-                // folder exists on disk is not checked here. A folder issue overrides a database
-                // issue instead of combining with it.
-                _issueType = _planDirectory == null ? ProjectProvider.DocumentRelatedIssue.HasNoFolder : _issueType;
+                // A folder missing on disk (or never set) gives HasNoFolder. A folder issue
+                // overrides a database issue instead of combining with it.
+                _issueType = _planDirectory == null || !_planDirectory.Exists ? ProjectProvider.DocumentRelatedIssue.HasNoFolder : _issueType;
                 return true;
             }
             catch
@@ -495,12 +494,11 @@ namespace TorvaTor.Elvero.Documents
                 // When database instance is accessible
                 if (DatabaseEntity != null)
                 {
-                    // This updates _companyName but returns _companyCode, and nothing in this
-                    // class assigns _companyCode.
+                    // The sync id of the plan's company location.
                     ComCompanyLocationsEntity locEntity = _parentManager.DatabaseProvider.Companies.GetLocationById(DatabaseEntity.IdCompanyLocation);
                     if (locEntity != null)
                     {
-                        _companyName = locEntity.CorporateName;
+                        _companyCode = locEntity.HashCode;
                     }
                 }
                 return _companyCode;

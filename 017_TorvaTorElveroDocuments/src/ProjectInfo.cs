@@ -645,11 +645,10 @@ namespace TorvaTor.Elvero.Documents
 			{
 				if (_projectDirectory != null && DatabaseEntity != null)
 				{
-					// Compares the folder's UTC time but returns the folder's local time when it
-					// is newer, so the result mixes time kinds depending on which source wins.
+					// The later of the folder's UTC time and the row's time.
 					return _projectDirectory.LastWriteTimeUtc >
 						DatabaseEntity.DateLastModify.SystemValue
-						? _projectDirectory.LastWriteTime
+						? _projectDirectory.LastWriteTimeUtc
 						: DatabaseEntity.DateLastModify.SystemValue;
 				}
 				if (_projectDirectory != null)
@@ -794,10 +793,8 @@ namespace TorvaTor.Elvero.Documents
                     _projectDirectory = new DirectoryInfo(_parentManager.StorageProvider.GetCombinedPaths(_parentManager.StorageProvider.BasePath, _projectCode, false));
                 }
 
-                // A new DirectoryInfo is never null, so this only yields HasNoFolder when there is
-                // no manager and no directory was set before; whether the folder actually exists
-                // on disk is not checked.
-                _issueType = (_projectDirectory != null ? _issueType : ProjectProvider.DocumentRelatedIssue.HasNoFolder);
+                // A folder missing on disk (or never set) gives HasNoFolder.
+                _issueType = (_projectDirectory != null && _projectDirectory.Exists ? _issueType : ProjectProvider.DocumentRelatedIssue.HasNoFolder);
 
                 return true;
             }
@@ -978,7 +975,7 @@ namespace TorvaTor.Elvero.Documents
 				if (DatabaseEntity != null && DatabaseEntity.IdUserOwner != value)
 				{
 					DatabaseEntity.IdUserOwner = value;
-					DatabaseEntity.Save();
+					DatabaseEntityUnsafe.Save();
 				}
 			}
 		}

@@ -66,13 +66,15 @@ namespace TorvaTor.Elvero.Documents
 
 
         /// <summary>
-        /// Returns true in every path shown; a failed document copy is reported by removing the
-        /// revision folder, not by the return value.
+        /// A failed document copy removes the revision folder, steps back the documents already
+        /// revisioned and returns false.
         /// </summary>
         public bool Revision(StorageProvider storageProvider, bool cloneAllDocuments, string operatorName, string note)
         {
             var retVal = true;
             var error = false;
+            var revisedDocuments = 0;
+            var revisedAttachments = 0;
 
             var revisionFolder = string.Empty;
 
@@ -103,6 +105,7 @@ namespace TorvaTor.Elvero.Documents
                             error = true;
                             break;
                         }
+                        revisedDocuments++;
                     }
                 }
 
@@ -120,6 +123,7 @@ namespace TorvaTor.Elvero.Documents
                           note,
                           storageProvider.GetCombinedPaths(revisionFolder, revdoc, false),
                           storageProvider.GetCombinedPaths(_fullPath, revdoc, false));
+                        revisedAttachments++;
                     }
                 }
 
@@ -137,15 +141,16 @@ namespace TorvaTor.Elvero.Documents
                 }
 
                 // Undo step: drop the new folder and step back the revision of each child counted
-                // in the loops below.
+                // in the loops above.
                 if (error)
                 {
+                    retVal = false;
                     storageProvider.FolderRemove(revisionFolder, false, false);
-                    for (var i = 0; i < _childDocuments.Count; i++)
+                    for (var i = 0; i < revisedDocuments; i++)
                     {
                         _childDocuments.ElementAt(i).Value.DecrementRevision();
                     }
-                    for (var i = 0; i < _childAttachments.Count; i++)
+                    for (var i = 0; i < revisedAttachments; i++)
                     {
                         _childAttachments.ElementAt(i).Value.DecrementRevision();
                     }
@@ -153,8 +158,7 @@ namespace TorvaTor.Elvero.Documents
 
                 if (retVal)
                 {
-                    // retVal is never set to false, so the number goes up by one after every
-                    // cloning run, including one that was undone.
+                    // The number goes up by one after every cloning run that was not undone.
                     _revisionCode++;
                 }
             }

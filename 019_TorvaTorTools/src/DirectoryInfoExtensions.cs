@@ -36,7 +36,8 @@ namespace TorvaTor.Tools
         /// <param name="overwrite">Overwrites the existing file or subdirectory?</param>
         /// <param name="recursive">Recursively copy the sub files and directories?</param>
         /// <param name="preserveTimeStamps">Should preserve the original Creation, Last Access and Write time stamps?</param>
-        public static void CopyTo(this System.IO.DirectoryInfo source, string destinationDirectory, bool overwrite, bool recursive, bool preserveTimeStamps = false)
+        /// <param name="fileNamesToSkip">Names of the files that are not copied, in every folder</param>
+        public static void CopyTo(this System.IO.DirectoryInfo source, string destinationDirectory, bool overwrite, bool recursive, bool preserveTimeStamps = false, List<string> fileNamesToSkip = null)
         {
             // Unlike the overload above, contents go straight into destinationDirectory, with no
             // source name appended.
@@ -45,6 +46,9 @@ namespace TorvaTor.Tools
             // copy files in current dir
             foreach (FileInfo curFile in source.GetFiles())
             {
+                if (fileNamesToSkip != null && fileNamesToSkip.Contains(curFile.Name))
+                    continue;
+
                 // A failing file is logged and skipped, so one unreadable file, or an existing one
                 // with overwrite false, does not stop the rest.
                 try
@@ -71,7 +75,7 @@ namespace TorvaTor.Tools
                     var destSubDir = new DirectoryInfo(System.IO.Path.Combine(destinationDirectory, subDir.Name));
                     // The subfolder's name is added at each level, so the source tree shape is
                     // kept.
-                    CopyTo(subDir, destSubDir.FullName, overwrite, recursive, preserveTimeStamps);
+                    CopyTo(subDir, destSubDir.FullName, overwrite, recursive, preserveTimeStamps, fileNamesToSkip);
                 }
             }
 

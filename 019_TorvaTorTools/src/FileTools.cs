@@ -306,9 +306,9 @@ namespace TorvaTor.Tools
             return FolderCopyToFolder(sourcePath, backupPath, true, true, doubleCheck, true);
         }
 
-        public static bool FolderCopyToFolder(string source, string target, bool recursive, bool overwrite, bool doubleCheck, bool preserveTimeStamps)
+        public static bool FolderCopyToFolder(string source, string target, bool recursive, bool overwrite, bool doubleCheck, bool preserveTimeStamps, List<string> fileNamesToSkip = null)
         {
-            return Directory.Exists(source) && Try(() => new DirectoryInfo(source).CopyTo(target, overwrite, recursive, preserveTimeStamps))
+            return Directory.Exists(source) && Try(() => new DirectoryInfo(source).CopyTo(target, overwrite, recursive, preserveTimeStamps, fileNamesToSkip))
                 && (!doubleCheck || Directory.Exists(target));
         }
 

@@ -48,7 +48,7 @@ namespace Elvero.Tests
             _anna = _provider.Users.CreateNew("ANNA", "secret", _customer.ID);
             var company = new ComCompaniesEntity(_provider) { CorporateName1 = "Kitchens Ltd" };
             company.Save();
-            var location = new ComCompanyLocationsEntity(_provider) { IdCompany = company.ID, CorporateName = "Kitchens Ltd, Milan" };
+            var location = new ComCompanyLocationsEntity(_provider) { IdCompany = company.ID, CorporateName = "Kitchens Ltd, Milan", HashCode = "KITCH-MI" };
             location.Save();
             _idLocation = location.ID;
 
@@ -111,6 +111,7 @@ namespace Elvero.Tests
             var listedPlan = listed.GetPlanByCode("A");
             Assert.Equal("Ground floor", listedPlan.Title);
             Assert.Equal("Kitchens Ltd, Milan", listedPlan.CompanyName);
+            Assert.Equal("KITCH-MI", listedPlan.CompanyUID);
             Assert.Equal(0, listedPlan.TopRevision.Number);
             var document = Assert.Single(listedPlan.Documents).Value;
             Assert.Equal("kitchen.dwg", document.Name);
@@ -118,6 +119,20 @@ namespace Elvero.Tests
             Assert.Equal(_anna.ID, document.UserOwnerId);
             Assert.Equal(0, document.RevisionNumber);
             Assert.Equal("brochure.pdf", Assert.Single(listedPlan.Attachments).Key);
+
+            // A folder newer than the row gives its time, in UTC as the row's.
+            Directory.SetLastWriteTimeUtc(project.FullPath, DateTime.UtcNow.AddDays(1));
+            Assert.Equal(DateTimeKind.Utc, ProjectProvider.GetAllProjects()["P001"].LastWriteTime.Value.Kind);
+
+            // The owner of the project and of the document passes to another user.
+            var marco = _provider.Users.CreateNew("MARCO", "secret", _customer.ID);
+            listed.UserOwnerId = marco.ID;
+            document.UserOwnerId = marco.ID;
+            Assert.Equal(marco.ID, _provider.Projects.GetRowByCode("P001").IdUserOwner);
+            Assert.Equal(marco.ID, _provider.Projects.GetDocument(listedPlan.Id, "kitchen.dwg", 0).IdUserOwner);
+
+            // A document made without a row has no name to look one up by.
+            Assert.Null(new DocumentInfo(Manager, null, "A", "P001").Name);
         }
 
         [Fact]
@@ -136,6 +151,12 @@ namespace Elvero.Tests
             Assert.Equal(ProjectProvider.DocumentRelatedIssue.NotInDatabase, Manager.Projects["LOOSE"].IssueType);
             Assert.Equal(ProjectProvider.DocumentRelatedIssue.NotInDatabase, Manager.Projects["LOOSE"].GetPlanByCode("B").IssueType);
             Assert.Equal(ProjectProvider.DocumentRelatedIssue.HasNoFolder, Manager.Projects["GONE"].IssueType);
+
+            // A plan whose folder went since it was listed is found without it on a refresh.
+            var plan = new PlanInfo(Manager, Manager.Projects["P001"], "A", "Ground floor", _idLocation);
+            Directory.Delete(plan.FullPath);
+            Assert.True(plan.Refresh());
+            Assert.Equal(ProjectProvider.DocumentRelatedIssue.HasNoFolder, plan.IssueType);
         }
 
         [Fact]
@@ -220,6 +241,53 @@ namespace Elvero.Tests
             Assert.Equal("second issue", File.ReadAllText(archived.FullPath));
             Assert.Equal("sent to the customer", archived.RevisionNotes);
             Assert.Equal(ProjectProvider.DocumentRelatedIssue.None, archived.IssueType);
+        }
+
+        [Fact]
+        public void ARevisionThatFailsOnADocumentStepsBackOnlyTheDocumentsItRevised()
+        {
+            var project = NewProject("P001");
+            var plan = new PlanInfo(Manager, project, "A", "Ground floor", _idLocation);
+            foreach (var name in new[] { "bar.dwg", "kitchen.dwg", "sink.dwg" })
+                NewDocument(project, plan, name, "drawing");
+            Assert.True(Listed("P001", "A").TopRevision.Revision(Manager.StorageProvider, "ANNA", "first issue"));
+
+            // The row of the second document in the revision's order goes, so the next revision
+            // fails on it after the first document, before the third.
+            var top = Listed("P001", "A").TopRevision;
+            var names = top.ChildDocuments.Keys.ToList();
+            _provider.Projects.ForceDeleteDocument(_provider.Projects.GetDocument(plan.Id, names[1], 1));
+
+            Assert.False(top.Revision(Manager.StorageProvider, "ANNA", "second issue"));
+
+            Assert.False(Directory.Exists(Path.Combine(plan.FullPath, ".revs", "1")));
+            Assert.True(_provider.Projects.GetDocument(plan.Id, names[0], 1).isHeadRevision);
+            Assert.Null(_provider.Projects.GetDocument(plan.Id, names[0], 2));
+            Assert.True(_provider.Projects.GetDocument(plan.Id, names[2], 1).isHeadRevision);
+            Assert.NotNull(_provider.Projects.GetDocument(plan.Id, names[2], 0));
+        }
+
+        [Fact]
+        public void TheFileStorageMovesAFileIntoAFolderAndCopiesAFolderWithoutTheNamesToSkip()
+        {
+            var storage = new TorvaTor.Documents.Storage.StorageProviderFilesystem(_folder);
+            string source = Path.Combine(_folder, "source");
+            Directory.CreateDirectory(Path.Combine(source, "sub"));
+            File.WriteAllText(Path.Combine(source, "kitchen.dwg"), "drawing");
+            File.WriteAllText(Path.Combine(source, "Thumbs.db"), "cache");
+            File.WriteAllText(Path.Combine(source, "sub", "Thumbs.db"), "cache");
+
+            string copy = Path.Combine(_folder, "copy");
+            Assert.True(storage.FolderCopyToFolder(source, copy, true, false, true, false, new List<string> { "Thumbs.db" }));
+            Assert.Equal("drawing", File.ReadAllText(Path.Combine(copy, "kitchen.dwg")));
+            Assert.False(File.Exists(Path.Combine(copy, "Thumbs.db")));
+            Assert.False(File.Exists(Path.Combine(copy, "sub", "Thumbs.db")));
+
+            string moved = Path.Combine(_folder, "moved");
+            Directory.CreateDirectory(moved);
+            Assert.True(storage.FileMoveToFolder(Path.Combine(source, "kitchen.dwg"), moved, true));
+            Assert.Equal("drawing", File.ReadAllText(Path.Combine(moved, "kitchen.dwg")));
+            Assert.False(File.Exists(Path.Combine(source, "kitchen.dwg")));
         }
 
         [Fact]

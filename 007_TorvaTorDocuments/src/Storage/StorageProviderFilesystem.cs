@@ -161,7 +161,7 @@ namespace TorvaTor.Documents.Storage
         {
             // FileTools expects recursiveCopy before overwrite, so the arguments are reordered
             // here.
-            return FileTools.FolderCopyToFolder(sourcePath, targetPath, recursiveCopy, overwrite, doubleCheck, preserveTimeStamps);
+            return FileTools.FolderCopyToFolder(sourcePath, targetPath, recursiveCopy, overwrite, doubleCheck, preserveTimeStamps, fileNamesToSkip);
         }
 
         public override bool FolderCopyToFolder(string sourcePath, StorageProvider provider, string targetPath, bool overwrite, bool doubleCheck = false, bool recursiveCopy = true, bool preserveTimeStamps = false)
@@ -271,8 +271,8 @@ namespace TorvaTor.Documents.Storage
         /// <returns>True if successfull.</returns>
         public bool FileMoveToFolder(string sourcePath, string targetPath, bool overwrite, bool doubleCheck = false, bool preserveTimeStamps = false)
         {
-            // This passes the arguments straight through to FileCopyToFile with the same meaning.
-            return FileTools.FileCopyToFile(sourcePath, targetPath, overwrite, doubleCheck, preserveTimeStamps);
+            // The file keeps its name in the target folder.
+            return FileTools.FileMoveToFile(sourcePath, Path.Combine(targetPath, Path.GetFileName(sourcePath)), overwrite, doubleCheck, preserveTimeStamps);
         }
 
         /// <summary>
