@@ -47,7 +47,9 @@ namespace TorvaTor.Tools
             foreach (FileInfo curFile in source.GetFiles())
             {
                 if (fileNamesToSkip != null && fileNamesToSkip.Contains(curFile.Name))
+                {
                     continue;
+                }
 
                 // A failing file is logged and skipped, so one unreadable file, or an existing one
                 // with overwrite false, does not stop the rest.
