@@ -108,9 +108,10 @@ namespace TorvaTor.Elvero.Documents
         }
 
         /// <summary>
-        /// Every occurrence of the extension is removed, so "Plan.pdf" gives "Plan".
+        /// Every occurrence of the extension is removed, so "Plan.pdf" gives "Plan"; a name without
+        /// one stays whole.
         /// </summary>
-        public string ShortName => Name.Replace(Extension, string.Empty);
+        public string ShortName => string.IsNullOrEmpty(Extension) ? Name : Name.Replace(Extension, string.Empty);
 
         public override string FullPath
         {
@@ -728,7 +729,7 @@ namespace TorvaTor.Elvero.Documents
                             {
                                 var plant = _parentManager.DatabaseProvider.Projects.GetPlantByCode(plan.ProjectCode, plan.Code);
 
-                                DatabaseEntity = plant == null ? null : _parentManager.DatabaseProvider.Projects.GetDocument(plant.ID, _document.Name, revision);
+                                DatabaseEntity = plant == null || _document == null ? null : _parentManager.DatabaseProvider.Projects.GetDocument(plant.ID, _document.Name, revision);
                             }
                             catch (InvalidOperationException)
                             {

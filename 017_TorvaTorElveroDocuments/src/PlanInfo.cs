@@ -342,15 +342,15 @@ namespace TorvaTor.Elvero.Documents
                 if (_planDirectory != null) // plan directory is accessible
                 {
                     // When a backup was requested and fails, the method stops before removing the
-                    // folder, so the data stays on disk.
-                    if (makeBackup && !_parentManager.StorageProvider.FolderBackup(_planDirectory.FullName, _parentManager.StorageProvider.GetCombinedPaths(_parentManager.StorageProvider.BackupPath, _projectCode, _planCode) ) )
+                    // folder, so the data stays on disk. A folder gone from disk has nothing to back up.
+                    if (makeBackup && _planDirectory.Exists && !_parentManager.StorageProvider.FolderBackup(_planDirectory.FullName, _parentManager.StorageProvider.GetCombinedPaths(_parentManager.StorageProvider.BackupPath, _projectCode, _planCode) ) )
                     {
                         Logger.Error("Attempt to backup the following plan failed: " + _planDirectory.FullName, "PlanInfo, Delete");
                         return false;
                     }
                     Logger.Info("The following plan has been backuped successfully: " + _planDirectory.FullName, "PlanInfo, Delete");
-                    // Returns true only when the folder removal succeeds. Every other path returns
-                    // false, even after the database row has already been deleted.
+                    // Returns true when the folder removal succeeds or there is no folder. Every other
+                    // path returns false, even after the database row has already been deleted.
                     if (_parentManager.StorageProvider.FolderRemove(_planDirectory.FullName)) // was plan directory removed? yes
                     {
                         Logger.Error("The following plan has been completely removed: [" + _planDirectory.Name + "]", "PlanInfo, Delete");
@@ -358,6 +358,8 @@ namespace TorvaTor.Elvero.Documents
                     }
                     Logger.Info("The following plan has been backuped successfully: " + _planDirectory.FullName, "PlanInfo, Delete");
                 }
+                else // no folder: removing the row completed the deletion
+                    return true;
             }
             else // when removal of a plan wasn't successful
             {

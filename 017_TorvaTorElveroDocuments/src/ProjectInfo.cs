@@ -689,7 +689,7 @@ namespace TorvaTor.Elvero.Documents
 			{
 				if (_projectDirectory != null)
 				{
-					if (makeBackup && !_parentManager.StorageProvider.FolderBackup(_projectDirectory.FullName, _parentManager.StorageProvider.BackupPath, false))
+					if (makeBackup && _projectDirectory.Exists && !_parentManager.StorageProvider.FolderBackup(_projectDirectory.FullName, _parentManager.StorageProvider.BackupPath, false))
 					{
 						Logger.Error("Attempt to backup the following project failed: " + _projectDirectory.FullName,
 							"ProjectInfo, Delete");
@@ -711,6 +711,8 @@ namespace TorvaTor.Elvero.Documents
 					Logger.Info("The following project removal failed: " + _projectDirectory.FullName,
 									"ProjectInfo, Delete");
 				}
+				else // no folder: removing the row completed the deletion
+					return true;
 			}
 			else
 			{

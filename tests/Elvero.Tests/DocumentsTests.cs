@@ -100,6 +100,7 @@ namespace Elvero.Tests
             var plan = new PlanInfo(Manager, project, "A", "Ground floor", _idLocation);
             NewDocument(project, plan, "kitchen.dwg", "AC1027 drawing");
             File.WriteAllText(Path.Combine(plan.FullPath, "brochure.pdf"), "%PDF");
+            File.WriteAllText(Path.Combine(plan.FullPath, "README"), "notes");
 
             Assert.True(Directory.Exists(Path.Combine(_folder, "Projects", "P001", "A")));
             var projects = ProjectProvider.GetAllProjects();
@@ -118,7 +119,8 @@ namespace Elvero.Tests
             Assert.Equal("Title of kitchen.dwg", document.Title);
             Assert.Equal(_anna.ID, document.UserOwnerId);
             Assert.Equal(0, document.RevisionNumber);
-            Assert.Equal("brochure.pdf", Assert.Single(listedPlan.Attachments).Key);
+            Assert.Equal(new[] { "README", "brochure.pdf" }, listedPlan.Attachments.Keys.OrderBy(k => k, StringComparer.Ordinal));
+            Assert.Equal("README", listedPlan.Attachments["README"].Title);
 
             // A folder newer than the row gives its time, in UTC as the row's.
             Directory.SetLastWriteTimeUtc(project.FullPath, DateTime.UtcNow.AddDays(1));
@@ -200,6 +202,16 @@ namespace Elvero.Tests
             Assert.False(Directory.Exists(plan.FullPath));
             Assert.Null(_provider.Projects.GetPlantById(idPlant));
             Assert.Empty(_provider.Projects.GetAllDocumentsForAPlant(idPlant, true));
+
+            // A plan and a project whose folders went are deleted with their rows, backup or not.
+            var gone = new PlanInfo(Manager, project, "B", "First floor", _idLocation);
+            Directory.Delete(gone.FullPath);
+            Assert.True(gone.Delete(true));
+            Assert.Null(_provider.Projects.GetPlantByCode("P001", "B"));
+            Directory.Delete(NewProject("GONE").FullPath);
+            Manager.GetAllProjects(true);
+            Assert.True(Manager.Projects["GONE"].Delete(true));
+            Assert.Null(_provider.Projects.GetRowByCode("GONE"));
 
             Assert.True(Manager.Projects["P001"].Delete());
             Assert.False(Directory.Exists(project.FullPath));
